@@ -1,0 +1,9 @@
+namespace CytaRen.Admin
+{
+    public partial class Data_Mgmt_Advertiser
+    {
+        protected global::Telerik.Web.UI.RadCodeBlock RadCodeBlock1;
+        protected global::Telerik.Web.UI.RadAjaxPanel radPanel;
+        protected global::Telerik.Web.UI.RadGrid radGrid;
+    }
+}

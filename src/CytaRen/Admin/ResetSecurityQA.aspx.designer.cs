@@ -1,0 +1,7 @@
+namespace CytaRen.admin
+{
+    public partial class WebForm1
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}

@@ -1,0 +1,18 @@
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+
+using CytaRen.Common;
+
+using Calletor;
+using SubSonic;
+
+namespace CytaRen.Admin
+{
+    public class Data_Mgmt
+    {
+    }
+}

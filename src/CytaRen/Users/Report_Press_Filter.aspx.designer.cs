@@ -1,0 +1,45 @@
+namespace CytaRen.Users
+{
+    public partial class Report_Press_Filter
+    {
+        protected global::Telerik.Web.UI.RadCodeBlock RadCodeBlock1;
+        protected global::System.Web.UI.WebControls.Panel pnlSearch;
+        protected global::Telerik.Web.UI.RadCalendar calS;
+        protected global::Telerik.Web.UI.RadCalendar calE;
+        protected global::System.Web.UI.WebControls.DropDownList lstMediaType;
+        protected global::System.Web.UI.WebControls.CheckBox chkAllMedia;
+        protected global::System.Web.UI.WebControls.CheckBoxList lstMedia;
+        protected global::System.Web.UI.UpdatePanel pnlUpdate_prod;
+        protected global::System.Web.UI.WebControls.DropDownList lstSector;
+        protected global::System.Web.UI.WebControls.DropDownList lstSubSector;
+        protected global::System.Web.UI.WebControls.DropDownList lstSubSector2;
+        protected global::System.Web.UI.WebControls.DropDownList lstCategory;
+        protected global::System.Web.UI.WebControls.DropDownList lstAdvertiser;
+        protected global::System.Web.UI.WebControls.DropDownList lstAgency;
+        protected global::CytaRen.Controls.AutoCompleteExtender acBrand;
+        protected global::CytaRen.Controls.AutoCompleteExtender acProduct;
+        protected global::CytaRen.Controls.AutoCompleteExtender acVersion;
+        protected global::System.Web.UI.WebControls.DropDownList lstStartTime;
+        protected global::System.Web.UI.WebControls.DropDownList lstEndTime;
+        protected global::System.Web.UI.WebControls.CompareValidator cvTime;
+        protected global::System.Web.UI.WebControls.DropDownList lstColorCode;
+        protected global::System.Web.UI.WebControls.DropDownList lstColumnsS;
+        protected global::System.Web.UI.WebControls.DropDownList lstColumnsE;
+        protected global::System.Web.UI.WebControls.DropDownList lstInchesS;
+        protected global::System.Web.UI.WebControls.DropDownList lstInchesE;
+        protected global::System.Web.UI.WebControls.TextBox tbPageNumber;
+        protected global::System.Web.UI.WebControls.RangeValidator rvPageNumber;
+        protected global::System.Web.UI.WebControls.TextBox tbPriceFrom;
+        protected global::System.Web.UI.WebControls.RangeValidator rvPriceFrom;
+        protected global::System.Web.UI.WebControls.TextBox tbPriceTo;
+        protected global::System.Web.UI.WebControls.RangeValidator rvPriceTo;
+        protected global::System.Web.UI.WebControls.CheckBoxList lstFields;
+        protected global::System.Web.UI.WebControls.CheckBox chkFirstAppearance;
+        protected global::System.Web.UI.WebControls.CheckBox chkDownload;
+        protected global::System.Web.UI.WebControls.CheckBox chkDownloadProduct;
+        protected global::System.Web.UI.WebControls.CheckBox chkDownloadAdvertiser;
+        protected global::System.Web.UI.WebControls.ImageButton btnSearch;
+        protected global::System.Web.UI.UpdatePanel pnlUpdate_Submit;
+        protected global::System.Web.UI.WebControls.Label lblErrorMsg;
+    }
+}
