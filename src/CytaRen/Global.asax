@@ -1,0 +1,1 @@
+<%@ Application Inherits="CytaRen.Global" Language="C#" %>

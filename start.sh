@@ -1,0 +1,75 @@
+#!/bin/bash
+# Starts the site on this machine: MariaDB (private data folder), fastcgi-mono-server4 and nginx, all on 127.0.0.1.
+# The database is created and loaded from src/Calletor/Database/*.sql when its folder is new. Prints the site's URL.
+set -e
+ROOT="$(cd "$(dirname "$0")" && pwd)"
+RUN="$ROOT/.run"
+DB_PORT=13306; FCGI_PORT=9123; WEB_PORT=8080
+mkdir -p "$RUN/logs" "$ROOT/src/CytaRen/App_Data/mail"
+
+cat > "$RUN/my.cnf" <<CNF
+[mysqld]
+datadir=$RUN/db
+socket=$RUN/mysqld.sock
+pid-file=$RUN/mariadb.pid
+bind-address=127.0.0.1
+port=$DB_PORT
+lower_case_table_names=1
+sql_mode=MSSQL
+log-error=$RUN/logs/mariadb.log
+user=root
+CNF
+NEW=0
+if [ ! -d "$RUN/db" ]; then
+  mariadb-install-db --defaults-file="$RUN/my.cnf" --auth-root-authentication-method=socket >"$RUN/logs/install-db.log" 2>&1
+  NEW=1
+fi
+if ! [ -S "$RUN/mysqld.sock" ] || ! kill -0 "$(cat "$RUN/mariadb.pid" 2>/dev/null)" 2>/dev/null; then
+  mariadbd --defaults-file="$RUN/my.cnf" >/dev/null 2>&1 &
+  for i in $(seq 60); do mariadb --socket="$RUN/mysqld.sock" -e 'select 1' >/dev/null 2>&1 && break; sleep 0.5; done
+fi
+SQL="mariadb --socket=$RUN/mysqld.sock"
+if [ $NEW = 1 ]; then
+  $SQL -e "CREATE DATABASE calletor; CREATE USER 'cytaren'@'127.0.0.1' IDENTIFIED BY 'cytaren'; GRANT ALL ON calletor.* TO 'cytaren'@'127.0.0.1';"
+  for f in "$ROOT"/src/Calletor/Database/*.sql; do
+    [ -e "$f" ] && $SQL calletor < "$f"
+  done
+fi
+
+if ! kill -0 "$(cat "$RUN/fastcgi.pid" 2>/dev/null)" 2>/dev/null; then
+  (cd "$ROOT/src/CytaRen" && exec fastcgi-mono-server4 --applications=/:"$ROOT/src/CytaRen" \
+     --socket=tcp:127.0.0.1:$FCGI_PORT >"$RUN/logs/fastcgi.log" 2>&1) &
+  echo $! > "$RUN/fastcgi.pid"
+fi
+
+cat > "$RUN/nginx.conf" <<CONF
+worker_processes 1;
+pid $RUN/nginx.pid;
+error_log $RUN/logs/nginx-error.log;
+events { worker_connections 64; }
+http {
+  access_log $RUN/logs/nginx-access.log;
+  client_max_body_size 100m;
+  client_body_temp_path $RUN/nginx-body;
+  fastcgi_temp_path $RUN/nginx-fastcgi;
+  proxy_temp_path $RUN/nginx-proxy;
+  uwsgi_temp_path $RUN/nginx-uwsgi;
+  scgi_temp_path $RUN/nginx-scgi;
+  fastcgi_read_timeout 600;
+  server {
+    listen 127.0.0.1:$WEB_PORT;
+    root $ROOT/src/CytaRen;
+    location / {
+      fastcgi_pass 127.0.0.1:$FCGI_PORT;
+      include /etc/nginx/fastcgi_params;
+      fastcgi_param PATH_INFO "";
+      fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
+    }
+  }
+}
+CONF
+if ! kill -0 "$(cat "$RUN/nginx.pid" 2>/dev/null)" 2>/dev/null; then
+  nginx -c "$RUN/nginx.conf" -p "$RUN" 2>>"$RUN/logs/nginx-error.log"
+fi
+for i in $(seq 240); do c=$(curl -s -o /dev/null -w "%{http_code}" "http://127.0.0.1:$WEB_PORT/"); [ "$c" != 000 ] && [ "$c" != 502 ] && break; sleep 0.5; done
+echo "http://127.0.0.1:$WEB_PORT/"
