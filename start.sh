@@ -30,7 +30,7 @@ if ! [ -S "$RUN/mysqld.sock" ] || ! kill -0 "$(cat "$RUN/mariadb.pid" 2>/dev/nul
 fi
 SQL="mariadb --socket=$RUN/mysqld.sock"
 if [ $NEW = 1 ]; then
-  $SQL -e "CREATE DATABASE calletor; CREATE USER 'cytaren'@'127.0.0.1' IDENTIFIED BY 'cytaren'; GRANT ALL ON calletor.* TO 'cytaren'@'127.0.0.1';"
+  $SQL -e "CREATE DATABASE calletor CHARACTER SET utf8mb4; CREATE USER 'cytaren'@'127.0.0.1' IDENTIFIED BY 'cytaren'; GRANT ALL ON calletor.* TO 'cytaren'@'127.0.0.1';"
   for f in "$ROOT"/src/Calletor/Database/*.sql; do
     [ -e "$f" ] && $SQL calletor < "$f"
   done
