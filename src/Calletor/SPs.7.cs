@@ -169,5 +169,81 @@ namespace Calletor {
             sp.Command.AddParameter("@id", id, DbType.Int32, 0, 10);
             return sp;
         }
+        public static StoredProcedure NewaAlertToday(int? UserID, string Company, string Date, string code, string sort) {
+            StoredProcedure sp = new StoredProcedure("NewaAlertToday", DataService.GetInstance("Calletor"), "dbo");
+            sp.Command.AddParameter("@UserID", UserID, DbType.Int32, 0, 10);
+            sp.Command.AddParameter("@Company", Company, DbType.AnsiString, null, null);
+            sp.Command.AddParameter("@Date", Date, DbType.AnsiString, null, null);
+            sp.Command.AddParameter("@code", code, DbType.AnsiString, null, null);
+            sp.Command.AddParameter("@sort", sort, DbType.AnsiString, null, null);
+            return sp;
+        }
+        public static StoredProcedure NewaAlertPending(int? UserID, string Company, string Date, string code, string sort) {
+            StoredProcedure sp = new StoredProcedure("NewaAlertPending", DataService.GetInstance("Calletor"), "dbo");
+            sp.Command.AddParameter("@UserID", UserID, DbType.Int32, 0, 10);
+            sp.Command.AddParameter("@Company", Company, DbType.AnsiString, null, null);
+            sp.Command.AddParameter("@Date", Date, DbType.AnsiString, null, null);
+            sp.Command.AddParameter("@code", code, DbType.AnsiString, null, null);
+            sp.Command.AddParameter("@sort", sort, DbType.AnsiString, null, null);
+            return sp;
+        }
+        public static StoredProcedure NewaAlertLast(string Company, string code, string sort) {
+            StoredProcedure sp = new StoredProcedure("NewaAlertLast", DataService.GetInstance("Calletor"), "dbo");
+            sp.Command.AddParameter("@Company", Company, DbType.AnsiString, null, null);
+            sp.Command.AddParameter("@code", code, DbType.AnsiString, null, null);
+            sp.Command.AddParameter("@sort", sort, DbType.AnsiString, null, null);
+            return sp;
+        }
+        public static StoredProcedure NewsalertTodayCalificacion(int? UserID, string Company, string Date, string code) {
+            StoredProcedure sp = new StoredProcedure("NewsalertTodayCalificacion", DataService.GetInstance("Calletor"), "dbo");
+            sp.Command.AddParameter("@UserID", UserID, DbType.Int32, 0, 10);
+            sp.Command.AddParameter("@Company", Company, DbType.AnsiString, null, null);
+            sp.Command.AddParameter("@Date", Date, DbType.AnsiString, null, null);
+            sp.Command.AddParameter("@code", code, DbType.AnsiString, null, null);
+            return sp;
+        }
+        public static StoredProcedure NewsalertPendingCalificacion(int? UserID, string Company, string code) {
+            StoredProcedure sp = new StoredProcedure("NewsalertPendingCalificacion", DataService.GetInstance("Calletor"), "dbo");
+            sp.Command.AddParameter("@UserID", UserID, DbType.Int32, 0, 10);
+            sp.Command.AddParameter("@Company", Company, DbType.AnsiString, null, null);
+            sp.Command.AddParameter("@code", code, DbType.AnsiString, null, null);
+            return sp;
+        }
+        public static StoredProcedure NewsalertLastCalificacion(string Company, string code) {
+            StoredProcedure sp = new StoredProcedure("NewsalertLastCalificacion", DataService.GetInstance("Calletor"), "dbo");
+            sp.Command.AddParameter("@Company", Company, DbType.AnsiString, null, null);
+            sp.Command.AddParameter("@code", code, DbType.AnsiString, null, null);
+            return sp;
+        }
+        public static StoredProcedure NewsAlertTodayCount(string Date) {
+            StoredProcedure sp = new StoredProcedure("NewsAlertTodayCount", DataService.GetInstance("Calletor"), "dbo");
+            sp.Command.AddParameter("@Date", Date, DbType.AnsiString, null, null);
+            return sp;
+        }
+        public static StoredProcedure NewsAlertPendingCount(int? UserID, string Company) {
+            StoredProcedure sp = new StoredProcedure("NewsAlertPendingCount", DataService.GetInstance("Calletor"), "dbo");
+            sp.Command.AddParameter("@UserID", UserID, DbType.Int32, 0, 10);
+            sp.Command.AddParameter("@Company", Company, DbType.AnsiString, null, null);
+            return sp;
+        }
+        public static StoredProcedure NewsAlertLastCount() {
+            StoredProcedure sp = new StoredProcedure("NewsAlertLastCount", DataService.GetInstance("Calletor"), "dbo");
+            return sp;
+        }
+        public static StoredProcedure GetInformationOfNewsAlertByCompany(string Company, string Important) {
+            StoredProcedure sp = new StoredProcedure("GetInformationOfNewsAlertByCompany", DataService.GetInstance("Calletor"), "dbo");
+            sp.Command.AddParameter("@Company", Company, DbType.AnsiString, null, null);
+            sp.Command.AddParameter("@Important", Important, DbType.AnsiString, null, null);
+            return sp;
+        }
+        public static StoredProcedure GetLastInsertValue() {
+            StoredProcedure sp = new StoredProcedure("GetLastInsertValue", DataService.GetInstance("Calletor"), "dbo");
+            return sp;
+        }
+        public static StoredProcedure GetCompanyNoSummary(int? CompanyCode) {
+            StoredProcedure sp = new StoredProcedure("GetCompanyNoSummary", DataService.GetInstance("Calletor"), "dbo");
+            sp.Command.AddParameter("@CompanyCode", CompanyCode, DbType.Int32, 0, 10);
+            return sp;
+        }
     }
 }

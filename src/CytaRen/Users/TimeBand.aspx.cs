@@ -451,7 +451,7 @@ namespace CytaRen.Users
             String watfilePath = string.Empty;
             mediaTypeCode = Utility.ToInt(Utility.GetRequestedVal("mtc", "0"));
             category = Utility.ToInt(Utility.GetRequestedVal("cc", "0"));
-            var dt = Calletor.RfController.GetVideosAudiosCategory(mediaTypeCode, category);
+            var dt = Calletor.RfController.GetVideosAudiosCategory(mediaTypeCode, category, Convert.ToDateTime(Utility.GetRequestedVal("sd", "01_01_2000").Replace("_", "/")), Convert.ToDateTime(Utility.GetRequestedVal("ed", "01_01_2000").Replace("_", "/")));
 
             if (dt.Rows.Count > 0)
             {
