@@ -1,6 +1,6 @@
 #!/bin/bash
 # Starts the site on this machine: MariaDB (private data folder), fastcgi-mono-server4 and nginx, all on 127.0.0.1.
-# The database is created and loaded from src/Calletor/Database/*.sql when its folder is new. Prints the site's URL.
+# The database is created and loaded from src/Calletor/Database/ (schema, procedures, seed) when its folder is new. Prints the site's URL.
 set -e
 ROOT="$(cd "$(dirname "$0")" && pwd)"
 RUN="$ROOT/.run"
@@ -31,8 +31,8 @@ fi
 SQL="mariadb --socket=$RUN/mysqld.sock"
 if [ $NEW = 1 ]; then
   $SQL -e "CREATE DATABASE calletor CHARACTER SET utf8mb4; CREATE USER 'cytaren'@'127.0.0.1' IDENTIFIED BY 'cytaren'; GRANT ALL ON calletor.* TO 'cytaren'@'127.0.0.1';"
-  for f in "$ROOT"/src/Calletor/Database/*.sql; do
-    [ -e "$f" ] && $SQL calletor < "$f"
+  for f in schema procedures seed; do
+    $SQL calletor < "$ROOT/src/Calletor/Database/$f.sql"
   done
 fi
 

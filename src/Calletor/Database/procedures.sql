@@ -3,11 +3,6 @@
 -- Parameters are positional, in the wrapper's AddParameter order, named p_<wrapper parameter name>.
 -- Codes passed by the filter pages are row ids (SectorID, BrandID, ...); 0 or '' means "any".
 
--- Login log written by SiteUser_Insert and read by SiteUser_Detail, and the people linked to a
--- news alert by AddupdateOtherPeopleName; no generated class maps them.
-CREATE TABLE IF NOT EXISTS SiteUserLoginLog (SiteUserLoginLogID INT AUTO_INCREMENT PRIMARY KEY, SiteUserID INT NOT NULL, IpAddress VARCHAR(50), LoginDate DATETIME NOT NULL);
-CREATE TABLE IF NOT EXISTS OtherPeopleName (OtherPeopleNameID INT AUTO_INCREMENT PRIMARY KEY, NewsID INT NOT NULL, PeopleName VARCHAR(255) NOT NULL);
-
 -- 1 when the user's company may see the category (UnlimitedCategories or a CompanyCategory row, whose
 -- CategoryCode holds the CategoryID); users without a company see everything.
 DROP FUNCTION IF EXISTS UserCategoryAllowed;

@@ -994,3 +994,7 @@ SELECT mt.MediaTypeName, m.MediaName, m.MediaTypeCode, t.TrafficLogID, t.MediaCo
 FROM tblTrafficLog t
   LEFT JOIN Medium m ON m.MediaCode = t.MediaCode
   LEFT JOIN MediaType mt ON mt.MediaTypeCode = m.MediaTypeCode;
+
+-- Tables only the procedures use: the login log (SiteUser_Insert/SiteUser_Detail) and the people named in a news alert.
+CREATE TABLE SiteUserLoginLog (SiteUserLoginLogID INT AUTO_INCREMENT PRIMARY KEY, SiteUserID INT NOT NULL, IpAddress VARCHAR(50), LoginDate DATETIME NOT NULL);
+CREATE TABLE OtherPeopleName (OtherPeopleNameID INT AUTO_INCREMENT PRIMARY KEY, NewsID INT NOT NULL, PeopleName VARCHAR(255) NOT NULL);
