@@ -18,7 +18,7 @@ namespace Calletor
     /// Strongly-typed collection for the PlanningLog class.
     /// </summary>
     [Serializable]
-    public class PlanningLogCollection : ActiveList<PlanningLog, PlanningLogCollection>
+    public partial class PlanningLogCollection : ActiveList<PlanningLog, PlanningLogCollection>
     {	   
         public PlanningLogCollection() {}
         

@@ -11,36 +11,7 @@ namespace Calletor{
 	/// <summary>
 	/// A class which represents the PlanningLog table in the Calletor Schema.
 	/// </summary>
-	[Serializable]
     public partial class PlanningLogCollection : ActiveList<PlanningLog, PlanningLogCollection> {
-		/// <summary>
-		/// Method FilterByEqual
-		/// </summary> 		
-        public PlanningLogCollection Filter() {
-            for (int i = this.Count - 1; i > -1; i--) {
-                PlanningLog o = this[i];
-                foreach (SubSonic.Where w in this.wheres) {
-					
-					bool remove = false;
-                    System.Reflection.PropertyInfo pi = o.GetType().GetProperty(w.ColumnName);
-                    if (pi.CanRead) {
-                        object val = pi.GetValue(o, null);
-                        switch (w.Comparison) {
-							
-							case SubSonic.Comparison.Equals: if (!val.Equals(w.ParameterValue)){remove=true;}
-                            	break;
-						
-							default: break;
-                        }
-                    }
-                    if (remove) {
-						this.Remove(o);
-						break;
-					}
-                }
-            }
-            return this;
-        }
 		
 	}
 }

@@ -8,45 +8,8 @@ namespace Calletor{
     /// <summary>
     /// Strongly-typed collection for the SiteUser class.
     /// </summary>
-    [Serializable]
     public partial class SiteUserCollection : ActiveList<SiteUser, SiteUserCollection>
-    {	   
-        public SiteUserCollection() {}
-        /// <summary>
-        /// Filters an existing collection based on the set criteria. This is an in-memory filter
-        /// </summary>
-        /// <returns>SiteUserCollection</returns>
-        public SiteUserCollection Filter()
-        {
-            for (int i = this.Count - 1; i > -1; i--)
-            {
-                SiteUser o = this[i];
-                foreach (SubSonic.Where w in this.wheres)
-                {
-                    bool remove = false;
-                    System.Reflection.PropertyInfo pi = o.GetType().GetProperty(w.ColumnName);
-                    if (pi.CanRead)
-                    {
-                        object val = pi.GetValue(o, null);
-                        switch (w.Comparison)
-                        {
-                            case SubSonic.Comparison.Equals:
-                                if (!val.Equals(w.ParameterValue))
-                                {
-                                    remove = true;
-                                }
-                                break;
-                        }
-                    }
-                    if (remove)
-                    {
-                        this.Remove(o);
-                        break;
-                    }
-                }
-            }
-            return this;
-        }
+    {
     }
     /// <summary>
     /// This is an ActiveRecord class which wraps the SiteUser table.

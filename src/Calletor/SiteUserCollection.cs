@@ -17,7 +17,7 @@ namespace Calletor
     /// Collection class for the SiteUser class.
     /// </summary>
     [Serializable]
-    public class SiteUserCollection : ActiveList<SiteUser, SiteUserCollection>
+    public partial class SiteUserCollection : ActiveList<SiteUser, SiteUserCollection>
     {	   
         public SiteUserCollection() {}
         

@@ -3,13 +3,10 @@ using SubSonic;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Web;
-using Artem.GoogleMap;
 using System.Data.OleDb;
-using CytaRen.Common;
 using System.Data;
 using System.Collections.ObjectModel;
 using System.Web.UI.HtmlControls;
-using System.ServiceModel.Web;
 using System.Web.UI.WebControls;
 
 namespace Calletor

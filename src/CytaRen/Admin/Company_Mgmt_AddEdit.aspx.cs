@@ -95,7 +95,7 @@ namespace CytaRen.Admin
             //fill the type combo
             DataTable dt = new Select("KeyName, Value, AppSettingID").From(AppSetting.Schema)
                 .Where(AppSetting.Columns.MasterKey).IsEqualTo("PricePerSecond")
-                .OrderAsc(AppSetting.Columns.Value)
+                .OrderAsc(AppSetting.Columns.ValueX)
                 .ExecuteDataSet().Tables[0];
 
             lstPriceKey.DataSource = dt;
@@ -161,9 +161,9 @@ namespace CytaRen.Admin
             DataTable dt = new Select()
                .From(VCategory.Schema)
                .Where(VCategory.Columns.MediaType).In(alCND)
-               .And(VCategory.Columns.TV).IsEqualTo(1)
-               .Or(VCategory.Columns.PR).IsEqualTo(1)
-               .Or(VCategory.Columns.RD).IsEqualTo(1)
+               .And(VCategory.Columns.Tv).IsEqualTo(1)
+               .Or(VCategory.Columns.Pr).IsEqualTo(1)
+               .Or(VCategory.Columns.Rd).IsEqualTo(1)
                .OrderAsc("CategoryName")
                .ExecuteDataSet().Tables[0];
 
