@@ -87,7 +87,7 @@ namespace Calletor {
 
             Rectangle pageSize = document.PageSize;
 
-            cb.SetRGBColorFill( 0, 0, 0 );
+            cb.SetRgbColorFill( 0, 0, 0 );
             //left   
             cb.BeginText( );
             cb.SetFontAndSize( bf, 9 );

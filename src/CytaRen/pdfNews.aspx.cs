@@ -57,24 +57,24 @@ namespace CytaRen
             iTextSharp.text.pdf.BaseFont baseFontNormal = iTextSharp.text.pdf.BaseFont.CreateFont("Helvetica", "Cp1252", false);
             string FontPath = Server.MapPath("~/");
             iTextSharp.text.pdf.BaseFont customfont = iTextSharp.text.pdf.BaseFont.CreateFont(FontPath + @"Fonts/KOKILA.TTF", "Cp1252", true);
-            iTextSharp.text.Font pdfFontTitle = new iTextSharp.text.Font(customfont, 44, 1, BaseColor.BLACK);
+            iTextSharp.text.Font pdfFontTitle = new iTextSharp.text.Font(customfont, 44, 1, BaseColor.Black);
             this.PDF_FONT_TITLE = pdfFontTitle;
 
             iTextSharp.text.pdf.BaseFont foontty = iTextSharp.text.pdf.BaseFont.CreateFont(FontPath + @"Fonts/ARIAL.TTF", "Cp1252", true);
-            iTextSharp.text.Font _Bold = new iTextSharp.text.Font(foontty, 11, 1, BaseColor.BLACK);
-            iTextSharp.text.Font _TH = new iTextSharp.text.Font(foontty, 11, 1, BaseColor.BLACK);
-            iTextSharp.text.Font _Normal = new iTextSharp.text.Font(foontty, 11, 0, BaseColor.BLACK);
-            iTextSharp.text.Font _GridElements = new iTextSharp.text.Font(foontty, 7, 0, BaseColor.BLACK);
+            iTextSharp.text.Font _Bold = new iTextSharp.text.Font(foontty, 11, 1, BaseColor.Black);
+            iTextSharp.text.Font _TH = new iTextSharp.text.Font(foontty, 11, 1, BaseColor.Black);
+            iTextSharp.text.Font _Normal = new iTextSharp.text.Font(foontty, 11, 0, BaseColor.Black);
+            iTextSharp.text.Font _GridElements = new iTextSharp.text.Font(foontty, 7, 0, BaseColor.Black);
             PDF_FONT_DEFAULT = _Normal;
             PDF_FONT_TH = _TH;
             PDF_FONT_BOLD = _Bold;
-            PDF_FONT_GRAY = new iTextSharp.text.Font(baseFontNormal, 14, Font.NORMAL, BaseColor.DARK_GRAY);
+            PDF_FONT_GRAY = new iTextSharp.text.Font(baseFontNormal, 14, Font.NORMAL, BaseColor.DarkGray);
             PDF_FONT_LIGHTGRAY = new iTextSharp.text.Font(baseFontNormal, 15, Font.NORMAL, new BaseColor(System.Drawing.Color.FromArgb(141, 141, 141)));
-            PDF_FONT_HEADING = new iTextSharp.text.Font(baseFontNormal, 16, Font.BOLD, BaseColor.WHITE);
-            PDF_FONT_HEADING_GRAY = new iTextSharp.text.Font(baseFontNormal, 18, Font.BOLD, BaseColor.GRAY);
-            PDF_FONT_BIG = new iTextSharp.text.Font(baseFontNormal, 14, Font.NORMAL, BaseColor.BLACK);
-            PDF_FONT_BIG_BOLD = new iTextSharp.text.Font(baseFontNormal, 14, Font.BOLD, BaseColor.BLACK);
-            PDF_FONT_NAV = new iTextSharp.text.Font(baseFontNormal, 14, Font.BOLD, BaseColor.RED);
+            PDF_FONT_HEADING = new iTextSharp.text.Font(baseFontNormal, 16, Font.BOLD, BaseColor.White);
+            PDF_FONT_HEADING_GRAY = new iTextSharp.text.Font(baseFontNormal, 18, Font.BOLD, BaseColor.Gray);
+            PDF_FONT_BIG = new iTextSharp.text.Font(baseFontNormal, 14, Font.NORMAL, BaseColor.Black);
+            PDF_FONT_BIG_BOLD = new iTextSharp.text.Font(baseFontNormal, 14, Font.BOLD, BaseColor.Black);
+            PDF_FONT_NAV = new iTextSharp.text.Font(baseFontNormal, 14, Font.BOLD, BaseColor.Red);
             PDF_FONT_GridElements = _GridElements;
         }
         private void GetPDF()
@@ -426,7 +426,7 @@ namespace CytaRen
                         JPG.Alignment = Element.ALIGN_LEFT;
 
                         PdfPCell cell = new PdfPCell();
-                        cell.BorderColor = BaseColor.WHITE;
+                        cell.BorderColor = BaseColor.White;
 
                         cell.AddElement(JPG);
                         if (System.IO.File.Exists(imgCropPath) && System.IO.File.Exists(imgFPPath))
@@ -480,7 +480,7 @@ namespace CytaRen
                         PNG.Alignment = Element.ALIGN_LEFT;
 
                         PdfPCell cell1 = new PdfPCell();
-                        cell1.BorderColor = BaseColor.WHITE;
+                        cell1.BorderColor = BaseColor.White;
 
                         cell1.AddElement(PNG);
                         if (System.IO.File.Exists(imgCropPath) && System.IO.File.Exists(imgFPPath))
@@ -650,9 +650,9 @@ namespace CytaRen
 
                         JPG.Annotation = new Annotation(0f, 0f, 0f, 0f, PDFName);
                         PdfPCell cell = new PdfPCell();
-                        cell.BorderColor = BaseColor.WHITE;
+                        cell.BorderColor = BaseColor.White;
                         cell.Colspan = 8;
-                        cell.BackgroundColor = BaseColor.WHITE;
+                        cell.BackgroundColor = BaseColor.White;
                         cell.AddElement(JPG);
                         cell.PaddingLeft = 210;
                         cell.PaddingBottom = 0;
@@ -688,20 +688,20 @@ namespace CytaRen
                 cells[i - 1] = new PdfPCell();
                 cells[i - 1].AddElement(new Chunk(columnName, PDF_FONT_BOLD));
                 cells[i - 1].Border = Rectangle.NO_BORDER;
-                cells[i - 1].BorderColorLeft = BaseColor.WHITE;
+                cells[i - 1].BorderColorLeft = BaseColor.White;
                 cells[i - 1].BorderWidthTop = 1;
                 cells[i - 1].BorderWidthBottom = 1;
 
                 if (i == 1)
                 {
                     cells[i - 1].BorderWidthLeft = 1;
-                    cells[i - 1].BorderColorLeft = BaseColor.BLACK;
+                    cells[i - 1].BorderColorLeft = BaseColor.Black;
                     cells[i - 1].PaddingLeft = 5;
                 }
                 if (i == tableCols - 1)
                 {
                     cells[i - 1].BorderWidthRight = 1;
-                    cells[i - 1].BorderColorRight = BaseColor.BLACK;
+                    cells[i - 1].BorderColorRight = BaseColor.Black;
                     cells[i - 1].Colspan = 2;
                 }
                 cells[i - 1].PaddingTop = 10;
@@ -793,20 +793,20 @@ namespace CytaRen
                 cells[i - 1] = new PdfPCell();
                 cells[i - 1].AddElement(new Chunk(columnName, PDF_FONT_BOLD));
                 cells[i - 1].Border = Rectangle.NO_BORDER;
-                cells[i - 1].BorderColorLeft = BaseColor.WHITE;
+                cells[i - 1].BorderColorLeft = BaseColor.White;
                 cells[i - 1].BorderWidthTop = 1;
                 cells[i - 1].BorderWidthBottom = 1;
 
                 if (i == 1)
                 {
                     cells[i - 1].BorderWidthLeft = 1;
-                    cells[i - 1].BorderColorLeft = BaseColor.BLACK;
+                    cells[i - 1].BorderColorLeft = BaseColor.Black;
                     cells[i - 1].PaddingLeft = 5;
                 }
                 if (i == tableCols - 1)
                 {
                     cells[i - 1].BorderWidthRight = 1;
-                    cells[i - 1].BorderColorRight = BaseColor.BLACK;
+                    cells[i - 1].BorderColorRight = BaseColor.Black;
                     cells[i - 1].Colspan = 2;
                 }
                 cells[i - 1].PaddingTop = 10;
@@ -846,7 +846,7 @@ namespace CytaRen
                     else
                     {
                         Paragraph paragraph1 = new Paragraph();
-                        paragraph1.Add("");
+                        paragraph1.Add(new Chunk(""));
                         cells2[colNo - 1].AddElement(paragraph1);
                     }
                 }
@@ -864,7 +864,7 @@ namespace CytaRen
                     else
                     {
                         Paragraph paragraph1 = new Paragraph();
-                        paragraph1.Add("");
+                        paragraph1.Add(new Chunk(""));
                         cells2[colNo - 1].AddElement(paragraph1);
                     }
                 }
@@ -901,20 +901,20 @@ namespace CytaRen
                 cells[i - 1] = new PdfPCell();
                 cells[i - 1].AddElement(new Chunk(columnName, PDF_FONT_BOLD));
                 cells[i - 1].Border = Rectangle.NO_BORDER;
-                cells[i - 1].BorderColorLeft = BaseColor.WHITE;
+                cells[i - 1].BorderColorLeft = BaseColor.White;
                 cells[i - 1].BorderWidthTop = 1;
                 cells[i - 1].BorderWidthBottom = 1;
 
                 if (i == 1)
                 {
                     cells[i - 1].BorderWidthLeft = 1;
-                    cells[i - 1].BorderColorLeft = BaseColor.BLACK;
+                    cells[i - 1].BorderColorLeft = BaseColor.Black;
                     cells[i - 1].PaddingLeft = 5;
                 }
                 if (i == tableCols - 1)
                 {
                     cells[i - 1].BorderWidthRight = 1;
-                    cells[i - 1].BorderColorRight = BaseColor.BLACK;
+                    cells[i - 1].BorderColorRight = BaseColor.Black;
                     cells[i - 1].Colspan = 2;
                 }
                 cells[i - 1].PaddingTop = 10;
@@ -971,7 +971,7 @@ namespace CytaRen
 
             string fix = getImage(HTMLCode);
             StringReader reader = new StringReader(fix);
-            HTMLWorker htmlparser = new HTMLWorker(pdfDoc);
+            HtmlWorker htmlparser = new HtmlWorker(pdfDoc);
 
             try
             {
@@ -983,7 +983,7 @@ namespace CytaRen
                 Chunk chunk = (Chunk)paragraph.Chunks[0];
                 if (chunk != null)
                 {
-                    chunk.Font.Color = BaseColor.RED;
+                    chunk.Font.Color = BaseColor.Red;
                 }
                 pdfDoc.Add(paragraph);
             }

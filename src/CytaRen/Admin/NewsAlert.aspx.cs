@@ -69,26 +69,26 @@ namespace CytaRen.Admin
             // paths are built from there.
             string sPhysicalPath = Server.MapPath("../");
             BaseFont customfont_kalpurash = BaseFont.CreateFont(sPhysicalPath + "/File_People_link/Fonts/KOKILA.TTF", BaseFont.WINANSI, BaseFont.EMBEDDED);
-            PDF_FONT_TITLE = new Font(customfont_kalpurash, 44, Font.BOLD, BaseColor.BLACK);
+            PDF_FONT_TITLE = new Font(customfont_kalpurash, 44, Font.BOLD, BaseColor.Black);
 
             BaseFont customfont_arial = BaseFont.CreateFont(sPhysicalPath + "/File_People_link/Fonts/ARIAL.TTF", BaseFont.WINANSI, BaseFont.EMBEDDED);
             // These locals shadow the fields of the same name and are copied into them below.
             // Without those copies the fields would stay null.
-            Font PDF_FONT_TH = new Font(customfont_arial, 11, Font.BOLD, BaseColor.BLACK);
-            Font PDF_FONT_BOLD = new Font(customfont_arial, 11, Font.BOLD, BaseColor.BLACK);
-            Font PDF_FONT_DEFAULT = new Font(customfont_arial, 11, Font.NORMAL, BaseColor.BLACK);
+            Font PDF_FONT_TH = new Font(customfont_arial, 11, Font.BOLD, BaseColor.Black);
+            Font PDF_FONT_BOLD = new Font(customfont_arial, 11, Font.BOLD, BaseColor.Black);
+            Font PDF_FONT_DEFAULT = new Font(customfont_arial, 11, Font.NORMAL, BaseColor.Black);
 
-            Font PDF_FONT_GridElements = new Font(customfont_arial, 7, Font.NORMAL, BaseColor.BLACK);
+            Font PDF_FONT_GridElements = new Font(customfont_arial, 7, Font.NORMAL, BaseColor.Black);
             this.PDF_FONT_DEFAULT = PDF_FONT_DEFAULT;
             this.PDF_FONT_TH = PDF_FONT_TH;
             this.PDF_FONT_BOLD = PDF_FONT_BOLD;
-            this.PDF_FONT_GRAY = new Font(customfont_helvetica, 14, Font.NORMAL, BaseColor.DARK_GRAY);
+            this.PDF_FONT_GRAY = new Font(customfont_helvetica, 14, Font.NORMAL, BaseColor.DarkGray);
             this.PDF_FONT_LIGHTGRAY = new Font(customfont_helvetica, 15, Font.NORMAL, new BaseColor(System.Drawing.Color.FromArgb(141, 141, 141)));
-            PDF_FONT_HEADING = new Font(customfont_helvetica, 16, Font.BOLD, BaseColor.WHITE);
-            PDF_FONT_HEADING_GRAY = new Font(customfont_helvetica, 18, Font.BOLD, BaseColor.GRAY);
-            PDF_FONT_BIG = new Font(customfont_helvetica, 14, Font.NORMAL, BaseColor.BLACK);
-            PDF_FONT_BIG_BOLD = new Font(customfont_helvetica, 14, Font.BOLD, BaseColor.BLACK);
-            PDF_FONT_NAV = new Font(customfont_helvetica, 14, Font.BOLD, BaseColor.RED);
+            PDF_FONT_HEADING = new Font(customfont_helvetica, 16, Font.BOLD, BaseColor.White);
+            PDF_FONT_HEADING_GRAY = new Font(customfont_helvetica, 18, Font.BOLD, BaseColor.Gray);
+            PDF_FONT_BIG = new Font(customfont_helvetica, 14, Font.NORMAL, BaseColor.Black);
+            PDF_FONT_BIG_BOLD = new Font(customfont_helvetica, 14, Font.BOLD, BaseColor.Black);
+            PDF_FONT_NAV = new Font(customfont_helvetica, 14, Font.BOLD, BaseColor.Red);
             this.PDF_FONT_GridElements = PDF_FONT_GridElements;
         }
 

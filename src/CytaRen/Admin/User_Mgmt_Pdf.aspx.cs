@@ -66,24 +66,24 @@ namespace CytaRen.Admin
             BaseFont bfArial = BaseFont.CreateFont("Helvetica", BaseFont.CP1252, false);
             string serverpath = Server.MapPath("../");
             BaseFont bArial = BaseFont.CreateFont(serverpath + "Fonts/KOKILA.TTF", BaseFont.CP1252, BaseFont.EMBEDDED);
-            Font FONT_TITLE = new Font(bArial, 44, Font.BOLD, BaseColor.BLACK);
+            Font FONT_TITLE = new Font(bArial, 44, Font.BOLD, BaseColor.Black);
             PDF_FONT_TITLE = FONT_TITLE;
 
             BaseFont PDFbase = BaseFont.CreateFont(serverpath + "Fonts/ARIAL.TTF", BaseFont.CP1252, BaseFont.EMBEDDED);
-            Font FONT_TH = new Font(PDFbase, 11, Font.BOLD, BaseColor.BLACK);
-            Font FONT_BOLD = new Font(PDFbase, 11, Font.BOLD, BaseColor.BLACK);
-            Font FONT_DEFAULT = new Font(PDFbase, 11, Font.NORMAL, BaseColor.BLACK);
-            Font FONT_NAV = new Font(PDFbase, 7, Font.NORMAL, BaseColor.BLACK);
+            Font FONT_TH = new Font(PDFbase, 11, Font.BOLD, BaseColor.Black);
+            Font FONT_BOLD = new Font(PDFbase, 11, Font.BOLD, BaseColor.Black);
+            Font FONT_DEFAULT = new Font(PDFbase, 11, Font.NORMAL, BaseColor.Black);
+            Font FONT_NAV = new Font(PDFbase, 7, Font.NORMAL, BaseColor.Black);
             PDF_FONT_DEFAULT = FONT_DEFAULT;
             PDF_FONT_TH = FONT_TH;
             PDF_FONT_BOLD = FONT_BOLD;
-            PDF_FONT_GRAY = new Font(bfArial, 14, Font.NORMAL, BaseColor.DARK_GRAY);
+            PDF_FONT_GRAY = new Font(bfArial, 14, Font.NORMAL, BaseColor.DarkGray);
             PDF_FONT_LIGHTGRAY = new Font(bfArial, 15, Font.NORMAL, new BaseColor(System.Drawing.Color.FromArgb(141, 141, 141)));
-            PDF_FONT_HEADING = new Font(bfArial, 16, Font.BOLD, BaseColor.WHITE);
-            PDF_FONT_HEADING_GRAY = new Font(bfArial, 18, Font.BOLD, BaseColor.GRAY);
-            PDF_FONT_BIG = new Font(bfArial, 14, Font.NORMAL, BaseColor.BLACK);
-            PDF_FONT_BIG_BOLD = new Font(bfArial, 14, Font.BOLD, BaseColor.BLACK);
-            PDF_FONT_NAV = new Font(bfArial, 14, Font.BOLD, BaseColor.RED);
+            PDF_FONT_HEADING = new Font(bfArial, 16, Font.BOLD, BaseColor.White);
+            PDF_FONT_HEADING_GRAY = new Font(bfArial, 18, Font.BOLD, BaseColor.Gray);
+            PDF_FONT_BIG = new Font(bfArial, 14, Font.NORMAL, BaseColor.Black);
+            PDF_FONT_BIG_BOLD = new Font(bfArial, 14, Font.BOLD, BaseColor.Black);
+            PDF_FONT_NAV = new Font(bfArial, 14, Font.BOLD, BaseColor.Red);
             PDF_FONT_GridElements = FONT_NAV;
         }
         
@@ -466,19 +466,19 @@ namespace CytaRen.Admin
                 cells[col - 1] = new PdfPCell();
                 cells[col - 1].AddElement(new iTextSharp.text.Chunk(newCol, PDF_FONT_BOLD));
                 cells[col - 1].Border = 0;
-                cells[col - 1].BorderColorLeft = BaseColor.WHITE;
+                cells[col - 1].BorderColorLeft = BaseColor.White;
                 cells[col - 1].BorderWidthTop = 1;
                 cells[col - 1].BorderWidthBottom = 1;
                 if (col == 1)
                 {
                     cells[col - 1].BorderWidthLeft = 1;
-                    cells[col - 1].BorderColorLeft = BaseColor.BLACK;
+                    cells[col - 1].BorderColorLeft = BaseColor.Black;
                     cells[col - 1].PaddingLeft = 5;
                 }
                 if (col == iColCount - 1)
                 {
                     cells[col - 1].BorderWidthRight = 1;
-                    cells[col - 1].BorderColorRight = BaseColor.BLACK;
+                    cells[col - 1].BorderColorRight = BaseColor.Black;
                     cells[col - 1].Colspan = 2;
                 }
                 cells[col - 1].PaddingTop = 10;

@@ -38,25 +38,25 @@ namespace CytaRen.Admin
             //----- truetype font 
             BaseFont pdfFontTrueTypeFont = BaseFont.CreateFont(fontPath + "Fonts/KOKILA.TTF", "Cp1252", true);
             //----- define the fonts
-            iTextSharp.text.Font pdfFontTitle44Bold = new iTextSharp.text.Font(pdfFontTrueTypeFont, 44, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK);
+            iTextSharp.text.Font pdfFontTitle44Bold = new iTextSharp.text.Font(pdfFontTrueTypeFont, 44, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
             PDF_FONT_TITLE = pdfFontTitle44Bold;
             //----- define the other fonts
             BaseFont pdfFontTrueTypeFont1 = BaseFont.CreateFont(fontPath + "Fonts/ARIAL.TTF", "Cp1252", true);
-            iTextSharp.text.Font pdfFont11Bold = new iTextSharp.text.Font(pdfFontTrueTypeFont1, 11, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK);
-            iTextSharp.text.Font pdfFont11Bold1 = new iTextSharp.text.Font(pdfFontTrueTypeFont1, 11, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK);
-            iTextSharp.text.Font pdfFont11 = new iTextSharp.text.Font(pdfFontTrueTypeFont1, 11, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.BLACK);
+            iTextSharp.text.Font pdfFont11Bold = new iTextSharp.text.Font(pdfFontTrueTypeFont1, 11, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
+            iTextSharp.text.Font pdfFont11Bold1 = new iTextSharp.text.Font(pdfFontTrueTypeFont1, 11, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
+            iTextSharp.text.Font pdfFont11 = new iTextSharp.text.Font(pdfFontTrueTypeFont1, 11, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.Black);
             //---- for flash news report
-            iTextSharp.text.Font pdfFont6 = new iTextSharp.text.Font(pdfFontTrueTypeFont1, 7, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.BLACK);//smaller font
+            iTextSharp.text.Font pdfFont6 = new iTextSharp.text.Font(pdfFontTrueTypeFont1, 7, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.Black);//smaller font
             PDF_FONT_DEFAULT = pdfFont11;
             PDF_FONT_TH = pdfFont11Bold;
             PDF_FONT_BOLD = pdfFont11Bold1;
-            PDF_FONT_GRAY = new iTextSharp.text.Font(pdfFontDefaultBaseFont, 14, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.DARK_GRAY);
+            PDF_FONT_GRAY = new iTextSharp.text.Font(pdfFontDefaultBaseFont, 14, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.DarkGray);
             PDF_FONT_LIGHTGRAY = new iTextSharp.text.Font(pdfFontDefaultBaseFont, 15, iTextSharp.text.Font.NORMAL, new BaseColor(System.Drawing.Color.FromArgb(141, 141, 141)));
-            PDF_FONT_HEADING = new iTextSharp.text.Font(pdfFontDefaultBaseFont, 16, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.WHITE);
-            PDF_FONT_HEADING_GRAY = new iTextSharp.text.Font(pdfFontDefaultBaseFont, 18, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.GRAY);
-            PDF_FONT_BIG = new iTextSharp.text.Font(pdfFontDefaultBaseFont, 14, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.BLACK);
-            PDF_FONT_BIG_BOLD = new iTextSharp.text.Font(pdfFontDefaultBaseFont, 14, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK);
-            PDF_FONT_NAV = new iTextSharp.text.Font(pdfFontDefaultBaseFont, 14, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.RED);
+            PDF_FONT_HEADING = new iTextSharp.text.Font(pdfFontDefaultBaseFont, 16, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.White);
+            PDF_FONT_HEADING_GRAY = new iTextSharp.text.Font(pdfFontDefaultBaseFont, 18, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Gray);
+            PDF_FONT_BIG = new iTextSharp.text.Font(pdfFontDefaultBaseFont, 14, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.Black);
+            PDF_FONT_BIG_BOLD = new iTextSharp.text.Font(pdfFontDefaultBaseFont, 14, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
+            PDF_FONT_NAV = new iTextSharp.text.Font(pdfFontDefaultBaseFont, 14, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Red);
             //---- for flash news report
             PDF_FONT_GridElements = pdfFont6;
         }

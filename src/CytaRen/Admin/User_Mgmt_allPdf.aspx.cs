@@ -44,24 +44,24 @@ namespace CytaRen.Admin
             BaseFont bfHindi = BaseFont.CreateFont(pdfPath + @"Fonts/KOKILA.TTF", BaseFont.CP1252, BaseFont.EMBEDDED);
             BaseFont bf1 = BaseFont.CreateFont(pdfPath + @"Fonts/ARIAL.TTF", BaseFont.CP1252, BaseFont.EMBEDDED);
 
-            Font ff = new Font(bfHindi, 44, Font.BOLD, BaseColor.BLACK);
+            Font ff = new Font(bfHindi, 44, Font.BOLD, BaseColor.Black);
             PDF_FONT_TITLE = ff;
 
-            Font fTH = new Font(bf1, 11, Font.BOLD, BaseColor.BLACK);
-            Font fBold = new Font(bf1, 11, Font.BOLD, BaseColor.BLACK);
-            Font fDef = new Font(bf1, 11, Font.NORMAL, BaseColor.BLACK);
-            Font fGridElements = new Font(bf1, 7, Font.NORMAL, BaseColor.BLACK);
+            Font fTH = new Font(bf1, 11, Font.BOLD, BaseColor.Black);
+            Font fBold = new Font(bf1, 11, Font.BOLD, BaseColor.Black);
+            Font fDef = new Font(bf1, 11, Font.NORMAL, BaseColor.Black);
+            Font fGridElements = new Font(bf1, 7, Font.NORMAL, BaseColor.Black);
             PDF_FONT_DEFAULT = fDef;
             PDF_FONT_TH = fTH;
             PDF_FONT_BOLD = fBold;
 
-            PDF_FONT_GRAY = new Font(bfHelvetica, 14, Font.NORMAL, BaseColor.DARK_GRAY);
+            PDF_FONT_GRAY = new Font(bfHelvetica, 14, Font.NORMAL, BaseColor.DarkGray);
             PDF_FONT_LIGHTGRAY = new Font(bfHelvetica, 15, Font.NORMAL, new BaseColor(Color.FromArgb(141, 141, 141)));
-            PDF_FONT_HEADING = new Font(bfHelvetica, 16, Font.BOLD, BaseColor.WHITE);
-            PDF_FONT_HEADING_GRAY = new Font(bfHelvetica, 18, Font.BOLD, BaseColor.GRAY);
-            PDF_FONT_BIG = new Font(bfHelvetica, 14, Font.NORMAL, BaseColor.BLACK);
-            PDF_FONT_BIG_BOLD = new Font(bfHelvetica, 14, Font.BOLD, BaseColor.BLACK);
-            PDF_FONT_NAV = new Font(bfHelvetica, 14, Font.BOLD, BaseColor.RED);
+            PDF_FONT_HEADING = new Font(bfHelvetica, 16, Font.BOLD, BaseColor.White);
+            PDF_FONT_HEADING_GRAY = new Font(bfHelvetica, 18, Font.BOLD, BaseColor.Gray);
+            PDF_FONT_BIG = new Font(bfHelvetica, 14, Font.NORMAL, BaseColor.Black);
+            PDF_FONT_BIG_BOLD = new Font(bfHelvetica, 14, Font.BOLD, BaseColor.Black);
+            PDF_FONT_NAV = new Font(bfHelvetica, 14, Font.BOLD, BaseColor.Red);
             PDF_FONT_GridElements = fGridElements;
         }
 
@@ -472,20 +472,20 @@ namespace CytaRen.Admin
                     cells[j - 1] = new PdfPCell();
                     cells[j - 1].AddElement(new Chunk(colName, PDF_FONT_BOLD));
                     cells[j - 1].Border = 0;
-                    cells[j - 1].BorderColorLeft = BaseColor.WHITE;
+                    cells[j - 1].BorderColorLeft = BaseColor.White;
                     cells[j - 1].BorderWidthTop = 1;
                     cells[j - 1].BorderWidthBottom = 1;
                     if (j == 1)
                     {
                         cells[j - 1].BorderWidthLeft = 1;
-                        cells[j - 1].BorderColorLeft = BaseColor.BLACK;
+                        cells[j - 1].BorderColorLeft = BaseColor.Black;
                         cells[j - 1].PaddingLeft = 5;
                     }
 
                     if (j == colCount - 1)
                     {
                         cells[j - 1].BorderWidthRight = 1;
-                        cells[j - 1].BorderColorRight = BaseColor.BLACK;
+                        cells[j - 1].BorderColorRight = BaseColor.Black;
                         // The last header cell spans two columns to cover the trailing spacer
                         // column, so the header row has colCount-1 cells and one null slot.
                         cells[j - 1].Colspan = 2;

@@ -11,6 +11,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.Script.Serialization;
 using CytaRen.Common;
 using Telerik.Web.UI;
+using Telerik.Charting;
 using Ionic.Zip;
 using System.IO;
 using Calletor;

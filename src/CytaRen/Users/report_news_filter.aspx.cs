@@ -78,12 +78,12 @@ namespace CytaRen.Users
             }
             else
             {
-                PDF_FONT_DEFAULT = new Font(Font.FontFamily.HELVETICA, 12, Font.NORMAL, BaseColor.BLACK);
-                PDF_FONT_BOLD = new Font(Font.FontFamily.HELVETICA, 12, Font.BOLD, BaseColor.BLACK);
-                PDF_FONT_GRAY = new Font(Font.FontFamily.HELVETICA, 12, Font.NORMAL, BaseColor.GRAY);
-                PDF_FONT_HEADING = new Font(Font.FontFamily.HELVETICA, 14, Font.NORMAL, BaseColor.LIGHT_GRAY);
-                PDF_FOONT_SMALL = new Font(Font.FontFamily.HELVETICA, 10, Font.NORMAL, BaseColor.BLACK);
-                PDF_FONT_SMALL_BOLD = new Font(Font.FontFamily.HELVETICA, 10, Font.BOLD, BaseColor.BLACK);
+                PDF_FONT_DEFAULT = new Font(Font.HELVETICA, 12, Font.NORMAL, BaseColor.Black);
+                PDF_FONT_BOLD = new Font(Font.HELVETICA, 12, Font.BOLD, BaseColor.Black);
+                PDF_FONT_GRAY = new Font(Font.HELVETICA, 12, Font.NORMAL, BaseColor.Gray);
+                PDF_FONT_HEADING = new Font(Font.HELVETICA, 14, Font.NORMAL, BaseColor.LightGray);
+                PDF_FOONT_SMALL = new Font(Font.HELVETICA, 10, Font.NORMAL, BaseColor.Black);
+                PDF_FONT_SMALL_BOLD = new Font(Font.HELVETICA, 10, Font.BOLD, BaseColor.Black);
             }
         }
         private void FillNewsTypes()
