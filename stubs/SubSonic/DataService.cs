@@ -139,8 +139,9 @@ namespace SubSonic
             ownConnection = cn == null;
             if (ownConnection) { cn = NewConnection(ConnectionString); cn.Open(); }
             IDbCommand cmd = cn.CreateCommand();
-            cmd.CommandType = qc.CommandType;
-            cmd.CommandText = qc.CommandType == CommandType.Text ? TranslateSql(qc.CommandSql) : qc.CommandSql;
+            // Procedures take their parameters by position, in the wrapper's AddParameter order.
+            cmd.CommandText = qc.CommandType == CommandType.Text ? TranslateSql(qc.CommandSql)
+                : "CALL " + Quote(qc.CommandSql) + "(" + string.Join(", ", qc.Parameters.Select(p => p.ParameterName)) + ")";
             foreach (var p in qc.Parameters)
             {
                 IDbDataParameter dp = cmd.CreateParameter();
