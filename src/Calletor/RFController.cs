@@ -9,6 +9,7 @@ namespace Calletor {
     /// only the inner message, so callers never see a false return.
     /// </summary>
     public class RfController {
+        public enum Modules { televisionMonitoring = 1, radioMonitoring = 3, cableMonitoring = 5, webNewspaperMonitoring = 6, outDOORAdvertisement = 7, internetMonitoring = 9 }
               
         #region Add and Update
 

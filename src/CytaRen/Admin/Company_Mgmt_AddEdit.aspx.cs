@@ -82,8 +82,8 @@ namespace CytaRen.Admin
         #region FillModules()
         void FillNewsTemplates()
         {
-            SqlDataReader dr =
-               (SqlDataReader)new Select().From(NewsTemplate.Schema)
+            IDataReader dr =
+               (IDataReader)new Select().From(NewsTemplate.Schema)
                .ExecuteReader();
             lstNewsTemplate.DataSource = dr;
             lstNewsTemplate.DataBind();

@@ -119,7 +119,7 @@ namespace CytaRen.Admin
             {
                     // The last argument 0 is passed here and 1 in the delete-everything handler;
                     // the two handlers differ only in that value and in the date check.
-                    Calletor.RfController.DeleteAllMediaByDateBetween(AppUser.GetCountry(), Utility.ToDateTime(sDate), Utility.ToDateTime(eDate), (byte)MediaType.Press, (byte)0);
+                    Calletor.RfController.DeleteAllMediaByDateBetween(AppUser.GetCountry(), Utility.ToDateTime(sDate), Utility.ToDateTime(eDate), (byte)Enums.MediaType.PRESS, (byte)0);
                     SetCalendarDates();
                     radGrid.Rebind();
                     string alertStr = "alert(\"Records are deleted successfully.\");";
@@ -146,7 +146,7 @@ namespace CytaRen.Admin
 
             // Unlike the handler above, this runs even when no dates are selected, using 1 January
             // 2000 for both ends.
-            Calletor.RfController.DeleteAllMediaByDateBetween(AppUser.GetCountry(), Utility.ToDateTime(sDate), Utility.ToDateTime(eDate), (byte)MediaType.Press, (byte)1);
+            Calletor.RfController.DeleteAllMediaByDateBetween(AppUser.GetCountry(), Utility.ToDateTime(sDate), Utility.ToDateTime(eDate), (byte)Enums.MediaType.PRESS, (byte)1);
             SetCalendarDates();
             radGrid.Rebind();
             string alertStr = "alert(\"Records are deleted successfully.\");";

@@ -261,25 +261,25 @@ namespace CytaRen.Admin
                             // entity, so the same code can be marked as used in several channels.
                             switch (mediaType)
                             {
-                                case (int)MMMEnums.MediaType.TV:
+                                case (int)Enums.MediaType.TV:
                                     advertiser.Tv = agency.Tv = sector.Tv = subSector.Tv = category.Tv = brand.Tv = true;
                                     break;
-                                case (int)MMMEnums.MediaType.Radio:
+                                case (int)Enums.MediaType.RADIO:
                                     advertiser.Rd = agency.Rd = sector.Rd = subSector.Rd = category.Rd = brand.Rd = true;
                                     break;
-                                case (int)MMMEnums.MediaType.Cable:
+                                case (int)Enums.MediaType.CABLE:
                                     advertiser.Cb = agency.Cb = sector.Cb = subSector.Cb = category.Cb = brand.Cb = true;
                                     break;
-                                case (int)MMMEnums.MediaType.Press:
+                                case (int)Enums.MediaType.PRESS:
                                     advertiser.Pr = agency.Pr = sector.Pr = subSector.Pr = category.Pr = brand.Pr = true;
                                     break;
-                                case (int)MMMEnums.MediaType.OutDoor:
+                                case (int)Enums.MediaType.OUTDOOR:
                                     advertiser.Od = agency.Od = sector.Od = subSector.Od = category.Od = brand.Od = true;
                                     break;
-                                case (int)MMMEnums.MediaType.NewsPaper:
+                                case (int)Enums.MediaType.NEWS:
                                     advertiser.Ns = agency.Ns = sector.Ns = subSector.Ns = category.Ns = brand.Ns = true;
                                     break;
-                                case (int)MMMEnums.MediaType.Internet:
+                                case (int)Enums.MediaType.INTERNET:
                                     advertiser.InX = agency.InX = sector.InX = subSector.InX = category.InX = brand.InX = true;
                                     break;                            
                             }                         

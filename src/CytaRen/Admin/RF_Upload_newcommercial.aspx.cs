@@ -212,22 +212,22 @@ namespace CytaRen.Admin
                         // and sets no media flag below.
                         switch (tmpMediaTypeCode)
                         {
-                            case (int)MediaType.Television:
+                            case (int)Enums.MediaType.TV:
                                 tmpMediaType = "TV";
                                 break;
-                            case (int)MediaType.Radio:
+                            case (int)Enums.MediaType.RADIO:
                                 tmpMediaType = "RD";
                                 break;
-                            case (int)MediaType.TvCaptions:
+                            case (int)Enums.MediaType.CABLE:
                                 tmpMediaType = "TVCR";
                                 break;
-                            case (int)MediaType.Press:
+                            case (int)Enums.MediaType.PRESS:
                                 tmpMediaType = "PR";
                                 break;
-                            case (int)MediaType.Outdoor:
+                            case (int)Enums.MediaType.OUTDOOR:
                                 tmpMediaType = "OD";
                                 break;
-                            case (int)MediaType.Newspaper:
+                            case (int)Enums.MediaType.NEWS:
                                 tmpMediaType = "NS";
                                 break;
                         }
@@ -262,22 +262,22 @@ namespace CytaRen.Admin
                         // updating additional information
                         switch (tmpMediaTypeCode)
                         {
-                            case (int)MediaType.Television:
+                            case (int)Enums.MediaType.TV:
                                 objAdv.Tv = objAgn.Tv = objSec.Tv = objSubSec.Tv = objCat.Tv = objBrd.Tv = true;
                                 break;
-                            case (int)MediaType.Radio:
+                            case (int)Enums.MediaType.RADIO:
                                 objAdv.Rd = objAgn.Rd = objSec.Rd = objSubSec.Rd = objCat.Rd = objBrd.Rd = true;
                                 break;
-                            case (int)MediaType.TvCaptions:
+                            case (int)Enums.MediaType.CABLE:
                                 objAdv.Cb = objAgn.Cb = objSec.Cb = objSubSec.Cb = objCat.Cb = objBrd.Cb = true;
                                 break;
-                            case (int)MediaType.Press:
+                            case (int)Enums.MediaType.PRESS:
                                 objAdv.Pr = objAgn.Pr = objSec.Pr = objSubSec.Pr = objCat.Pr = objBrd.Pr = true;
                                 break;
-                            case (int)MediaType.Outdoor:
+                            case (int)Enums.MediaType.OUTDOOR:
                                 objAdv.Od = objAgn.Od = objSec.Od = objSubSec.Od = objCat.Od = objBrd.Od = true;
                                 break;
-                            case (int)MediaType.Newspaper:
+                            case (int)Enums.MediaType.NEWS:
                                 objAdv.Ns = objAgn.Ns = objSec.Ns = objSubSec.Ns = objCat.Ns = objBrd.Ns = true;
                                 break;
                         }

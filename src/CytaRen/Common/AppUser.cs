@@ -3,6 +3,7 @@ using System.Linq;
 using System.Web;
 using System.Web.Security;
 using System.Data.SqlClient;
+using System.Data.Common;
 
 namespace CytaRen.Common
 {
@@ -249,7 +250,7 @@ namespace CytaRen.Common
             bool activeStatus;
             // Only the first matching row is used. If none match, uid stays 0 and the result is a
             // SiteUser that is not loaded.
-            SqlDataReader reader = (SqlDataReader)Calletor.SiteUser.FetchByParameter("UserName", Username);
+            DbDataReader reader = (DbDataReader)Calletor.SiteUser.FetchByParameter("UserName", Username);
             if (reader.HasRows)
             {
                 reader.Read();
@@ -291,7 +292,7 @@ namespace CytaRen.Common
         public static Calletor.SiteUser GetUserByEmail(string email)
         {
             int uid = 0;
-            SqlDataReader reader = (SqlDataReader)Calletor.SiteUser.FetchByParameter("Email", email);
+            DbDataReader reader = (DbDataReader)Calletor.SiteUser.FetchByParameter("Email", email);
             if (reader.HasRows)
             {
                 reader.Read();
@@ -306,7 +307,7 @@ namespace CytaRen.Common
         public static Calletor.SiteUser GetByUserID(Guid guid)
         {
             int uid = 0;
-            SqlDataReader reader = (SqlDataReader)Calletor.SiteUser.FetchByParameter("UserID", guid.ToString());
+            DbDataReader reader = (DbDataReader)Calletor.SiteUser.FetchByParameter("UserID", guid.ToString());
             if (reader.HasRows)
             {
                 reader.Read();
@@ -322,7 +323,7 @@ namespace CytaRen.Common
         {
             int uid = 0;
             // Looks up by the forms-authentication name, so it works without session state.
-            SqlDataReader reader = (SqlDataReader)Calletor.SiteUser.FetchByParameter("Username", System.Web.HttpContext.Current.User.Identity.Name);
+            DbDataReader reader = (DbDataReader)Calletor.SiteUser.FetchByParameter("Username", System.Web.HttpContext.Current.User.Identity.Name);
             if (reader.HasRows)
             {
                 reader.Read();

@@ -16,7 +16,9 @@ namespace CytaRen.Common
             PRESS = 6,
             OUTDOOR = 7,
             NEWS = 8,
-            INTERNET = 9
+            INTERNET = 9,
+            TELEVISION = 1,
+            WEBNEWSPAPER = 6
 
         }
 
@@ -29,7 +31,9 @@ namespace CytaRen.Common
             DO = 58,
             PR = 177,
             TT = 218,
-            VE = 231
+            VE = 231,
+            KSA = 191,
+            UAE = 225
         }
 
         public enum OrderStatus
@@ -39,5 +43,14 @@ namespace CytaRen.Common
             Completed = 3
         }
 
+    }
+
+    public enum Modules
+    {
+        Press = 6,
+        OutDoor = 7,
+        News = 8,
+        Internet = 9,
+        NewsAlert = 10
     }
 }

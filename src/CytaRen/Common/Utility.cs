@@ -1121,7 +1121,7 @@ namespace CytaRen.Common
         }
         public static string GetCurrency(string amount)
         {
-            switch (BLL.AppUser.GetCountry())
+            switch (AppUser.GetCountry())
             {
                 case 58:
                     return "RD$ " + amount;

@@ -144,7 +144,7 @@ namespace CytaRen.Users
                 chkAll_OutDoor.Checked = true;
                 // Outdoor is enabled by the module, but its row is shown only when the user's
                 // country is KSA. Its "all" box stays ticked either way.
-                if (CytaRen.Common.AppUser.GetCountry() == ((int)CytaRen.Common.Enums.Country.KSA))
+                if (CytaRen.Common.AppUser.GetCountry() == ((int)CytaRen.Common.Enums.Countries.KSA))
                 {
 
                 }

@@ -68,10 +68,10 @@ namespace CytaRen.Users
                 // the report receives the same column name either way.
                 switch (CytaRen.Common.AppUser.GetCountry())
                 {
-                    case (int)Common.Country.Ksa:
+                    case (int)Common.Enums.Countries.KSA:
                         lstFields.Items.FindByValue("Wide").Text = "Inches";
                         break;
-                    case (int)Common.Country.UAE:
+                    case (int)Common.Enums.Countries.UAE:
                         lstFields.Items.FindByValue("Wide").Text = "Centimeters";
                         break;
                 }

@@ -251,14 +251,14 @@ namespace CytaRen.Users
             // column keeps its markup format.
             switch (AppUser.GetCountry())
             {
-                case hkCountryCodes.DOMINICAN_REPUBLIC:
+                case (int)Enums.Countries.DO:
                     {
                         colRealCost.DataFormatString = "<small>RD$ <b>{0:N2}</b><small>";
                     }
                     break;
                 
              
-                case hkCountryCodes.TRINIDAD:
+                case (int)Enums.Countries.TT:
                     {
                         colRealCost.DataFormatString = "<small>TT$ <b>{0:N2}</b><small>";
                     }

@@ -88,7 +88,7 @@ namespace CytaRen.Users
         }
         private void FillNewsTypes()
         {
-            SqlDataReader lstReader = (SqlDataReader)Calletor.NewsLog.Query().DISTINCT().SetSelectList("NewsTypeCode, NewsTypeName").ExecuteReader();
+            IDataReader lstReader = (IDataReader)Calletor.NewsLog.Query().DISTINCT().SetSelectList("NewsTypeCode, NewsTypeName").ExecuteReader();
             lstNewsType.DataSource = lstReader;
             lstNewsType.DataTextField = "NewsTypeName";
             lstNewsType.DataValueField = "NewsTypeCode";
@@ -101,7 +101,7 @@ namespace CytaRen.Users
         }
         private void FillNewsMediaTypes()
         {
-            SqlDataReader lstReader = (SqlDataReader)Calletor.NewsLog.Query().DISTINCT().SetSelectList("NewsMediaType").ExecuteReader();
+            IDataReader lstReader = (IDataReader)Calletor.NewsLog.Query().DISTINCT().SetSelectList("NewsMediaType").ExecuteReader();
             lstNewsMediaType.DataSource = lstReader;
             lstNewsMediaType.DataTextField = "NewsMediaType";
             lstNewsMediaType.DataValueField = "NewsMediaType";
@@ -112,7 +112,7 @@ namespace CytaRen.Users
         }
         private void FillSections()
         {
-            SqlDataReader lstReader = (SqlDataReader)Calletor.NewsSection.Query().DISTINCT().ExecuteReader();
+            IDataReader lstReader = (IDataReader)Calletor.NewsSection.Query().DISTINCT().ExecuteReader();
             lstSection.DataSource = lstReader;
             lstSection.DataTextField = "SectionName";
             lstSection.DataValueField = "SectionCode";
