@@ -51,6 +51,6 @@ namespace CytaRen.Common
         OutDoor = 7,
         News = 8,
         Internet = 9,
-        NewsAlert = 10
+        NewsAlert = 4
     }
 }
