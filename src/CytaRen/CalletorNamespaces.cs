@@ -3,3 +3,5 @@
 namespace Calletor.Common { }
 namespace Calletor.MumsQuery { }
 namespace Calletor.JSONModels { }
+namespace CytaRen.BLL.Cms { }
+namespace CytaRen.Properties { }

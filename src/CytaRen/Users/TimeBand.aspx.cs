@@ -372,7 +372,7 @@ namespace CytaRen.Users
             string CF = Utility.ToStr(pv.CableFile);
             string Comments = "";
 
-            if (Cart.AddItem(Cart.CreateCartItem(mediaTypeCode, pv.ProdVersionID, pvName, pv.ProductID, pdName, price, SF, FF, SV, FV, dateFrom, dateTo, RF, CF, Comments)))
+            if (Cart.AddItem(Cart.CreateCartItem(mediaTypeCode, pv.ProdVersionID, pvName, pv.ProductID, pdName, price, SF, FF, SV, FV, dateFrom, dateTo, RF, CF, Comments, null)))
             {
                 AjaxFuncs.MsgBox(Page, "Selected video added to your cart successfully");
             }
