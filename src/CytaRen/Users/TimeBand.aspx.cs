@@ -251,14 +251,14 @@ namespace CytaRen.Users
             // column keeps its markup format.
             switch (AppUser.GetCountry())
             {
-                case hkCountryCodes.DOMINICAN_REPUBLIC:
+                case (int)Enums.Countries.DO:
                     {
                         colRealCost.DataFormatString = "<small>RD$ <b>{0:N2}</b><small>";
                     }
                     break;
                 
              
-                case hkCountryCodes.TRINIDAD:
+                case (int)Enums.Countries.TT:
                     {
                         colRealCost.DataFormatString = "<small>TT$ <b>{0:N2}</b><small>";
                     }
@@ -372,7 +372,7 @@ namespace CytaRen.Users
             string CF = Utility.ToStr(pv.CableFile);
             string Comments = "";
 
-            if (Cart.AddItem(Cart.CreateCartItem(mediaTypeCode, pv.ProdVersionID, pvName, pv.ProductID, pdName, price, SF, FF, SV, FV, dateFrom, dateTo, RF, CF, Comments)))
+            if (Cart.AddItem(Cart.CreateCartItem(mediaTypeCode, pv.ProdVersionID, pvName, pv.ProductID, pdName, price, SF, FF, SV, FV, dateFrom, dateTo, RF, CF, Comments, null)))
             {
                 AjaxFuncs.MsgBox(Page, "Selected video added to your cart successfully");
             }
