@@ -4,7 +4,7 @@
 set -e
 ROOT="$(cd "$(dirname "$0")" && pwd)"
 RUN="$ROOT/.run"
-DB_PORT=13306; FCGI_PORT=9123; WEB_PORT=8080
+DB_PORT=${CYTAREN_DB_PORT:-13306}; FCGI_PORT=${CYTAREN_FCGI_PORT:-9123}; WEB_PORT=${CYTAREN_WEB_PORT:-8080}
 mkdir -p "$RUN/logs" "$ROOT/src/CytaRen/App_Data/mail"
 
 cat > "$RUN/my.cnf" <<CNF

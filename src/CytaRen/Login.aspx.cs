@@ -16,7 +16,7 @@ namespace CytaRen
     public partial class Login : Calletor.BasePage
     {
 
-        protected void page_load(object sender, EventArgs e)
+        protected void Page_Load(object sender, EventArgs e)
         {
             if (!IsPostBack)
             {
