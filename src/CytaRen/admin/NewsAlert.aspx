@@ -1,0 +1,31 @@
+<%@ Page Language="C#" MasterPageFile="~/AdminMaster.master" AutoEventWireup="true" CodeBehind="NewsAlert.aspx.cs" Inherits="CytaRen.Admin.User_Mgmt_NewsAlert" %>
+<%@ Register Assembly="Telerik.Web.UI" Namespace="Telerik.Web.UI" TagPrefix="telerik" %>
+<asp:Content ContentPlaceHolderID="Body" runat="server">
+    <telerik:RadCodeBlock ID="RadCodeBlock1" runat="server" />
+    <asp:UpdatePanel ID="pnlUpdate" runat="server">
+        <ContentTemplate>
+            <asp:HiddenField ID="hdnCompanyID" runat="server" />
+            From <telerik:RadCalendar ID="calS" runat="server" />
+            To <telerik:RadCalendar ID="calE" runat="server" />
+            <asp:LinkButton ID="btnSend" runat="server" Text="Send" OnClick="btnSend_Clicked" />
+            <telerik:RadGrid ID="radGrid" runat="server" OnNeedDataSource="radGrid_NeedDataSource">
+                <MasterTableView DataKeyNames="Email,CompanyName" AutoGenerateColumns="false">
+                    <Columns>
+                        <telerik:GridClientSelectColumn />
+                        <telerik:GridBoundColumn DataField="UserName" HeaderText="Login" />
+                        <telerik:GridBoundColumn DataField="FullName" HeaderText="Name" />
+                        <telerik:GridBoundColumn DataField="Email" HeaderText="E-mail" />
+                        <telerik:GridBoundColumn DataField="CompanyName" HeaderText="Client" />
+                        <telerik:GridTemplateColumn HeaderText="Importance">
+                            <ItemTemplate>
+                                <asp:CheckBoxList ID="chkListImportant" runat="server" RepeatDirection="Horizontal">
+                                    <asp:ListItem>Alta</asp:ListItem><asp:ListItem>Media</asp:ListItem><asp:ListItem>Baja</asp:ListItem>
+                                </asp:CheckBoxList>
+                            </ItemTemplate>
+                        </telerik:GridTemplateColumn>
+                    </Columns>
+                </MasterTableView>
+            </telerik:RadGrid>
+        </ContentTemplate>
+    </asp:UpdatePanel>
+</asp:Content>
