@@ -1,11 +1,11 @@
 #!/bin/bash
-# Starts the site on this machine: MariaDB (private data folder), fastcgi-mono-server4 and nginx, all on 127.0.0.1.
+# Starts the site on this machine: MariaDB (private data folder), the SMTP stand-in, fastcgi-mono-server4 and nginx, all on 127.0.0.1.
 # The database is created and loaded from src/Calletor/Database/ (schema, procedures, seed) when its folder is new. Prints the site's URL.
 set -e
 ROOT="$(cd "$(dirname "$0")" && pwd)"
 RUN="$ROOT/.run"
-DB_PORT=${CYTAREN_DB_PORT:-13306}; FCGI_PORT=${CYTAREN_FCGI_PORT:-9123}; WEB_PORT=${CYTAREN_WEB_PORT:-8080}
-mkdir -p "$RUN/logs" "$ROOT/src/CytaRen/App_Data/mail"
+DB_PORT=${CYTAREN_DB_PORT:-13306}; FCGI_PORT=${CYTAREN_FCGI_PORT:-9123}; WEB_PORT=${CYTAREN_WEB_PORT:-8080}; SMTP_PORT=${CYTAREN_SMTP_PORT:-2525}
+mkdir -p "$RUN/logs" /tmp/cytaren-mail
 
 cat > "$RUN/my.cnf" <<CNF
 [mysqld]
@@ -34,6 +34,12 @@ if [ $NEW = 1 ]; then
   for f in schema procedures seed; do
     $SQL calletor < "$ROOT/src/Calletor/Database/$f.sql"
   done
+fi
+
+# Mail: the SMTP stand-in writes each message as an .eml file into /tmp/cytaren-mail.
+if ! kill -0 "$(cat "$RUN/smtp.pid" 2>/dev/null)" 2>/dev/null; then
+  python3 "$ROOT/stubs/SmtpSink/smtp_sink.py" $SMTP_PORT /tmp/cytaren-mail >"$RUN/logs/smtp.log" 2>&1 &
+  echo $! > "$RUN/smtp.pid"
 fi
 
 if ! kill -0 "$(cat "$RUN/fastcgi.pid" 2>/dev/null)" 2>/dev/null; then

@@ -1,7 +1,7 @@
 #!/bin/bash
 # Stops what start.sh started, by the pids it wrote.
 RUN="$(cd "$(dirname "$0")" && pwd)/.run"
-for p in nginx fastcgi mariadb; do
+for p in nginx fastcgi smtp mariadb; do
   f="$RUN/$p.pid"
   if [ -f "$f" ]; then
     pid=$(cat "$f")

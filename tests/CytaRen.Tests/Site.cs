@@ -23,7 +23,7 @@ namespace CytaRen.Tests
     public class Site : IDisposable
     {
         public static readonly string BaseUrl = Environment.GetEnvironmentVariable("CYTAREN_URL") ?? "http://127.0.0.1:8080/";
-        public static readonly string MailFolder = System.IO.Path.GetFullPath(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../src/CytaRen/App_Data/mail"));
+        public static readonly string MailFolder = "/tmp/cytaren-mail";
         public readonly CookieContainer Cookies = new CookieContainer();
         public readonly HttpClient Http;
 

@@ -69,7 +69,7 @@ namespace CytaRen.Tests
                 string name = Site.Unique("rec");
                 site.Register(name, "kept-secret", name + "@example.com", "user");
                 var page = site.Get("login.aspx");
-                site.PostBack(page, "SubmitButton", ("pwdRecovery$UserNameContainerID$UserName", name));
+                site.PostBack(page, "SubmitButton", ("pwdRecovery$ctl00$UserName", name));
                 string mail = Directory.GetFiles(Site.MailFolder, "*.eml").Select(File.ReadAllText).FirstOrDefault(m => m.Contains(name + "@example.com"));
                 Assert.NotNull(mail);
                 Assert.Contains("kept-secret", mail);
