@@ -1194,19 +1194,21 @@ DROP PROCEDURE IF EXISTS DeleteAllMediaByDateBetween;
 DELIMITER //
 CREATE PROCEDURE DeleteAllMediaByDateBetween(IN p_countryID INT, IN p_SDate DATETIME, IN p_EDate DATETIME, IN p_MediaType INT, IN p_ConditionAllDelete INT)
 BEGIN
-  -- Deletes the logs of one media type (0 = all; ConditionAllDelete = 1 deletes every media type)
-  -- of the country between the two dates, both days included.
-  DECLARE v_all INT DEFAULT IFNULL(p_ConditionAllDelete, 0) = 1 OR IFNULL(p_MediaType, 0) = 0;
+  -- Deletes the logs of the page's media type (135 = TV, radio and cable; 999 = new commercials) of the
+  -- country between the two dates, both days included; ConditionAllDelete = 1 deletes them at every date.
+  DECLARE v_all INT DEFAULT IFNULL(p_ConditionAllDelete, 0) = 1;
   DELETE l FROM CommercialLog l JOIN Medium m ON m.MediaCode = l.MediaCode
-  WHERE l.CountryID = p_countryID AND l.RFDate >= p_SDate AND l.RFDate < p_EDate + INTERVAL 1 DAY AND (v_all OR m.MediaTypeCode = p_MediaType);
+  WHERE l.CountryID = p_countryID AND (v_all OR l.RFDate >= p_SDate AND l.RFDate < p_EDate + INTERVAL 1 DAY) AND (m.MediaTypeCode = p_MediaType OR p_MediaType = 135 AND m.MediaTypeCode IN (1, 3, 5));
+  DELETE FROM NewCommercialLog
+  WHERE p_MediaType = 999 AND CountryID = p_countryID AND (v_all OR RFDate >= p_SDate AND RFDate < p_EDate + INTERVAL 1 DAY);
   DELETE l FROM PressLog l JOIN Medium m ON m.MediaCode = l.MediaCode
-  WHERE l.CountryID = p_countryID AND l.RFDate >= p_SDate AND l.RFDate < p_EDate + INTERVAL 1 DAY AND (v_all OR m.MediaTypeCode = p_MediaType);
+  WHERE l.CountryID = p_countryID AND (v_all OR l.RFDate >= p_SDate AND l.RFDate < p_EDate + INTERVAL 1 DAY) AND m.MediaTypeCode = p_MediaType;
   DELETE l FROM NewsLog l
-  WHERE l.CountryID = p_countryID AND l.RFDate >= p_SDate AND l.RFDate < p_EDate + INTERVAL 1 DAY AND (v_all OR l.MediaTypeCode = p_MediaType);
+  WHERE l.CountryID = p_countryID AND (v_all OR l.RFDate >= p_SDate AND l.RFDate < p_EDate + INTERVAL 1 DAY) AND l.MediaTypeCode = p_MediaType;
   DELETE l FROM OutdoorLog l JOIN Medium m ON m.MediaCode = l.MediaCode
-  WHERE l.RFDate >= p_SDate AND l.RFDate < p_EDate + INTERVAL 1 DAY AND (v_all OR m.MediaTypeCode = p_MediaType);
+  WHERE (v_all OR l.RFDate >= p_SDate AND l.RFDate < p_EDate + INTERVAL 1 DAY) AND m.MediaTypeCode = p_MediaType;
   DELETE l FROM InternetLog l JOIN Medium m ON m.MediaCode = l.MediaCode
-  WHERE l.RFDate >= p_SDate AND l.RFDate < p_EDate + INTERVAL 1 DAY AND (v_all OR m.MediaTypeCode = p_MediaType);
+  WHERE (v_all OR l.RFDate >= p_SDate AND l.RFDate < p_EDate + INTERVAL 1 DAY) AND m.MediaTypeCode = p_MediaType;
 END //
 DELIMITER ;
 
