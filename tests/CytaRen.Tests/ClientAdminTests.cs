@@ -8,6 +8,8 @@ namespace CytaRen.Tests
     /// <summary>Admin pages for clients, their users, news templates, e-mails to clients, popups and the contact text.</summary>
     public class ClientAdminTests
     {
+        static readonly string SiteFolder = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../src/CytaRen"));
+
         static Site Admin()
         {
             var site = new Site();
@@ -89,12 +91,15 @@ namespace CytaRen.Tests
             string day = (DateTime.Today - new DateTime(2000, 1, 1)).Days.ToString();
             page = site.PostBack(page, "target:ctl00$Body$calS", ("arg", day));
             page = site.PostBack(page, "target:ctl00$Body$calE", ("arg", day));
-            File.WriteAllText("/tmp/w10/send.html", page.Html);
             page = site.PostBack(page, "target:ctl00$Body$btnSend", ("sel", "on"));
-            File.WriteAllText("/tmp/w10/send2.html", page.Html);
             Assert.Equal(System.Net.HttpStatusCode.OK, page.Status);
-            return Directory.GetFiles(Site.MailFolder, "*.eml").Select(File.ReadAllText).Last(m => m.Contains(email));
+            return Directory.GetFiles(Site.MailFolder, "*.eml").OrderBy(f => File.GetLastWriteTime(f)).Select(File.ReadAllText).Last(m => m.Contains(email));
         }
+
+        /// <summary>The base64 parts of a mail (body, attachments), decoded.</summary>
+        static byte[][] Parts(string mail) =>
+            System.Text.RegularExpressions.Regex.Matches(mail, "base64\\r?\\n(?:[\\w-]+:.*\\r?\\n)*\\r?\\n([A-Za-z0-9+/=\\r\\n]+)")
+                .Cast<System.Text.RegularExpressions.Match>().Select(m => Convert.FromBase64String(m.Groups[1].Value)).ToArray();
 
         [Fact]
         public void NewsFlashLinkAndNewCommercialsPdfAreMailed()
@@ -105,7 +110,65 @@ namespace CytaRen.Tests
                 string login = Site.Unique("u");
                 AddUser(site, c, login, "12/31/2029");
                 string mail = Send(site, "admin/User_Mgmt_PdfNews.aspx?cid=" + c.CompanyCode, login + "@example.com");
-                Assert.Contains("pdfNews.aspx?cid=" + c.CompanyCode, mail.Replace("=\r\n", ""));
+                Assert.Contains("/pdfNews.aspx?cid=" + c.CompanyCode + "&", System.Text.Encoding.UTF8.GetString(Parts(mail)[0]));
+
+                int code = new Random().Next(100000, 999999);
+                new Calletor.Medium { MediaCode = code, MediaName = "Channel " + code, MediaTypeCode = 1 }.Save();
+                new Calletor.NewCommercialLog { RFDate = DateTime.Today, MediaCode = code, TimeStart = 600, VideoAudioImage = "ad.jpg", DateAdded = DateTime.Now, DateModified = DateTime.Now }.Save();
+                c.UnlimitedCommercialCategories = true;
+                c.Save();
+                mail = Send(site, "admin/User_Mgmt_Pdf.aspx?cid=" + c.CompanyCode, login + "@example.com");
+                Assert.Contains("NewCommercial.pdf", mail);
+                var pdf = new iTextSharp.text.pdf.PdfReader(Parts(mail).Last());
+                string text = string.Concat(Enumerable.Range(1, pdf.NumberOfPages).Select(n => System.Text.Encoding.GetEncoding(1252).GetString(pdf.GetPageContent(n))));
+                Assert.Contains("(" + code + ")Tj", text);
+            }
+        }
+
+        [Fact]
+        public void NewsTemplateIsSavedListedAndDeleted()
+        {
+            using (var site = Admin())
+            {
+                string name = Site.Unique("Tpl");
+                var jpg = File.ReadAllBytes(Path.Combine(SiteFolder, "images/newcommercialtemplate/firstpage.jpg"));
+                var page = site.PostBack(site.Get("admin/news_template.aspx"), "btnUpload", new[] { ("tbName", name) }, new[] { ("flPicture1", "p.jpg", jpg), ("flPicture2", "", new byte[0]), ("flPicture3", "", new byte[0]) });
+                Assert.Contains("Tempate Saved Successfully", page.Html);
+                var t = new Calletor.NewsTemplate("TemplateName", name);
+                Assert.True(File.Exists(Path.Combine(SiteFolder, "images/templates", t.Picture1)));
+
+                page = site.Get("admin/news-template-list.aspx");
+                Assert.Contains(name, page.Html);
+                string target = System.Text.RegularExpressions.Regex.Match(page.Html, name + "</td>.*?__doPostBack\\(&#39;([^&]+)&#39;", System.Text.RegularExpressions.RegexOptions.Singleline).Groups[1].Value;
+                page = site.PostBack(page, "target:" + target);
+                Assert.Contains("News Template deleted successfully", page.Html);
+            }
+        }
+
+        [Fact]
+        public void ContactTextEditedByTheAdminIsShown()
+        {
+            using (var site = Admin())
+            {
+                string text = Site.Unique("Call us at ");
+                var page = site.PostBack(site.Get("admin/admin-contactUs.aspx"), "btnContactUs", ("RadEditorContactUS", text));
+                Assert.Contains("Text has been changed successfully.", page.Html);
+                using (var visitor = new Site()) Assert.Contains(text, visitor.Get("Contact.aspx").Html);
+            }
+        }
+
+        [Fact]
+        public void PopupsShowAndDownloadTheLinkedFiles()
+        {
+            using (var site = new Site())
+            {
+                Assert.Contains("src=\"NewCommercials/ad.jpg\"", site.Get("pdf-popup.aspx?id=ad.jpg").Html);
+                Assert.Contains("Sorry,the file does not exist..!!", site.Get("pdf-popup.aspx?FTD=none.wmv").Html);
+                string dir = Path.Combine(SiteFolder, "News/FullPage"), name = Site.Unique("p") + ".jpg";
+                Directory.CreateDirectory(dir);
+                File.WriteAllBytes(Path.Combine(dir, name), new byte[] { 1, 2, 3 });
+                Assert.Equal(new byte[] { 1, 2, 3 }, site.Get("Newspdf-popup.aspx?FTD=" + name).Bytes);
+                File.Delete(Path.Combine(dir, name));
             }
         }
     }

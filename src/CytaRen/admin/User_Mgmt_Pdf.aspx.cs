@@ -219,8 +219,8 @@ namespace CytaRen.Admin
                 Company oCompany = new Company(hdnCompanyID.Value);
                 string fpage = "firstpage.jpg";
                 string spage = "secondpage.jpg";
-                string fpage1 = Server.MapPath("~") + "\\images\\newcommercialtemplate\\" + fpage;
-                string spage1 = Server.MapPath("~") + "\\images\\newcommercialtemplate\\" + spage;
+                string fpage1 = Server.MapPath("~") + "/images/newcommercialtemplate/" + fpage;
+                string spage1 = Server.MapPath("~") + "/images/newcommercialtemplate/" + spage;
                 if (System.IO.File.Exists(fpage1) && System.IO.File.Exists(spage1))
                 {
                     iTextSharp.text.Image bgImage1 = iTextSharp.text.Image.GetInstance(fpage1);
@@ -514,8 +514,8 @@ namespace CytaRen.Admin
                             Downloadurl = "http://www.portal-two.example/pdf-popup.aspx?FTD=" + Utility.IsNullStr(dt.Rows[iRow][col]);
                         }
 
-                        Previewchunk.SetAction(iTextSharp.text.pdf.PdfAction.JavaScript("app.launchURL('" +Previewurl + "',true);", null));
-                        DownloadChunk.SetAction(iTextSharp.text.pdf.PdfAction.JavaScript("app.launchURL('" + Downloadurl + "',true);", null));
+                        Previewchunk.SetAction(new iTextSharp.text.pdf.PdfAction(Previewurl));
+                        DownloadChunk.SetAction(new iTextSharp.text.pdf.PdfAction(Downloadurl));
                         datacell[col - 1].AddElement(Previewchunk);
                         datacell[col - 1].AddElement(DownloadChunk);
                         datacell[col - 1].Border = 0;

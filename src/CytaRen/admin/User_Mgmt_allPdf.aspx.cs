@@ -203,8 +203,8 @@ namespace CytaRen.Admin
                 Calletor.Company comp = new Calletor.Company(CompanyID);
                 string imageFName = "firstpage.jpg";
                 string imageFName1 = "secondpage.jpg";
-                string imageFPath = Server.MapPath("~") + @"\images\newcommercialtemplate\" + imageFName;
-                string imageSPath = Server.MapPath("~") + @"\images\newcommercialtemplate\" + imageFName1;
+                string imageFPath = Server.MapPath("~") + @"/images/newcommercialtemplate/" + imageFName;
+                string imageSPath = Server.MapPath("~") + @"/images/newcommercialtemplate/" + imageFName1;
                 Image headerImage = Image.GetInstance(imageFPath);
                 Image scoundImage = Image.GetInstance(imageSPath);
                 // The page size is taken from the first-page image, so that image decides the size
@@ -528,10 +528,8 @@ namespace CytaRen.Admin
                                 path = "http://www.portal-two.example/pdf-popup.aspx?id=" + CytaRen.Common.Utility.IsNullStr(dt.Rows[MainIndex][i]);
                                 pathFTD = "http://www.portal-two.example/pdf-popup.aspx?FTD=" + CytaRen.Common.Utility.IsNullStr(dt.Rows[MainIndex][i]);
                             }
-                            // The links open through PDF JavaScript (app.launchURL), so they work
-                            // only in viewers that run document scripts.
-                            link.SetAction(PdfAction.JavaScript("app.launchURL('" + path + "',true);", null));
-                            linkDownload.SetAction(PdfAction.JavaScript("app.launchURL('" + pathFTD + "',true);", null));
+                            link.SetAction(new PdfAction(path));
+                            linkDownload.SetAction(new PdfAction(pathFTD));
                             cells1[i - 1].AddElement(link);
                             cells1[i - 1].AddElement(linkDownload);
                             cells1[i - 1].Border = 0;
