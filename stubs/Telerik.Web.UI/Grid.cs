@@ -175,8 +175,18 @@ namespace Telerik.Web.UI
             if (IsDetail) DataBind(); else Grid.Rebind();
         }
 
+        bool hooked;
+
         protected override void PerformSelect()
         {
+            // Mono's ObjectDataSource calls the count method with fresh parameters; .NET passes the select's own,
+            // with the "e" the page's Selecting handler added (the report pages' count methods read it).
+            if (!hooked && GetDataSource() is ObjectDataSource ods)
+            {
+                hooked = true;
+                object sel = null;
+                ods.Selecting += (s, a) => { if (!a.ExecutingSelectCount) sel = a.InputParameters["e"]; else if (sel != null && !a.InputParameters.Contains("e")) a.InputParameters["e"] = sel; };
+            }
             var view = DataSource as DataView ?? (DataSource as DataTable)?.DefaultView;
             if (view != null)
             {
