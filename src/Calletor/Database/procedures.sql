@@ -1194,19 +1194,19 @@ DROP PROCEDURE IF EXISTS DeleteAllMediaByDateBetween;
 DELIMITER //
 CREATE PROCEDURE DeleteAllMediaByDateBetween(IN p_countryID INT, IN p_SDate DATETIME, IN p_EDate DATETIME, IN p_MediaType INT, IN p_ConditionAllDelete INT)
 BEGIN
-  -- Deletes the logs of one media type (0 = all; ConditionAllDelete = 1 deletes every media type)
-  -- of the country between the two dates, both days included.
-  DECLARE v_all INT DEFAULT IFNULL(p_ConditionAllDelete, 0) = 1 OR IFNULL(p_MediaType, 0) = 0;
-  DELETE l FROM CommercialLog l JOIN Medium m ON m.MediaCode = l.MediaCode
-  WHERE l.CountryID = p_countryID AND l.RFDate >= p_SDate AND l.RFDate < p_EDate + INTERVAL 1 DAY AND (v_all OR m.MediaTypeCode = p_MediaType);
-  DELETE l FROM PressLog l JOIN Medium m ON m.MediaCode = l.MediaCode
-  WHERE l.CountryID = p_countryID AND l.RFDate >= p_SDate AND l.RFDate < p_EDate + INTERVAL 1 DAY AND (v_all OR m.MediaTypeCode = p_MediaType);
-  DELETE l FROM NewsLog l
-  WHERE l.CountryID = p_countryID AND l.RFDate >= p_SDate AND l.RFDate < p_EDate + INTERVAL 1 DAY AND (v_all OR l.MediaTypeCode = p_MediaType);
-  DELETE l FROM OutdoorLog l JOIN Medium m ON m.MediaCode = l.MediaCode
-  WHERE l.RFDate >= p_SDate AND l.RFDate < p_EDate + INTERVAL 1 DAY AND (v_all OR m.MediaTypeCode = p_MediaType);
-  DELETE l FROM InternetLog l JOIN Medium m ON m.MediaCode = l.MediaCode
-  WHERE l.RFDate >= p_SDate AND l.RFDate < p_EDate + INTERVAL 1 DAY AND (v_all OR m.MediaTypeCode = p_MediaType);
+  -- Deletes the country's logs of the page's media (135 TV/radio/cable, 6 press, 7 outdoor, 8 news, 9 internet,
+  -- 999 new commercials, 10 news alerts) between the two dates, both days included; ConditionAllDelete = 1: of every date.
+  DECLARE v_all INT DEFAULT IFNULL(p_ConditionAllDelete, 0) = 1;
+  SET p_EDate = p_EDate + INTERVAL 1 DAY;
+  IF p_MediaType = 135 THEN DELETE FROM CommercialLog WHERE CountryID = p_countryID AND (v_all OR (RFDate >= p_SDate AND RFDate < p_EDate));
+  ELSEIF p_MediaType = 6 THEN DELETE FROM PressLog WHERE CountryID = p_countryID AND (v_all OR (RFDate >= p_SDate AND RFDate < p_EDate));
+  ELSEIF p_MediaType = 7 THEN DELETE FROM OutdoorLog WHERE CountryID = p_countryID AND (v_all OR (RFDate >= p_SDate AND RFDate < p_EDate));
+  ELSEIF p_MediaType = 8 THEN DELETE FROM NewsLog WHERE CountryID = p_countryID AND (v_all OR (RFDate >= p_SDate AND RFDate < p_EDate));
+  ELSEIF p_MediaType = 9 THEN DELETE FROM InternetLog WHERE CountryID = p_countryID AND (v_all OR (RFDate >= p_SDate AND RFDate < p_EDate));
+  ELSEIF p_MediaType = 999 THEN DELETE FROM NewCommercialLog WHERE CountryID = p_countryID AND (v_all OR (RFDate >= p_SDate AND RFDate < p_EDate));
+  ELSEIF p_MediaType = 10 AND v_all THEN CALL deleteNewsAlert('1753-01-01', '9999-12-30');
+  ELSEIF p_MediaType = 10 THEN CALL deleteNewsAlert(p_SDate, p_EDate - INTERVAL 1 DAY);
+  END IF;
 END //
 DELIMITER ;
 

@@ -66,7 +66,7 @@ namespace CytaRen.Admin
                 string dataKeyValue = e.Item.OwnerTableView.DataKeyValues[e.Item.ItemIndex]["NewsLogID"].ToString();
                 try
                 {
-                    ActiveRecord<PressLog>.Delete(dataKeyValue);
+                    ActiveRecord<NewsLog>.Delete(dataKeyValue);
                 }
                 catch
                 {

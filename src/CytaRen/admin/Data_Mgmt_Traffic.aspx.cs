@@ -55,7 +55,7 @@ namespace CytaRen.Admin
                 // deleting all traffic records
                 try
                 {
-                    RfController.DeleteAllPlanning();
+                    RfController.DeleteAllTraffic();
                 }
                 catch
                 {

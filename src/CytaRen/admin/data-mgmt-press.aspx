@@ -1,0 +1,34 @@
+<%@ Page Language="C#" MasterPageFile="~/AdminMaster.master" AutoEventWireup="true" CodeBehind="Data_Mgmt_Press.aspx.cs" Inherits="CytaRen.Admin.Data_Mgmt_Press" %>
+<%@ Register Assembly="Telerik.Web.UI" Namespace="Telerik.Web.UI" TagPrefix="telerik" %>
+<asp:Content ContentPlaceHolderID="Body" runat="server">
+    From <telerik:RadCalendar ID="calS" runat="server" />
+    To <telerik:RadCalendar ID="calE" runat="server" />
+    <asp:LinkButton ID="btnDeleteAll" runat="server" Text="Delete selected dates" OnClick="btnDeleteAll_Clicked" />
+    <asp:LinkButton ID="btnDeleteEverything" runat="server" Text="Delete everything" OnClick="btnDeleteEverything_Clicked" />
+    <telerik:RadGrid ID="radGrid" runat="server" OnNeedDataSource="radGrid_NeedDataSource" OnDeleteCommand="radGrid_DeleteCommand">
+        <MasterTableView DataKeyNames="RFDate" AutoGenerateColumns="false">
+            <Columns>
+                <telerik:GridBoundColumn DataField="RFDate" HeaderText="Date" />
+                <telerik:GridButtonColumn CommandName="Delete" Text="Delete" />
+            </Columns>
+            <DetailTables>
+                <telerik:GridTableView DataSourceID="sqlDSPress" DataKeyNames="PressLogID" AutoGenerateColumns="false">
+                    <ParentTableRelation><telerik:GridRelationFields MasterKeyField="RFDate" DetailKeyField="RFDate" /></ParentTableRelation>
+                    <Columns>
+                        <telerik:GridBoundColumn DataField="MediaName" HeaderText="MediaName" />
+                        <telerik:GridBoundColumn DataField="PressBodyName" HeaderText="PressBodyName" />
+                        <telerik:GridBoundColumn DataField="PageNumber" HeaderText="PageNumber" />
+                        <telerik:GridBoundColumn DataField="AdvertiserName" HeaderText="AdvertiserName" />
+                        <telerik:GridBoundColumn DataField="ProductName" HeaderText="ProductName" />
+                        <telerik:GridBoundColumn DataField="ProdVersionName" HeaderText="ProdVersionName" />
+                        <telerik:GridButtonColumn CommandName="Delete" Text="Delete" />
+                    </Columns>
+                </telerik:GridTableView>
+            </DetailTables>
+        </MasterTableView>
+    </telerik:RadGrid>
+    <asp:SqlDataSource ID="sqlDSPress" runat="server" ProviderName="MySqlConnector" ConnectionString="<%$ ConnectionStrings:DBCalletor %>"
+        SelectCommand="SELECT * FROM vPressLog WHERE RFDate = @RFDate">
+        <SelectParameters><asp:Parameter Name="RFDate" /></SelectParameters>
+    </asp:SqlDataSource>
+</asp:Content>

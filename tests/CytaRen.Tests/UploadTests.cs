@@ -1,0 +1,81 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace CytaRen.Tests
+{
+    /// <summary>Step 9: an admin uploads monitoring (RF) files and reviews and deletes them by date.</summary>
+    public class UploadTests
+    {
+        static byte[] Data(string file) => File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", file));
+
+        /// <summary>The TV and press channels the test files name (the uploads take each row's media type from its
+        /// channel, read once per site start), made before any upload.</summary>
+        static UploadTests()
+        {
+            foreach (var (code, type) in new[] { (9901, 1), (9906, 6) })
+                if (!new Calletor.Medium(code).IsLoaded) new Calletor.Medium { MediaCode = code, MediaName = "Channel " + code, MediaTypeCode = type }.Save();
+        }
+
+        /// <summary>Posts the file in the first slot and, as a browser does, the six other slots empty.</summary>
+        static WebPage Upload(Site site, string url, string file) =>
+            site.PostBack(site.Get(url), "btnUpload", null, Enumerable.Range(1, 7).Select(i => ("flRF" + i, i == 1 ? file : "", i == 1 ? Data(file) : new byte[0])).ToArray());
+
+        [Fact]
+        public void PressAndTvFilesStoreTheirRowsAndLookups()
+        {
+            using (var site = new Site())
+            {
+                site.LoginAsNew("admin", 1, "/admin/rf-upload-press.aspx");
+                Assert.Contains("Data Uploaded Successfully", Upload(site, "admin/rf-upload-press.aspx", "press.csv").Html);
+                Assert.Contains("Data Uploaded Successfully", Upload(site, "admin/rf-upload.aspx", "tv.csv").Html);
+            }
+            var press = new Calletor.PressLog("RFDate", new DateTime(2001, 1, 5));
+            Assert.Equal(1, Calletor.PressLog.Query().WHERE("RFDate", new DateTime(2001, 1, 5)).GetCount("PressLogID"));
+            Assert.Equal("9:00:00", press.TimeStartFormatted);
+            Assert.Equal("Daily Test", new Calletor.PressBody("PressBodyCode", press.PressBodyCode).PressBodyName);
+            Assert.Equal("Press Advertiser", new Calletor.Advertiser(press.AdvertiserID).AdvertiserName);
+            Assert.True(new Calletor.Advertiser(press.AdvertiserID).Pr);
+
+            Assert.Equal(2, Calletor.CommercialLog.Query().WHERE("RFDate", new DateTime(2001, 1, 6)).GetCount("CommercialLogID"));
+            var tv = new Calletor.CommercialLog("RFDate", new DateTime(2001, 1, 6));
+            Assert.Equal("Evening News", new Calletor.Program(tv.ProgramCode).ProgramName);
+            Assert.Equal("Regular", new Calletor.TypeOfBuy(tv.TypeOfBuyCode).TypeOfBuyName);
+            Assert.True(new Calletor.Brand(tv.BrandID).Tv);
+        }
+
+        [Fact]
+        public void FileWithOtherColumnsIsRejected()
+        {
+            using (var site = new Site())
+            {
+                site.LoginAsNew("admin", 1, "/admin/rf-upload-press.aspx");
+                Assert.Contains("Not a valid RF file. Field length is different", Upload(site, "admin/rf-upload-press.aspx", "bad.csv").Html);
+            }
+        }
+
+        [Fact]
+        public void ReviewListsADatesRowsAndDeletesADateRange()
+        {
+            using (var site = new Site())
+            {
+                site.LoginAsNew("admin", 1, "/admin/rf-upload.aspx");
+                Upload(site, "admin/rf-upload.aspx", "tv.csv");
+                var page = site.Get("admin/data-mgmt-commercial.aspx");
+                page = site.PostBack(page, "target:" + Regex.Match(page.Html, "01/06/2001[^']*?__doPostBack\\((?:'|&#39;)([^'&]*\\$E)", RegexOptions.Singleline).Groups[1].Value);
+                Assert.Equal(2, Regex.Matches(page.Html, "Evening News").Count);
+
+                string day = (new DateTime(2001, 1, 6) - new DateTime(2000, 1, 1)).Days.ToString();
+                string cal = Regex.Match(page.Html, "[\\w$]*\\$cal").Value;
+                page = site.PostBack(page, "target:" + cal + "S", ("arg", day));
+                page = site.PostBack(page, "target:" + cal + "E", ("arg", day));
+                page = site.PostBack(page, "target:" + Regex.Match(page.Html, "[\\w$]*\\$btnDeleteAll").Value);
+                Assert.Contains("Records are deleted successfully.", page.Html);
+                Assert.DoesNotContain("01/06/2001", page.Html);
+            }
+            Assert.Equal(0, Calletor.CommercialLog.Query().WHERE("RFDate", new DateTime(2001, 1, 6)).GetCount("CommercialLogID"));
+        }
+    }
+}
