@@ -663,11 +663,7 @@ BEGIN
   CALL AllMediaRows(p_SDate, p_EDate);
   DROP TEMPORARY TABLE IF EXISTS tmpReport;
   CREATE TEMPORARY TABLE tmpReport AS
-  -- One row per brand, one investment column per media type (the chart's series and the Excel sheet).
-  SELECT v.BrandName AS BrandNames, SUM(CASE WHEN v.MediaType = 'TV' THEN IFNULL(v.RealCost, 0) ELSE 0 END) AS TelevisionInvestment,
-    SUM(CASE WHEN v.MediaType = 'RD' THEN IFNULL(v.RealCost, 0) ELSE 0 END) AS RadioInvestment, SUM(CASE WHEN v.MediaType = 'CB' THEN IFNULL(v.RealCost, 0) ELSE 0 END) AS CableInvestment,
-    SUM(CASE WHEN v.MediaType = 'PR' THEN IFNULL(v.RealCost, 0) ELSE 0 END) AS PressInvestment, SUM(CASE WHEN v.MediaType = 'OD' THEN IFNULL(v.RealCost, 0) ELSE 0 END) AS OutdoorInvestment,
-    SUM(CASE WHEN v.MediaType = 'IN' THEN IFNULL(v.RealCost, 0) ELSE 0 END) AS InternetInvestment
+  SELECT ROW_NUMBER() OVER (ORDER BY v.BrandName, v.MediaTypeName) AS RowNum, v.BrandName, v.MediaTypeName, SUM(IFNULL(v.RealCost, 0)) AS Investment
   FROM tmpAllMedia v
   WHERE (p_SearchFromTV = 1 AND v.MediaType = 'TV' OR p_SearchFromRD = 1 AND v.MediaType = 'RD' OR p_SearchFromCB = 1 AND v.MediaType = 'CB'
       OR p_SearchFromPR = 1 AND v.MediaType = 'PR' OR p_SearchFromOD = 1 AND v.MediaType = 'OD' OR p_SearchFromIN = 1 AND v.MediaType = 'IN')
@@ -678,7 +674,7 @@ BEGIN
     AND (IFNULL(p_CategoryName, '') = '' OR v.CategoryName = p_CategoryName)
     AND (IFNULL(p_BrandNames, '') = '' OR FIND_IN_SET(v.BrandName, p_BrandNames) > 0 OR v.BrandName = p_BrandName)
     AND UserCategoryAllowed(p_UserID, v.CategoryID)
-  GROUP BY v.BrandName;
+  GROUP BY v.BrandName, v.MediaTypeName;
   CALL ReportPage(p_sortColumn, 1, 0, 'TotalRecords');
 END //
 DELIMITER ;
@@ -1198,21 +1194,19 @@ DROP PROCEDURE IF EXISTS DeleteAllMediaByDateBetween;
 DELIMITER //
 CREATE PROCEDURE DeleteAllMediaByDateBetween(IN p_countryID INT, IN p_SDate DATETIME, IN p_EDate DATETIME, IN p_MediaType INT, IN p_ConditionAllDelete INT)
 BEGIN
-  -- Deletes the logs of the page's media type (135 = TV, radio and cable; 999 = new commercials) of the
-  -- country between the two dates, both days included; ConditionAllDelete = 1 deletes them at every date.
+  -- Deletes the country's logs of the page's media (135 TV/radio/cable, 6 press, 7 outdoor, 8 news, 9 internet,
+  -- 999 new commercials, 10 news alerts) between the two dates, both days included; ConditionAllDelete = 1: of every date.
   DECLARE v_all INT DEFAULT IFNULL(p_ConditionAllDelete, 0) = 1;
-  DELETE l FROM CommercialLog l JOIN Medium m ON m.MediaCode = l.MediaCode
-  WHERE l.CountryID = p_countryID AND (v_all OR l.RFDate >= p_SDate AND l.RFDate < p_EDate + INTERVAL 1 DAY) AND (m.MediaTypeCode = p_MediaType OR p_MediaType = 135 AND m.MediaTypeCode IN (1, 3, 5));
-  DELETE FROM NewCommercialLog
-  WHERE p_MediaType = 999 AND CountryID = p_countryID AND (v_all OR RFDate >= p_SDate AND RFDate < p_EDate + INTERVAL 1 DAY);
-  DELETE l FROM PressLog l JOIN Medium m ON m.MediaCode = l.MediaCode
-  WHERE l.CountryID = p_countryID AND (v_all OR l.RFDate >= p_SDate AND l.RFDate < p_EDate + INTERVAL 1 DAY) AND m.MediaTypeCode = p_MediaType;
-  DELETE l FROM NewsLog l
-  WHERE l.CountryID = p_countryID AND (v_all OR l.RFDate >= p_SDate AND l.RFDate < p_EDate + INTERVAL 1 DAY) AND l.MediaTypeCode = p_MediaType;
-  DELETE l FROM OutdoorLog l JOIN Medium m ON m.MediaCode = l.MediaCode
-  WHERE (v_all OR l.RFDate >= p_SDate AND l.RFDate < p_EDate + INTERVAL 1 DAY) AND m.MediaTypeCode = p_MediaType;
-  DELETE l FROM InternetLog l JOIN Medium m ON m.MediaCode = l.MediaCode
-  WHERE (v_all OR l.RFDate >= p_SDate AND l.RFDate < p_EDate + INTERVAL 1 DAY) AND m.MediaTypeCode = p_MediaType;
+  SET p_EDate = p_EDate + INTERVAL 1 DAY;
+  IF p_MediaType = 135 THEN DELETE FROM CommercialLog WHERE CountryID = p_countryID AND (v_all OR (RFDate >= p_SDate AND RFDate < p_EDate));
+  ELSEIF p_MediaType = 6 THEN DELETE FROM PressLog WHERE CountryID = p_countryID AND (v_all OR (RFDate >= p_SDate AND RFDate < p_EDate));
+  ELSEIF p_MediaType = 7 THEN DELETE FROM OutdoorLog WHERE CountryID = p_countryID AND (v_all OR (RFDate >= p_SDate AND RFDate < p_EDate));
+  ELSEIF p_MediaType = 8 THEN DELETE FROM NewsLog WHERE CountryID = p_countryID AND (v_all OR (RFDate >= p_SDate AND RFDate < p_EDate));
+  ELSEIF p_MediaType = 9 THEN DELETE FROM InternetLog WHERE CountryID = p_countryID AND (v_all OR (RFDate >= p_SDate AND RFDate < p_EDate));
+  ELSEIF p_MediaType = 999 THEN DELETE FROM NewCommercialLog WHERE CountryID = p_countryID AND (v_all OR (RFDate >= p_SDate AND RFDate < p_EDate));
+  ELSEIF p_MediaType = 10 AND v_all THEN CALL deleteNewsAlert('1753-01-01', '9999-12-30');
+  ELSEIF p_MediaType = 10 THEN CALL deleteNewsAlert(p_SDate, p_EDate - INTERVAL 1 DAY);
+  END IF;
 END //
 DELIMITER ;
 
@@ -1249,9 +1243,9 @@ DROP PROCEDURE IF EXISTS GetLastAvailable_All;
 DELIMITER //
 CREATE PROCEDURE GetLastAvailable_All()
 BEGIN
-  -- Last date with data, one row per log in the order the all-media filter reads them: TV/radio/cable, press, internet, outdoor.
-  SELECT MAX(RFDate) AS LastAvailable FROM CommercialLog UNION ALL SELECT MAX(RFDate) FROM PressLog
-    UNION ALL SELECT MAX(RFDate) FROM InternetLog UNION ALL SELECT MAX(RFDate) FROM OutdoorLog;
+  -- Last date with data in any log.
+  SELECT MAX(d) AS LastAvailable FROM (SELECT MAX(RFDate) AS d FROM CommercialLog UNION ALL SELECT MAX(RFDate) FROM PressLog
+    UNION ALL SELECT MAX(RFDate) FROM OutdoorLog UNION ALL SELECT MAX(RFDate) FROM InternetLog UNION ALL SELECT MAX(RFDate) FROM NewsLog) x;
 END //
 DELIMITER ;
 
