@@ -6,6 +6,9 @@ ROOT="$(cd "$(dirname "$0")" && pwd)"
 RUN="$ROOT/.run"
 DB_PORT=${CYTAREN_DB_PORT:-13306}; FCGI_PORT=${CYTAREN_FCGI_PORT:-9123}; WEB_PORT=${CYTAREN_WEB_PORT:-8080}
 mkdir -p "$RUN/logs" "$ROOT/src/CytaRen/App_Data/mail"
+# pdfNews.aspx reads ~/Fonts/KOKILA.TTF and ~/Fonts/ARIAL.TTF, fonts the repo cannot carry: Debian's DejaVu Sans stands in.
+mkdir -p "$ROOT/src/CytaRen/Fonts"
+for f in KOKILA ARIAL; do [ -e "$ROOT/src/CytaRen/Fonts/$f.TTF" ] || ln -s /usr/share/fonts/truetype/dejavu/DejaVuSans.ttf "$ROOT/src/CytaRen/Fonts/$f.TTF"; done
 
 cat > "$RUN/my.cnf" <<CNF
 [mysqld]

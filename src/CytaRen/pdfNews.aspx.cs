@@ -107,8 +107,8 @@ namespace CytaRen
                     picTemplate2 = co.NewsTemplate.Picture2;
                 }
 
-                string bgImagePath = Server.MapPath("~") + "\\images\\templates\\" + picTemplate1;
-                string bgImagePath2 = Server.MapPath("~") + "\\images\\templates\\" + picTemplate2;
+                string bgImagePath = Server.MapPath("~") + "/images/templates/" + picTemplate1;
+                string bgImagePath2 = Server.MapPath("~") + "/images/templates/" + picTemplate2;
                 iTextSharp.text.Image bgImage = iTextSharp.text.Image.GetInstance(bgImagePath);
                 iTextSharp.text.Image bgImage1 = iTextSharp.text.Image.GetInstance(bgImagePath2);
 
@@ -275,8 +275,8 @@ namespace CytaRen
         {
             foreach (DataRow dr in dtProdDetail.Rows)
             {
-                string imgCropPath = Server.MapPath("~") + @"\News\Cropped\" + dr["CropPicture"].ToString();
-                string imgFPPath = Server.MapPath("~") + @"\News\FullPage\" + dr["FullPagePicture"].ToString();
+                string imgCropPath = Server.MapPath("~") + "/News/Cropped/" + dr["CropPicture"].ToString();
+                string imgFPPath = Server.MapPath("~") + "/News/FullPage/" + dr["FullPagePicture"].ToString();
                 if (System.IO.File.Exists(imgCropPath) || System.IO.File.Exists(imgFPPath))
                 {
                     pdfDoc.NewPage();
@@ -332,7 +332,7 @@ namespace CytaRen
 
                     cells[8].Rowspan = 3;
 
-                    iTextSharp.text.Chunk iChunk = new iTextSharp.text.Chunk(iTextSharp.text.Image.GetInstance(Server.MapPath("~") + "\\images\\siteimages\\arrow.jpg"), 0, 0, false);
+                    iTextSharp.text.Chunk iChunk = new iTextSharp.text.Chunk(iTextSharp.text.Image.GetInstance(Server.MapPath("~") + "/images/siteimages/arrow.jpg"), 0, 0, false);
                     iTextSharp.text.Anchor anchorBackToProd = new iTextSharp.text.Anchor(iChunk);
                     anchorBackToProd.Reference = "#Products";
                     Paragraph paragraph1 = new Paragraph();
@@ -506,7 +506,7 @@ namespace CytaRen
         {
             foreach (DataRow dr in dtNewsDetail.Rows)
             {
-                string imgCropPath = Server.MapPath("~") + @"\News\Cropped\" + dr["CropPicture"].ToString();
+                string imgCropPath = Server.MapPath("~") + "/News/Cropped/" + dr["CropPicture"].ToString();
                 if (System.IO.File.Exists(imgCropPath))
                 {
                     pdfDoc.NewPage();
@@ -556,7 +556,7 @@ namespace CytaRen
                     cells[8] = new PdfPCell();
                     cells[8].Rowspan = 3;
 
-                    iTextSharp.text.Chunk iChunk = new iTextSharp.text.Chunk(iTextSharp.text.Image.GetInstance(Server.MapPath("~") + "\\images\\siteimages\\arrow.jpg"), 0, 0, false);
+                    iTextSharp.text.Chunk iChunk = new iTextSharp.text.Chunk(iTextSharp.text.Image.GetInstance(Server.MapPath("~") + "/images/siteimages/arrow.jpg"), 0, 0, false);
                     iTextSharp.text.Anchor anchorBackToProd = new iTextSharp.text.Anchor(iChunk);
                     anchorBackToProd.Reference = "#News";
                     Paragraph paragraph1 = new Paragraph();
@@ -830,13 +830,13 @@ namespace CytaRen
                 }
                 cells2[colNo - 1] = new PdfPCell();
 
-                string imgCropPath = Server.MapPath("~") + @"\News\Cropped\" + dt.Rows[rowNo]["CropPicture"].ToString();
+                string imgCropPath = Server.MapPath("~") + "/News/Cropped/" + dt.Rows[rowNo]["CropPicture"].ToString();
                 if (excludecolumn == 2)
                 {
-                    string imgFPPath = Server.MapPath("~") + @"\News\FullPage\" + dt.Rows[rowNo]["FullPagePicture"].ToString();
+                    string imgFPPath = Server.MapPath("~") + "/News/FullPage/" + dt.Rows[rowNo]["FullPagePicture"].ToString();
                     if (System.IO.File.Exists(imgCropPath) || System.IO.File.Exists(imgFPPath))
                     {
-                        iTextSharp.text.Chunk iChunk = new iTextSharp.text.Chunk(iTextSharp.text.Image.GetInstance(Server.MapPath("~") + "\\images\\siteimages\\view.jpg"), 0, 0, false);
+                        iTextSharp.text.Chunk iChunk = new iTextSharp.text.Chunk(iTextSharp.text.Image.GetInstance(Server.MapPath("~") + "/images/siteimages/view.jpg"), 0, 0, false);
                         iTextSharp.text.Anchor anchorTarget = new iTextSharp.text.Anchor(iChunk);
                         anchorTarget.Reference = "#" + dt.Rows[rowNo]["NewsLogID"].ToString();
                         Paragraph paragraph = new Paragraph();
@@ -854,7 +854,7 @@ namespace CytaRen
                 {
                     if (System.IO.File.Exists(imgCropPath))
                     {
-                        iTextSharp.text.Chunk iChunk = new iTextSharp.text.Chunk(iTextSharp.text.Image.GetInstance(Server.MapPath("~") + "\\images\\siteimages\\view.jpg"), 0, 0, false);
+                        iTextSharp.text.Chunk iChunk = new iTextSharp.text.Chunk(iTextSharp.text.Image.GetInstance(Server.MapPath("~") + "/images/siteimages/view.jpg"), 0, 0, false);
                         iTextSharp.text.Anchor anchorTarget = new iTextSharp.text.Anchor(iChunk);
                         anchorTarget.Reference = "#" + dt.Rows[rowNo]["NewsLogID"].ToString();
                         Paragraph paragraph = new Paragraph();

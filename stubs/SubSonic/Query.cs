@@ -100,12 +100,13 @@ namespace SubSonic
     {
         readonly string tableName;
         readonly DataProvider provider;
+        readonly TableSchema.Table table;
         readonly List<Condition> conditions = new List<Condition>();
         readonly List<string> orderBy = new List<string>();
         string selectList;
         bool distinct;
 
-        public Query(TableSchema.Table tbl) : this(tbl.TableName, tbl.Provider) { }
+        public Query(TableSchema.Table tbl) : this(tbl.TableName, tbl.Provider) { table = tbl; }
 
         internal Query(string tableName, DataProvider provider)
         {
@@ -123,7 +124,9 @@ namespace SubSonic
         public Query AND(string columnName, object paramValue) => Add("AND", columnName, "=", paramValue);
         public Query AND(string columnName, Comparison comp, object paramValue) => Add("AND", columnName, Condition.OpOf(comp), paramValue);
         public Query OR(string columnName, object paramValue) => Add("OR", columnName, "=", paramValue);
-        public Query BETWEEN_VALUES(string columnName, object value1, object value2) => Add("AND", columnName, "BETWEEN", value1, value2);
+        public Query BETWEEN_VALUES(string columnName, object value1, object value2) => Add("AND", columnName, "BETWEEN", AsColumn(columnName, value1), AsColumn(columnName, value2));
+        // A text value for a DateTime column is read as a date, as SQL Server's client does with a DateTime parameter.
+        object AsColumn(string columnName, object v) => v is string s && table?.GetColumn(columnName)?.DataType == DbType.DateTime ? Convert.ToDateTime(s) : v;
         internal Query WHERE(Where w) => Add("AND", w.ColumnName, Condition.OpOf(w.Comparison), w.ParameterValue);
 
         public Query DISTINCT() { distinct = true; return this; }

@@ -1,0 +1,14 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Video.aspx.cs" Inherits="CytaRen.SiteFiles.Video" %>
+<!DOCTYPE html>
+<html>
+<head><title>Video</title></head>
+<body>
+    <form id="form1" runat="server">
+        <asp:Panel ID="pnlNoVideo" runat="server"><asp:Label ID="lblMsg" runat="server" /></asp:Panel>
+        <asp:Panel ID="pnlVideo" runat="server">
+            <video id="media" src="../videos/<%= curVideo %>" width="<%= width %>" height="<%= height %>" controls></video>
+            <asp:LinkButton ID="lnkDownload" runat="server" Text="Download" OnClientClick="window.open(document.getElementById('media').src);return false;" />
+        </asp:Panel>
+    </form>
+</body>
+</html>

@@ -1,0 +1,82 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Calletor;
+using Xunit;
+
+namespace CytaRen.Tests
+{
+    /// <summary>Helpers of the buying and company tests.</summary>
+    static class Shop
+    {
+        public static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../src/CytaRen"));
+
+        /// <summary>The __doPostBack target of the first LinkButton whose id ends with "$id", as PostBack takes it.</summary>
+        public static string Target(string html, string id) =>
+            "target:" + Regex.Match(html, @"__doPostBack\((?:'|&#39;)([^'&]*\$" + id + ")(?:'|&#39;)").Groups[1].Value;
+
+        public static Company NewCompany(int credits)
+        {
+            var c = new Company { CompanyName = Site.Unique("co"), Credits = credits, UnlimitedCategories = true, Active = true };
+            c.Save();
+            return c;
+        }
+    }
+
+    /// <summary>Buying: the cart, its checkout and the orders; the media viewers and downloads.</summary>
+    public class CartTests
+    {
+        [Fact]
+        public void CheckoutCreatesTheOrderAndShowsItInOrders()
+        {
+            var co = Shop.NewCompany(100);
+            using (var site = new Site())
+            {
+                string user = site.LoginAsNew("user", co.CompanyCode, "/users/UserCart.aspx"), product = Site.Unique("prod");
+                // Adds to the cart as the report pages do (Add2Cart: Cart.AddItem(Cart.CreateCartItem(...))).
+                string adder = Path.Combine(Shop.Root, "users", product + ".aspx");
+                File.WriteAllText(adder, "<%@ Page Language=\"C#\" %><% CytaRen.Common.Cart.AddItem(CytaRen.Common.Cart.CreateCartItem(1, 7, \"v1\", 0, \""
+                    + product + "\", 40m, \"s.flv\", \"f.flv\", true, true, \"\", \"\", \"\", \"\", \"\", \"05/01/2024\")); %>");
+                try { site.Get("users/" + product + ".aspx"); } finally { File.Delete(adder); }
+
+                var cart = site.Get("users/UserCart.aspx");
+                Assert.Contains(product, cart.Html);
+                Assert.Contains("orders.aspx", site.PostBack(cart, Shop.Target(cart.Html, "lnkCheckout")).Html);
+
+                Order order = new OrderCollection().Where("SiteUserID", new SiteUser("UserName", user).SiteUserID).Load().Single();
+                OrderDetail line = new OrderDetailCollection().Where("OrderID", order.OrderID).Load().Single();
+                Assert.Equal(new object[] { 40m, product, 60 }, new object[] { order.OrderTotal, line.ProductName, new Company(co.CompanyCode).Credits });
+
+                var orders = site.Get("users/orders.aspx");
+                Assert.Contains("<td>" + order.OrderID + "</td>", orders.Html);
+                orders = site.PostBack(orders, Shop.Target(orders.Html, "E"));
+                Assert.Contains(product, orders.Html);
+                Assert.Contains("Download.aspx?type=TV&amp;odid=" + line.OrderDetailID, orders.Html);
+            }
+        }
+
+        [Fact]
+        public void ViewerShowsABoughtVideoAndDownloadServesIt()
+        {
+            string file = Site.Unique("v") + ".flv", path = Path.Combine(Shop.Root, "videos", file);
+            var pv = new ProdVersion { ProdVersionCode = 1, ProdVersionName = file, FullVideo = true, FullVideoFile = file, MediaType = "TV" };
+            pv.Save();
+            var od = new OrderDetail { ProdVersionID = pv.ProdVersionID, MediaTypeCode = 1, FullVideoFile = file };
+            od.Save();
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllBytes(path, new byte[] { 1, 2, 3 });
+            try
+            {
+                using (var site = new Site())
+                {
+                    site.LoginAsNew("user", 1, "/users/orders.aspx");
+                    Assert.Contains("../videos/" + file, site.Get("SiteFiles/Video.aspx?t=f&pvid=" + pv.ProdVersionID + "&odid=" + od.OrderDetailID).Html);
+                    Assert.Equal(new byte[] { 1, 2, 3 }, site.Get("SiteFiles/Download.aspx?type=tv&odid=" + od.OrderDetailID).Bytes);
+                    Assert.StartsWith("BM", site.Get("get-thumb.aspx?f=images/templates/_DEFAULT_1.JPG&w=70").Html);
+                }
+            }
+            finally { File.Delete(path); }
+        }
+    }
+}
