@@ -663,7 +663,11 @@ BEGIN
   CALL AllMediaRows(p_SDate, p_EDate);
   DROP TEMPORARY TABLE IF EXISTS tmpReport;
   CREATE TEMPORARY TABLE tmpReport AS
-  SELECT ROW_NUMBER() OVER (ORDER BY v.BrandName, v.MediaTypeName) AS RowNum, v.BrandName, v.MediaTypeName, SUM(IFNULL(v.RealCost, 0)) AS Investment
+  -- One row per brand, one investment column per media type (the chart's series and the Excel sheet).
+  SELECT v.BrandName AS BrandNames, SUM(CASE WHEN v.MediaType = 'TV' THEN IFNULL(v.RealCost, 0) ELSE 0 END) AS TelevisionInvestment,
+    SUM(CASE WHEN v.MediaType = 'RD' THEN IFNULL(v.RealCost, 0) ELSE 0 END) AS RadioInvestment, SUM(CASE WHEN v.MediaType = 'CB' THEN IFNULL(v.RealCost, 0) ELSE 0 END) AS CableInvestment,
+    SUM(CASE WHEN v.MediaType = 'PR' THEN IFNULL(v.RealCost, 0) ELSE 0 END) AS PressInvestment, SUM(CASE WHEN v.MediaType = 'OD' THEN IFNULL(v.RealCost, 0) ELSE 0 END) AS OutdoorInvestment,
+    SUM(CASE WHEN v.MediaType = 'IN' THEN IFNULL(v.RealCost, 0) ELSE 0 END) AS InternetInvestment
   FROM tmpAllMedia v
   WHERE (p_SearchFromTV = 1 AND v.MediaType = 'TV' OR p_SearchFromRD = 1 AND v.MediaType = 'RD' OR p_SearchFromCB = 1 AND v.MediaType = 'CB'
       OR p_SearchFromPR = 1 AND v.MediaType = 'PR' OR p_SearchFromOD = 1 AND v.MediaType = 'OD' OR p_SearchFromIN = 1 AND v.MediaType = 'IN')
@@ -674,7 +678,7 @@ BEGIN
     AND (IFNULL(p_CategoryName, '') = '' OR v.CategoryName = p_CategoryName)
     AND (IFNULL(p_BrandNames, '') = '' OR FIND_IN_SET(v.BrandName, p_BrandNames) > 0 OR v.BrandName = p_BrandName)
     AND UserCategoryAllowed(p_UserID, v.CategoryID)
-  GROUP BY v.BrandName, v.MediaTypeName;
+  GROUP BY v.BrandName;
   CALL ReportPage(p_sortColumn, 1, 0, 'TotalRecords');
 END //
 DELIMITER ;
@@ -1243,9 +1247,9 @@ DROP PROCEDURE IF EXISTS GetLastAvailable_All;
 DELIMITER //
 CREATE PROCEDURE GetLastAvailable_All()
 BEGIN
-  -- Last date with data in any log.
-  SELECT MAX(d) AS LastAvailable FROM (SELECT MAX(RFDate) AS d FROM CommercialLog UNION ALL SELECT MAX(RFDate) FROM PressLog
-    UNION ALL SELECT MAX(RFDate) FROM OutdoorLog UNION ALL SELECT MAX(RFDate) FROM InternetLog UNION ALL SELECT MAX(RFDate) FROM NewsLog) x;
+  -- Last date with data, one row per log in the order the all-media filter reads them: TV/radio/cable, press, internet, outdoor.
+  SELECT MAX(RFDate) AS LastAvailable FROM CommercialLog UNION ALL SELECT MAX(RFDate) FROM PressLog
+    UNION ALL SELECT MAX(RFDate) FROM InternetLog UNION ALL SELECT MAX(RFDate) FROM OutdoorLog;
 END //
 DELIMITER ;
 
