@@ -1172,10 +1172,20 @@ DROP PROCEDURE IF EXISTS AdminChangePassword;
 DELIMITER //
 CREATE PROCEDURE AdminChangePassword(IN p_UserID VARCHAR(4000), IN p_CurrentPassword VARCHAR(4000), IN p_NewPassword VARCHAR(4000))
 BEGIN
-  -- 1 when the current password matched and was replaced, else 0 (passwords are stored clear).
+  -- 1 when the current password matched and was replaced, else -1 (passwords are stored clear).
   UPDATE aspnet_Membership SET Password = p_NewPassword, LastPasswordChangedDate = NOW()
   WHERE UserId = p_UserID AND Password = p_CurrentPassword;
-  SELECT ROW_COUNT() > 0;
+  SELECT IF(ROW_COUNT() > 0, 1, -1);
+END //
+DELIMITER ;
+
+DROP PROCEDURE IF EXISTS UPDATEROLE;
+DELIMITER //
+CREATE PROCEDURE UPDATEROLE(IN p_USERID VARCHAR(4000), IN p_ROLEID VARCHAR(4000))
+BEGIN
+  -- Gives each user of the comma-separated list of user ids the one role.
+  DELETE FROM aspnet_UsersInRoles WHERE FIND_IN_SET(UserId, p_USERID);
+  INSERT INTO aspnet_UsersInRoles (UserId, RoleId) SELECT UserId, p_ROLEID FROM aspnet_Users WHERE FIND_IN_SET(UserId, p_USERID);
 END //
 DELIMITER ;
 

@@ -21,7 +21,7 @@ namespace CytaRen.Admin
         }
         protected void radGrid_DeleteCommand(object source, GridCommandEventArgs e)
         {
-            string vAgencyCode = radGrid.MasterTableView.DataKeyValues[e.Item.ItemIndex]["AgencyCode"].ToString();
+            string vAgencyCode = radGrid.MasterTableView.DataKeyValues[e.Item.ItemIndex]["AgencyID"].ToString();
             try
             {
                 Calletor.Agency.Delete(vAgencyCode);

@@ -36,9 +36,9 @@ namespace CytaRen.Admin
 		#region delete command
 		protected void radGrid_DeleteCommand(object source, GridCommandEventArgs e)
 		{
-            // The key comes from the grid's DataKeyValues for the clicked row, so CategoryCode
+            // The key comes from the grid's DataKeyValues for the clicked row, so CategoryID
             // must stay listed in the grid's DataKeyNames.
-            string catid = ((Hashtable)radGrid.MasterTableView.DataKeyValues[e.Item.ItemIndex])["CategoryCode"].ToString(); 
+            string catid = ((Hashtable)radGrid.MasterTableView.DataKeyValues[e.Item.ItemIndex])["CategoryID"].ToString(); 
 
 			// Any exception from the delete is reported as a child-record conflict, whatever its
 			// real cause.

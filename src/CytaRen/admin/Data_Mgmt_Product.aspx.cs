@@ -37,7 +37,7 @@ namespace CytaRen.Admin
             // project is either 'sqlDS') or 'sqlDSProdVersion'.
             if (e.Item.OwnerTableView.DataSourceID == "sqlDS")
             {
-                string vID = e.Item.OwnerTableView.DataKeyValues[e.Item.ItemIndex]["ProdVersionCode"].ToString();
+                string vID = e.Item.OwnerTableView.DataKeyValues[e.Item.ItemIndex]["ProdVersionID"].ToString();
                 try
                 {
                     Calletor.ProdVersion.Delete(vID);
@@ -50,7 +50,7 @@ namespace CytaRen.Admin
             }
             else
             {
-                string vID = radGrid.MasterTableView.DataKeyValues[e.Item.ItemIndex]["ProductCode"].ToString();
+                string vID = radGrid.MasterTableView.DataKeyValues[e.Item.ItemIndex]["ProductID"].ToString();
                 try
                 {
                     Calletor.Product.Delete(vID);

@@ -40,21 +40,21 @@ namespace CytaRen.Admin
 			// table's keys.
 			if (e.Item.OwnerTableView.DataSourceID == "sqlDSCat")
 			{
-				string deleteID = e.Item.OwnerTableView.DataKeyValues[e.Item.ItemIndex]["CategoryCode"].ToString();
+				string deleteID = e.Item.OwnerTableView.DataKeyValues[e.Item.ItemIndex]["CategoryID"].ToString();
 				// Any exception is reported as a child-record conflict, whatever its real cause.
 				try { ActiveRecord<Category>.Delete(deleteID); }
 				catch { AjaxFuncs.MsgBox(this, "Failed to delete this record, because related data (child records) exists in other tables"); }
 			}
 			else if (e.Item.OwnerTableView.DataSourceID == "sqlDSSubSec")
 			{
-				string deleteID = e.Item.OwnerTableView.DataKeyValues[e.Item.ItemIndex]["SubSectorCode"].ToString();
+				string deleteID = e.Item.OwnerTableView.DataKeyValues[e.Item.ItemIndex]["SubSectorID"].ToString();
 				try { ActiveRecord<SubSector>.Delete(deleteID); }
 				catch { AjaxFuncs.MsgBox(this, "Failed to delete this record, because related data (child records) exists in other tables"); }
 			}
 			else
 			{
 				// Only the top-level sector delete rebinds the grid.
-				string deleteID = radGrid.MasterTableView.DataKeyValues[e.Item.ItemIndex]["SectorCode"].ToString();
+				string deleteID = radGrid.MasterTableView.DataKeyValues[e.Item.ItemIndex]["SectorID"].ToString();
 				try { ActiveRecord<Sector>.Delete(deleteID); }
 				catch { AjaxFuncs.MsgBox(this, "Failed to delete this record, because related data (child records) exists in other tables"); }
 
