@@ -93,6 +93,10 @@ namespace SubSonic
 
         public object GetColumnValue(string columnName) => settings.Get(columnName)?.CurrentValue;
 
+        /// <summary>The record as text: its first text column (the callers use a Company as its name).</summary>
+        public override string ToString() =>
+            Convert.ToString(GetColumnValue(Table.Columns.FirstOrDefault(c => c.DataType == DbType.String || c.DataType == DbType.AnsiString)?.ColumnName ?? ""));
+
         public CT GetColumnValue<CT>(string columnName)
         {
             object v = ChangeType(GetColumnValue(columnName), typeof(CT));

@@ -41,7 +41,7 @@ namespace Telerik.Web.UI
         protected override void LoadViewState(object state)
         {
             var p = (Pair)state;
-            base.LoadViewState(p.First);
+            if (p.First != null) base.LoadViewState(p.First);
             foreach (object[] o in (object[])p.Second)
             {
                 var d = new RadCalendarDay(this) { Date = (DateTime)o[0], IsDisabled = (bool)o[1], IsSelectable = (bool)o[2] };

@@ -812,25 +812,24 @@ BEGIN
 END //
 DELIMITER ;
 
--- The three result sets of the news-alert reports over tmpNews: 0 one row per media type (Totalrecord =
--- all alerts), 1 the calificación chart, 2 the alerts (ID is column 3) with their Totalrecord.
+-- The three result sets of the news-alert reports over tmpNews: 0 and 2 the alerts (ID is column 3; the
+-- pages read column 3 of set 0 as the news id) with their Totalrecord/CountRecord, 1 the calificación chart.
 DROP PROCEDURE IF EXISTS NewsAlertReport;
 DELIMITER //
 CREATE PROCEDURE NewsAlertReport(IN p_sort VARCHAR(4000))
 BEGIN
   DECLARE v_total INT DEFAULT (SELECT COUNT(*) FROM tmpNews);
-  SELECT MediaTypeCode AS MediaType, MediaTypeName, COUNT(*) AS CountRecord, v_total AS Totalrecord
-  FROM tmpNews GROUP BY MediaTypeCode, MediaTypeName ORDER BY MediaTypeCode;
-  CALL NewsAlertChart();
   DROP TEMPORARY TABLE IF EXISTS tmpReport;
   CREATE TEMPORARY TABLE tmpReport AS
   SELECT v_total AS Totalrecord, MediaTypeName, RFDate, ID, MediaCode, MediaName, MediaDescription, SectionCode, SectionDescription,
     PageorHour, Duration, Advertiser, Title, Calification, Important, NewsSummary, OthersBrandsDnvolved, OthersPeoplesInvolved,
     Link, ImageAudioVideoName, News, Company, MediaTypeCode,
-    (SELECT COUNT(*) FROM tblComment c WHERE c.NewsID = tmpNews.ID) AS CommentCount
+    (SELECT COUNT(*) FROM tblComment c WHERE c.NewsID = tmpNews.ID) AS SumColumn, v_total AS CountRecord
   FROM tmpNews;
   SET @nr_sql = CONCAT('SELECT * FROM tmpReport ORDER BY ', REGEXP_REPLACE(p_sort, '[^A-Za-z0-9_, ]', ''));
   PREPARE nr_stmt FROM @nr_sql;
+  EXECUTE nr_stmt;
+  CALL NewsAlertChart();
   EXECUTE nr_stmt;
   DEALLOCATE PREPARE nr_stmt;
 END //
@@ -968,7 +967,7 @@ BEGIN
   SELECT na.*, mt.MediaTypeName, m.MediaName, m.MediaTypeCode
   FROM tblNewsAlert na LEFT JOIN Medium m ON m.MediaCode = na.MediaCode LEFT JOIN MediaType mt ON mt.MediaTypeCode = m.MediaTypeCode
   WHERE (IFNULL(p_Company, '') = '' OR na.Company = p_Company) AND NewsAlertCodeMatch(p_code, mt.MediaTypeName) = 1 AND (IFNULL(p_Calificacion, '') = '' OR na.Calification = p_Calificacion) AND CASE WHEN IFNULL(p_Date, '') = '' THEN na.RFDate = (SELECT MAX(x.RFDate) FROM tblNewsAlert x WHERE IFNULL(p_Company, '') = '' OR x.Company = p_Company) ELSE na.RFDate >= NewsAlertDate(p_Date) AND na.RFDate < NewsAlertDate(p_Date) + INTERVAL 1 DAY END;
-  CALL NewsAlertReport('RFDate DESC, ID DESC');
+  CALL NewsAlertReport(CASE p_code WHEN 'mediatype' THEN 'MediaTypeName, RFDate DESC' WHEN 'Title' THEN 'Title' WHEN 'Chronological' THEN 'RFDate, ID' ELSE 'RFDate DESC, ID DESC' END);
 END //
 DELIMITER ;
 
@@ -981,7 +980,7 @@ BEGIN
   SELECT na.*, mt.MediaTypeName, m.MediaName, m.MediaTypeCode
   FROM tblNewsAlert na LEFT JOIN Medium m ON m.MediaCode = na.MediaCode LEFT JOIN MediaType mt ON mt.MediaTypeCode = m.MediaTypeCode
   WHERE (IFNULL(p_Company, '') = '' OR na.Company = p_Company) AND NewsAlertCodeMatch(p_code, mt.MediaTypeName) = 1 AND (IFNULL(p_calificacion, '') = '' OR na.Calification = p_calificacion) AND na.RFDate >= IFNULL(NewsAlertDate(p_Date), CURDATE());
-  CALL NewsAlertReport('RFDate DESC, ID DESC');
+  CALL NewsAlertReport(CASE p_code WHEN 'mediatype' THEN 'MediaTypeName, RFDate DESC' WHEN 'Title' THEN 'Title' WHEN 'Chronological' THEN 'RFDate, ID' ELSE 'RFDate DESC, ID DESC' END);
 END //
 DELIMITER ;
 
@@ -1057,6 +1056,24 @@ BEGIN
   SELECT c.ID, c.Comments, c.NewsID, c.RFDate, c.UserID, s.FullName, COUNT(*) OVER () AS CountRecord
   FROM tblComment c LEFT JOIN SiteUser s ON s.SiteUserID = c.UserID
   WHERE c.NewsID = CAST(p_newsID AS INT) ORDER BY c.RFDate DESC, c.ID DESC;
+END //
+DELIMITER ;
+
+DROP PROCEDURE IF EXISTS CommentUpdate;
+DELIMITER //
+CREATE PROCEDURE CommentUpdate(IN p_ID INT, IN p_NewsID INT, IN p_comment VARCHAR(4000))
+BEGIN
+  UPDATE tblComment SET Comments = p_comment WHERE ID = p_ID AND NewsID = p_NewsID;
+END //
+DELIMITER ;
+
+-- Sets the calificación or the importance of a news alert; an empty value leaves that column as it is.
+DROP PROCEDURE IF EXISTS UpdateCalificación;
+DELIMITER //
+CREATE PROCEDURE UpdateCalificación(IN p_ID INT, IN p_Calificacion VARCHAR(4000), IN p_Important VARCHAR(4000))
+BEGIN
+  UPDATE tblNewsAlert SET Calification = IFNULL(NULLIF(p_Calificacion, ''), Calification),
+    Important = IFNULL(NULLIF(p_Important, ''), Important) WHERE ID = p_ID;
 END //
 DELIMITER ;
 

@@ -1,0 +1,14 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="NewsAlertradio.aspx.cs" Inherits="CytaRen.SiteFiles.NewsAlertradio" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>News alert</title></head>
+<body>
+    <form id="form1" runat="server">
+        <asp:Panel ID="pnlNoVideo" runat="server"><asp:Label ID="lblMsg" runat="server" /></asp:Panel>
+        <asp:Panel ID="pnlVideo" runat="server">
+            <audio src="../NewsAlert/<%= curVideo %>" controls></audio>
+            <asp:LinkButton ID="lnkDownload" runat="server" Text="Download" />
+        </asp:Panel>
+    </form>
+</body>
+</html>

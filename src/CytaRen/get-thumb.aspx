@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Get_Thumb.aspx.cs" Inherits="CytaRen.Get_Thumb" %>
