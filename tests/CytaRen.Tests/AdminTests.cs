@@ -17,7 +17,7 @@ namespace CytaRen.Tests
         }
 
         /// <summary>The __doPostBack target of the first link (id ending in <paramref name="link"/>) after <paramref name="text"/>.</summary>
-        static string Target(WebPage page, string text, string link = "btn") => Link(page.Html.Substring(page.Html.IndexOf(text)), "\\$" + link);
+        static string Target(WebPage page, string text, string link = "btn") { string t = Link(Row(page, text) ?? "", "\\$" + link); return t != "target:" ? t : Link(page.Html.Substring(page.Html.IndexOf(text)), "\\$" + link); }
 
         static string Row(WebPage page, string text) => Regex.Matches(page.Html, "<tr[^>]*>(?:(?!</?tr).)*</tr>", RegexOptions.Singleline).Cast<Match>().FirstOrDefault(m => m.Value.Contains(text))?.Value;
 
