@@ -663,7 +663,11 @@ BEGIN
   CALL AllMediaRows(p_SDate, p_EDate);
   DROP TEMPORARY TABLE IF EXISTS tmpReport;
   CREATE TEMPORARY TABLE tmpReport AS
-  SELECT ROW_NUMBER() OVER (ORDER BY v.BrandName, v.MediaTypeName) AS RowNum, v.BrandName, v.MediaTypeName, SUM(IFNULL(v.RealCost, 0)) AS Investment
+  -- One row per brand, one investment column per media type (the chart's series and the Excel sheet).
+  SELECT v.BrandName AS BrandNames, SUM(CASE WHEN v.MediaType = 'TV' THEN IFNULL(v.RealCost, 0) ELSE 0 END) AS TelevisionInvestment,
+    SUM(CASE WHEN v.MediaType = 'RD' THEN IFNULL(v.RealCost, 0) ELSE 0 END) AS RadioInvestment, SUM(CASE WHEN v.MediaType = 'CB' THEN IFNULL(v.RealCost, 0) ELSE 0 END) AS CableInvestment,
+    SUM(CASE WHEN v.MediaType = 'PR' THEN IFNULL(v.RealCost, 0) ELSE 0 END) AS PressInvestment, SUM(CASE WHEN v.MediaType = 'OD' THEN IFNULL(v.RealCost, 0) ELSE 0 END) AS OutdoorInvestment,
+    SUM(CASE WHEN v.MediaType = 'IN' THEN IFNULL(v.RealCost, 0) ELSE 0 END) AS InternetInvestment
   FROM tmpAllMedia v
   WHERE (p_SearchFromTV = 1 AND v.MediaType = 'TV' OR p_SearchFromRD = 1 AND v.MediaType = 'RD' OR p_SearchFromCB = 1 AND v.MediaType = 'CB'
       OR p_SearchFromPR = 1 AND v.MediaType = 'PR' OR p_SearchFromOD = 1 AND v.MediaType = 'OD' OR p_SearchFromIN = 1 AND v.MediaType = 'IN')
@@ -674,7 +678,7 @@ BEGIN
     AND (IFNULL(p_CategoryName, '') = '' OR v.CategoryName = p_CategoryName)
     AND (IFNULL(p_BrandNames, '') = '' OR FIND_IN_SET(v.BrandName, p_BrandNames) > 0 OR v.BrandName = p_BrandName)
     AND UserCategoryAllowed(p_UserID, v.CategoryID)
-  GROUP BY v.BrandName, v.MediaTypeName;
+  GROUP BY v.BrandName;
   CALL ReportPage(p_sortColumn, 1, 0, 'TotalRecords');
 END //
 DELIMITER ;
@@ -812,25 +816,24 @@ BEGIN
 END //
 DELIMITER ;
 
--- The three result sets of the news-alert reports over tmpNews: 0 one row per media type (Totalrecord =
--- all alerts), 1 the calificación chart, 2 the alerts (ID is column 3) with their Totalrecord.
+-- The three result sets of the news-alert reports over tmpNews: 0 and 2 the alerts (ID is column 3; the
+-- pages read column 3 of set 0 as the news id) with their Totalrecord/CountRecord, 1 the calificación chart.
 DROP PROCEDURE IF EXISTS NewsAlertReport;
 DELIMITER //
 CREATE PROCEDURE NewsAlertReport(IN p_sort VARCHAR(4000))
 BEGIN
   DECLARE v_total INT DEFAULT (SELECT COUNT(*) FROM tmpNews);
-  SELECT MediaTypeCode AS MediaType, MediaTypeName, COUNT(*) AS CountRecord, v_total AS Totalrecord
-  FROM tmpNews GROUP BY MediaTypeCode, MediaTypeName ORDER BY MediaTypeCode;
-  CALL NewsAlertChart();
   DROP TEMPORARY TABLE IF EXISTS tmpReport;
   CREATE TEMPORARY TABLE tmpReport AS
   SELECT v_total AS Totalrecord, MediaTypeName, RFDate, ID, MediaCode, MediaName, MediaDescription, SectionCode, SectionDescription,
     PageorHour, Duration, Advertiser, Title, Calification, Important, NewsSummary, OthersBrandsDnvolved, OthersPeoplesInvolved,
     Link, ImageAudioVideoName, News, Company, MediaTypeCode,
-    (SELECT COUNT(*) FROM tblComment c WHERE c.NewsID = tmpNews.ID) AS CommentCount
+    (SELECT COUNT(*) FROM tblComment c WHERE c.NewsID = tmpNews.ID) AS SumColumn, v_total AS CountRecord
   FROM tmpNews;
   SET @nr_sql = CONCAT('SELECT * FROM tmpReport ORDER BY ', REGEXP_REPLACE(p_sort, '[^A-Za-z0-9_, ]', ''));
   PREPARE nr_stmt FROM @nr_sql;
+  EXECUTE nr_stmt;
+  CALL NewsAlertChart();
   EXECUTE nr_stmt;
   DEALLOCATE PREPARE nr_stmt;
 END //
@@ -968,7 +971,7 @@ BEGIN
   SELECT na.*, mt.MediaTypeName, m.MediaName, m.MediaTypeCode
   FROM tblNewsAlert na LEFT JOIN Medium m ON m.MediaCode = na.MediaCode LEFT JOIN MediaType mt ON mt.MediaTypeCode = m.MediaTypeCode
   WHERE (IFNULL(p_Company, '') = '' OR na.Company = p_Company) AND NewsAlertCodeMatch(p_code, mt.MediaTypeName) = 1 AND (IFNULL(p_Calificacion, '') = '' OR na.Calification = p_Calificacion) AND CASE WHEN IFNULL(p_Date, '') = '' THEN na.RFDate = (SELECT MAX(x.RFDate) FROM tblNewsAlert x WHERE IFNULL(p_Company, '') = '' OR x.Company = p_Company) ELSE na.RFDate >= NewsAlertDate(p_Date) AND na.RFDate < NewsAlertDate(p_Date) + INTERVAL 1 DAY END;
-  CALL NewsAlertReport('RFDate DESC, ID DESC');
+  CALL NewsAlertReport(CASE p_code WHEN 'mediatype' THEN 'MediaTypeName, RFDate DESC' WHEN 'Title' THEN 'Title' WHEN 'Chronological' THEN 'RFDate, ID' ELSE 'RFDate DESC, ID DESC' END);
 END //
 DELIMITER ;
 
@@ -981,7 +984,7 @@ BEGIN
   SELECT na.*, mt.MediaTypeName, m.MediaName, m.MediaTypeCode
   FROM tblNewsAlert na LEFT JOIN Medium m ON m.MediaCode = na.MediaCode LEFT JOIN MediaType mt ON mt.MediaTypeCode = m.MediaTypeCode
   WHERE (IFNULL(p_Company, '') = '' OR na.Company = p_Company) AND NewsAlertCodeMatch(p_code, mt.MediaTypeName) = 1 AND (IFNULL(p_calificacion, '') = '' OR na.Calification = p_calificacion) AND na.RFDate >= IFNULL(NewsAlertDate(p_Date), CURDATE());
-  CALL NewsAlertReport('RFDate DESC, ID DESC');
+  CALL NewsAlertReport(CASE p_code WHEN 'mediatype' THEN 'MediaTypeName, RFDate DESC' WHEN 'Title' THEN 'Title' WHEN 'Chronological' THEN 'RFDate, ID' ELSE 'RFDate DESC, ID DESC' END);
 END //
 DELIMITER ;
 
@@ -1057,6 +1060,24 @@ BEGIN
   SELECT c.ID, c.Comments, c.NewsID, c.RFDate, c.UserID, s.FullName, COUNT(*) OVER () AS CountRecord
   FROM tblComment c LEFT JOIN SiteUser s ON s.SiteUserID = c.UserID
   WHERE c.NewsID = CAST(p_newsID AS INT) ORDER BY c.RFDate DESC, c.ID DESC;
+END //
+DELIMITER ;
+
+DROP PROCEDURE IF EXISTS CommentUpdate;
+DELIMITER //
+CREATE PROCEDURE CommentUpdate(IN p_ID INT, IN p_NewsID INT, IN p_comment VARCHAR(4000))
+BEGIN
+  UPDATE tblComment SET Comments = p_comment WHERE ID = p_ID AND NewsID = p_NewsID;
+END //
+DELIMITER ;
+
+-- Sets the calificación or the importance of a news alert; an empty value leaves that column as it is.
+DROP PROCEDURE IF EXISTS UpdateCalificación;
+DELIMITER //
+CREATE PROCEDURE UpdateCalificación(IN p_ID INT, IN p_Calificacion VARCHAR(4000), IN p_Important VARCHAR(4000))
+BEGIN
+  UPDATE tblNewsAlert SET Calification = IFNULL(NULLIF(p_Calificacion, ''), Calification),
+    Important = IFNULL(NULLIF(p_Important, ''), Important) WHERE ID = p_ID;
 END //
 DELIMITER ;
 
@@ -1172,10 +1193,20 @@ DROP PROCEDURE IF EXISTS AdminChangePassword;
 DELIMITER //
 CREATE PROCEDURE AdminChangePassword(IN p_UserID VARCHAR(4000), IN p_CurrentPassword VARCHAR(4000), IN p_NewPassword VARCHAR(4000))
 BEGIN
-  -- 1 when the current password matched and was replaced, else 0 (passwords are stored clear).
+  -- 1 when the current password matched and was replaced, else -1 (passwords are stored clear).
   UPDATE aspnet_Membership SET Password = p_NewPassword, LastPasswordChangedDate = NOW()
   WHERE UserId = p_UserID AND Password = p_CurrentPassword;
-  SELECT ROW_COUNT() > 0;
+  SELECT IF(ROW_COUNT() > 0, 1, -1);
+END //
+DELIMITER ;
+
+DROP PROCEDURE IF EXISTS UPDATEROLE;
+DELIMITER //
+CREATE PROCEDURE UPDATEROLE(IN p_USERID VARCHAR(4000), IN p_ROLEID VARCHAR(4000))
+BEGIN
+  -- Gives each user of the comma-separated list of user ids the one role.
+  DELETE FROM aspnet_UsersInRoles WHERE FIND_IN_SET(UserId, p_USERID);
+  INSERT INTO aspnet_UsersInRoles (UserId, RoleId) SELECT UserId, p_ROLEID FROM aspnet_Users WHERE FIND_IN_SET(UserId, p_USERID);
 END //
 DELIMITER ;
 
@@ -1194,21 +1225,19 @@ DROP PROCEDURE IF EXISTS DeleteAllMediaByDateBetween;
 DELIMITER //
 CREATE PROCEDURE DeleteAllMediaByDateBetween(IN p_countryID INT, IN p_SDate DATETIME, IN p_EDate DATETIME, IN p_MediaType INT, IN p_ConditionAllDelete INT)
 BEGIN
-  -- Deletes the logs of the page's media type (135 = TV, radio and cable; 999 = new commercials) of the
-  -- country between the two dates, both days included; ConditionAllDelete = 1 deletes them at every date.
+  -- Deletes the country's logs of the page's media (135 TV/radio/cable, 6 press, 7 outdoor, 8 news, 9 internet,
+  -- 999 new commercials, 10 news alerts) between the two dates, both days included; ConditionAllDelete = 1: of every date.
   DECLARE v_all INT DEFAULT IFNULL(p_ConditionAllDelete, 0) = 1;
-  DELETE l FROM CommercialLog l JOIN Medium m ON m.MediaCode = l.MediaCode
-  WHERE l.CountryID = p_countryID AND (v_all OR l.RFDate >= p_SDate AND l.RFDate < p_EDate + INTERVAL 1 DAY) AND (m.MediaTypeCode = p_MediaType OR p_MediaType = 135 AND m.MediaTypeCode IN (1, 3, 5));
-  DELETE FROM NewCommercialLog
-  WHERE p_MediaType = 999 AND CountryID = p_countryID AND (v_all OR RFDate >= p_SDate AND RFDate < p_EDate + INTERVAL 1 DAY);
-  DELETE l FROM PressLog l JOIN Medium m ON m.MediaCode = l.MediaCode
-  WHERE l.CountryID = p_countryID AND (v_all OR l.RFDate >= p_SDate AND l.RFDate < p_EDate + INTERVAL 1 DAY) AND m.MediaTypeCode = p_MediaType;
-  DELETE l FROM NewsLog l
-  WHERE l.CountryID = p_countryID AND (v_all OR l.RFDate >= p_SDate AND l.RFDate < p_EDate + INTERVAL 1 DAY) AND l.MediaTypeCode = p_MediaType;
-  DELETE l FROM OutdoorLog l JOIN Medium m ON m.MediaCode = l.MediaCode
-  WHERE (v_all OR l.RFDate >= p_SDate AND l.RFDate < p_EDate + INTERVAL 1 DAY) AND m.MediaTypeCode = p_MediaType;
-  DELETE l FROM InternetLog l JOIN Medium m ON m.MediaCode = l.MediaCode
-  WHERE (v_all OR l.RFDate >= p_SDate AND l.RFDate < p_EDate + INTERVAL 1 DAY) AND m.MediaTypeCode = p_MediaType;
+  SET p_EDate = p_EDate + INTERVAL 1 DAY;
+  IF p_MediaType = 135 THEN DELETE FROM CommercialLog WHERE CountryID = p_countryID AND (v_all OR (RFDate >= p_SDate AND RFDate < p_EDate));
+  ELSEIF p_MediaType = 6 THEN DELETE FROM PressLog WHERE CountryID = p_countryID AND (v_all OR (RFDate >= p_SDate AND RFDate < p_EDate));
+  ELSEIF p_MediaType = 7 THEN DELETE FROM OutdoorLog WHERE CountryID = p_countryID AND (v_all OR (RFDate >= p_SDate AND RFDate < p_EDate));
+  ELSEIF p_MediaType = 8 THEN DELETE FROM NewsLog WHERE CountryID = p_countryID AND (v_all OR (RFDate >= p_SDate AND RFDate < p_EDate));
+  ELSEIF p_MediaType = 9 THEN DELETE FROM InternetLog WHERE CountryID = p_countryID AND (v_all OR (RFDate >= p_SDate AND RFDate < p_EDate));
+  ELSEIF p_MediaType = 999 THEN DELETE FROM NewCommercialLog WHERE CountryID = p_countryID AND (v_all OR (RFDate >= p_SDate AND RFDate < p_EDate));
+  ELSEIF p_MediaType = 10 AND v_all THEN CALL deleteNewsAlert('1753-01-01', '9999-12-30');
+  ELSEIF p_MediaType = 10 THEN CALL deleteNewsAlert(p_SDate, p_EDate - INTERVAL 1 DAY);
+  END IF;
 END //
 DELIMITER ;
 
@@ -1245,9 +1274,9 @@ DROP PROCEDURE IF EXISTS GetLastAvailable_All;
 DELIMITER //
 CREATE PROCEDURE GetLastAvailable_All()
 BEGIN
-  -- Last date with data in any log.
-  SELECT MAX(d) AS LastAvailable FROM (SELECT MAX(RFDate) AS d FROM CommercialLog UNION ALL SELECT MAX(RFDate) FROM PressLog
-    UNION ALL SELECT MAX(RFDate) FROM OutdoorLog UNION ALL SELECT MAX(RFDate) FROM InternetLog UNION ALL SELECT MAX(RFDate) FROM NewsLog) x;
+  -- Last date with data, one row per log in the order the all-media filter reads them: TV/radio/cable, press, internet, outdoor.
+  SELECT MAX(RFDate) AS LastAvailable FROM CommercialLog UNION ALL SELECT MAX(RFDate) FROM PressLog
+    UNION ALL SELECT MAX(RFDate) FROM InternetLog UNION ALL SELECT MAX(RFDate) FROM OutdoorLog;
 END //
 DELIMITER ;
 
