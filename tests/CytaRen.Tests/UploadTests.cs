@@ -35,7 +35,7 @@ namespace CytaRen.Tests
             var press = new Calletor.PressLog("RFDate", new DateTime(2001, 1, 5));
             Assert.Equal(1, Calletor.PressLog.Query().WHERE("RFDate", new DateTime(2001, 1, 5)).GetCount("PressLogID"));
             Assert.Equal("9:00:00", press.TimeStartFormatted);
-            Assert.Equal("Daily Test", new Calletor.PressBody("PressBodyCode", press.PressBodyCode).PressBodyName);
+            Assert.Equal("Daily, Test", new Calletor.PressBody("PressBodyCode", press.PressBodyCode).PressBodyName);
             Assert.Equal("Press Advertiser", new Calletor.Advertiser(press.AdvertiserID).AdvertiserName);
             Assert.True(new Calletor.Advertiser(press.AdvertiserID).Pr);
 
