@@ -62,6 +62,24 @@ namespace CytaRen.Tests
         }
 
         [Fact]
+        public void SharingAnAlertMailsItsLinkToTheGivenAddress()
+        {
+            using (var site = new Site())
+            {
+                string co = NewUser(site), to = Site.Unique("to") + "@example.com";
+                var u = new Calletor.SiteUser("CompanyCode", new Calletor.Company("CompanyName", co).CompanyCode) { FullName = "Ana Sharer" };
+                u.Save();
+                site.Login(u.UserName, "secret1");
+                int id = Alert(co, 6, DateTime.Today, Site.Unique("m"));
+                var page = site.PostBack(site.Get("users/default.aspx"), Home + "lnkPendingAll");
+                site.PostBack(page, "btnSearch", ("hdnID", id.ToString()), ("txtSendEmail", to));
+                string mail = Directory.GetFiles(Site.MailFolder, "*.eml").Select(File.ReadAllText).Single(m => m.Contains(to));
+                Assert.Contains("Ana Sharer", mail);
+                Assert.Contains("ShareNews.aspx?Code=" + id, mail);
+            }
+        }
+
+        [Fact]
         public void SearchByDatesAndMediumReturnsOnlyMatchingAlerts()
         {
             using (var site = new Site())
