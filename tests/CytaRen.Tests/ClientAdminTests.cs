@@ -146,6 +146,20 @@ namespace CytaRen.Tests
         }
 
         [Fact]
+        public void NewsTemplatesAreSearchedByNamePrefix()
+        {
+            using (var site = Admin())
+            {
+                string name = Site.Unique("Tpl"), other = Site.Unique("Tpl");
+                new Calletor.NewsTemplate { TemplateName = name }.Save();
+                new Calletor.NewsTemplate { TemplateName = other }.Save();
+                var page = site.PostBack(site.Get("admin/news-template-list.aspx"), "btnSearch", ("tbTemplateName", name.Substring(0, 8)));
+                Assert.Contains(name, page.Html);
+                Assert.DoesNotContain(other, page.Html);
+            }
+        }
+
+        [Fact]
         public void ContactTextEditedByTheAdminIsShown()
         {
             using (var site = Admin())
