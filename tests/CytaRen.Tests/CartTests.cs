@@ -30,23 +30,29 @@ namespace CytaRen.Tests
         [Fact]
         public void CheckoutCreatesTheOrderAndShowsItInOrders()
         {
-            var co = Shop.NewCompany(100);
+            DateTime day = ReportData.Day();
+            var tv = ReportData.NewChain(1, "TVCR", "videos");
+            ReportData.Commercials(tv, day, 1);
             using (var site = new Site())
             {
-                string user = site.LoginAsNew("user", co.CompanyCode, "/users/UserCart.aspx"), product = Site.Unique("prod");
-                // Adds to the cart as the report pages do (Add2Cart: Cart.AddItem(Cart.CreateCartItem(...))).
-                string adder = Path.Combine(Shop.Root, "users", product + ".aspx");
-                File.WriteAllText(adder, "<%@ Page Language=\"C#\" %><% CytaRen.Common.Cart.AddItem(CytaRen.Common.Cart.CreateCartItem(1, 7, \"v1\", 0, \""
-                    + product + "\", 40m, \"s.flv\", \"f.flv\", true, true, \"\", \"\", \"\", \"\", \"\", \"05/01/2024\")); %>");
-                try { site.Get("users/" + product + ".aspx"); } finally { File.Delete(adder); }
+                var co = ReportData.LoginWithModules(site, "/users/report-all-filter.aspx", 1);
+                co.UnlimitedCredits = false; co.Credits = 100; co.Save();
+                string product = "P" + tv.Tag;
+                // Adds to the cart from the all-media report as a user does.
+                var page = site.Get("users/report-all-filter.aspx");
+                page = ReportData.PickDay(site, page, "calS", day);
+                page = ReportData.PickDay(site, page, "calE", day);
+                page = site.PostBack(page, "btnSearch", ("lstAdvertiser", tv.AdvertiserName));
+                page = site.PostBack(page, "target:" + ReportData.Target(page, "btnMediaTypeName"));
+                Assert.Contains("added to your cart", site.PostBack(page, "target:" + ReportData.Target(page, "btnAdd2Cart")).Html);
 
                 var cart = site.Get("users/UserCart.aspx");
                 Assert.Contains(product, cart.Html);
                 Assert.Contains("orders.aspx", site.PostBack(cart, Shop.Target(cart.Html, "lnkCheckout")).Html);
 
-                Order order = new OrderCollection().Where("SiteUserID", new SiteUser("UserName", user).SiteUserID).Load().Single();
+                Order order = new OrderCollection().Where("CompanyCode", co.CompanyCode).Load().Single();
                 OrderDetail line = new OrderDetailCollection().Where("OrderID", order.OrderID).Load().Single();
-                Assert.Equal(new object[] { 40m, product, 60 }, new object[] { order.OrderTotal, line.ProductName, new Company(co.CompanyCode).Credits });
+                Assert.Equal(new object[] { 30m, product, 70 }, new object[] { order.OrderTotal, line.ProductName, new Company(co.CompanyCode).Credits });
 
                 var orders = site.Get("users/orders.aspx");
                 Assert.Contains("<td>" + order.OrderID + "</td>", orders.Html);

@@ -16,12 +16,13 @@ namespace CytaRen.Tests
         public static DateTime Day() => new DateTime(2031, 1, 1).AddDays(R.Next(5000));
 
         /// <summary>A company that sees every category and has the modules; a new user of it is logged in.</summary>
-        public static void LoginWithModules(Site site, string returnUrl, params int[] modules)
+        public static Company LoginWithModules(Site site, string returnUrl, params int[] modules)
         {
             var c = new Company { CompanyName = Site.Unique("Co"), Active = true, UnlimitedCategories = true, UnlimitedCredits = true };
             c.Save();
             foreach (int m in modules) new CompanyModule { CompanyCode = c.CompanyCode, ModuleID = m }.Save();
             site.LoginAsNew("user", c.CompanyCode, returnUrl);
+            return c;
         }
 
         public class Chain
@@ -34,19 +35,19 @@ namespace CytaRen.Tests
         public static Chain NewChain(int mediaType, string mt, string folder, Chain like = null)
         {
             var c = new Chain { Tag = Site.Unique(""), MediaType = mediaType };
-            bool tv = mediaType != 6;
+            bool tv = mediaType != 6, od = mediaType == 7;
             var m = new Medium { MediaCode = Code(), MediaName = "M" + c.Tag, MediaTypeCode = mediaType }; m.Save();
             c.MediaCode = m.MediaCode; c.MediaName = m.MediaName;
             if (like != null) { c.SectorID = like.SectorID; c.SubSectorID = like.SubSectorID; c.CategoryID = like.CategoryID; c.CategoryName = like.CategoryName; }
             else
             {
-                var s = new Sector { SectorCode = Code(), SectorName = "S" + c.Tag, MediaType = mt, Tv = tv, Pr = !tv }; s.Save();
-                var ss = new SubSector { SubSectorCode = Code(), SubSectorName = "SS" + c.Tag, SectorID = s.SectorID, MediaType = mt, Tv = tv, Pr = !tv }; ss.Save();
-                var ca = new Category { CategoryCode = Code(), CategoryName = "C" + c.Tag, SubSectorID = ss.SubSectorID, MediaType = mt, Tv = tv, Pr = !tv }; ca.Save();
+                var s = new Sector { SectorCode = Code(), SectorName = "S" + c.Tag, MediaType = mt, Tv = tv, Pr = !tv, Od = od }; s.Save();
+                var ss = new SubSector { SubSectorCode = Code(), SubSectorName = "SS" + c.Tag, SectorID = s.SectorID, MediaType = mt, Tv = tv, Pr = !tv, Od = od }; ss.Save();
+                var ca = new Category { CategoryCode = Code(), CategoryName = "C" + c.Tag, SubSectorID = ss.SubSectorID, MediaType = mt, Tv = tv, Pr = !tv, Od = od }; ca.Save();
                 c.SectorID = s.SectorID; c.SubSectorID = ss.SubSectorID; c.CategoryID = ca.CategoryID; c.CategoryName = ca.CategoryName;
             }
-            var a = new Advertiser { AdvertiserCode = Code(), AdvertiserName = "A" + c.Tag, MediaType = mt, Tv = tv, Pr = !tv }; a.Save();
-            var ag = new Agency { AgencyCode = Code(), AgencyName = "G" + c.Tag, MediaType = mt, Tv = tv, Pr = !tv }; ag.Save();
+            var a = new Advertiser { AdvertiserCode = Code(), AdvertiserName = "A" + c.Tag, MediaType = mt, Tv = tv, Pr = !tv, Od = od }; a.Save();
+            var ag = new Agency { AgencyCode = Code(), AgencyName = "G" + c.Tag, MediaType = mt, Tv = tv, Pr = !tv, Od = od }; ag.Save();
             var b = new Brand { BrandCode = Code(), BrandName = "B" + c.Tag, MediaType = mt }; b.Save();
             var p = new Product { ProductCode = Code(), ProductName = "P" + c.Tag, BrandID = b.BrandID, MediaType = mt }; p.Save();
             c.File = "f" + c.Tag + (mediaType == 6 ? ".jpg" : ".flv");
@@ -76,6 +77,10 @@ namespace CytaRen.Tests
                 new PressLog { RFDate = day, MediaCode = c.MediaCode, RealCost = cost, PageNumber = 1, SectorID = c.SectorID, SubSectorID = c.SubSectorID,
                     CategoryID = c.CategoryID, AdvertiserID = c.AdvertiserID, AgencyID = c.AgencyID, BrandID = c.BrandID, ProductID = c.ProductID, ProdVersionID = c.ProdVersionID }.Save();
         }
+
+        public static void Outdoor(Chain c, DateTime day) =>
+            new OutdoorLog { RFDate = day, MediaCode = c.MediaCode, RealCost = 70, LatLong = "183000/695500", SectorID = c.SectorID, SubSectorID = c.SubSectorID,
+                CategoryID = c.CategoryID, AdvertiserID = c.AdvertiserID, AgencyID = c.AgencyID, BrandID = c.BrandID, ProductID = c.ProductID, ProdVersionID = c.ProdVersionID }.Save();
 
         /// <summary>Picks the day on a RadCalendar (its postback argument counts days from 1 Jan 2000).</summary>
         public static WebPage PickDay(Site site, WebPage page, string calendarId, DateTime day) =>
@@ -210,6 +215,40 @@ namespace CytaRen.Tests
                 page = site.PostBack(page, "target:" + ReportData.Target(page, "btnMediaTypeName"));
                 Assert.Equal(2, ReportData.Rows(page, pr.AdvertiserName));
                 Assert.Equal(2, ReportData.ExcelRows(site.PostBack(page, "btnExport"), "Advertiser", pr.AdvertiserName));
+            }
+        }
+
+        /// <summary>Outdoor and news filters (one filter pattern): the outdoor filter's dates and advertiser reach the map page,
+        /// which shows only the matching billboards; the news filter sends its choices to report-news.aspx (not written).</summary>
+        [Fact]
+        public void OutdoorMapShowsTheChosenRowsAndNewsFilterSendsItsChoices()
+        {
+            using (var site = new Site())
+            {
+                DateTime day = ReportData.Day();
+                var od = ReportData.NewChain(7, "OD", "outdoor");
+                var other = ReportData.NewChain(7, "OD", "outdoor", od);
+                ReportData.Outdoor(od, day);
+                ReportData.Outdoor(od, day.AddDays(1));
+                ReportData.Outdoor(other, day);
+                ReportData.LoginWithModules(site, "/users/report-outdoor-filter.aspx", 7, 8);
+
+                var page = site.Get("users/report-outdoor-filter.aspx");
+                page = site.PostBack(page, "target:" + Site.FieldName(page.Html, "lstMediaType"), ("lstMediaType", "7"));
+                page = ReportData.PickDay(site, page, "calS", day);
+                page = ReportData.PickDay(site, page, "calE", day);
+                page = site.PostBack(page, "btnSearchMap1", ("lstAdvertiser", od.AdvertiserID.ToString()));
+                Assert.Contains("report-outdoor-map.aspx", page.Url.ToString());
+                Assert.Single(Regex.Matches(page.Html, "class=\"marker\""));
+                Assert.Contains("title=\"P" + od.Tag + "\"", page.Html);
+
+                page = site.Get("users/report-news-filter.aspx");
+                page = site.PostBack(page, "target:" + Site.FieldName(page.Html, "lstMediaType"), ("lstMediaType", "8"));
+                page = ReportData.PickDay(site, page, "calS", day);
+                page = ReportData.PickDay(site, page, "calE", day);
+                page = site.PostBack(page, "btnSearch", ("chkAllMedia", "on"));
+                string d = day.ToString("MM_dd_yyyy", System.Globalization.CultureInfo.InvariantCulture);
+                Assert.Contains("report-news.aspx?sd=" + d + "&ed=" + d + "&mtc=8&mc=True", page.Url.ToString());
             }
         }
     }

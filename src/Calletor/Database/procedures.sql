@@ -457,7 +457,7 @@ CREATE PROCEDURE GetReport_OutDoor_Map(IN p_UserID INT, IN p_SDate DATETIME, IN 
 BEGIN
   SELECT v.*, IFNULL(pv.PricePerSecond, 0) * IFNULL(NULLIF(pv.Duration, 0), 1) AS Price, pv.OutDoorFile, pv.OutDoorFile AS NewOutDoorFile, CONCAT(v.PhotoCode, '.jpg') AS StreetGraph
   FROM vOutDoorLog v LEFT JOIN ProdVersion pv ON pv.ProdVersionID = v.ProdVersionID
-  WHERE v.RFDate >= p_SDate AND v.RFDate < p_EDate
+  WHERE v.RFDate >= p_SDate AND v.RFDate < p_EDate + INTERVAL 1 DAY
     AND (p_MediaTypeCode = 0 OR v.MediaTypeCode = p_MediaTypeCode)
     AND (IFNULL(p_MediaCodes, '') = '' OR FIND_IN_SET(v.MediaCode, REPLACE(p_MediaCodes, ' ', '')) > 0)
     AND (IFNULL(p_SectorCode, 0) = 0 OR v.SectorID = p_SectorCode)
