@@ -16,12 +16,12 @@ namespace CytaRen.Tests
             return site;
         }
 
-        /// <summary>The __doPostBack target of the first link (id ending in <paramref name="link"/>) after <paramref name="text"/>.</summary>
-        static string Target(WebPage page, string text, string link = "btn") { string t = Link(Row(page, text) ?? "", "\\$" + link); return t != "target:" ? t : Link(page.Html.Substring(page.Html.IndexOf(text)), "\\$" + link); }
+        /// <summary>The __doPostBack target of the link (id ending in <paramref name="link"/>) in the row holding <paramref name="text"/>, else the first after it.</summary>
+        static string Target(WebPage page, string text, string link = "btn") => "target:" + (Site.PostBackTarget(Row(page, text) ?? "", link) ?? Site.PostBackTarget(page.Html.Substring(page.Html.IndexOf(text)), link));
 
         static string Row(WebPage page, string text) => Regex.Matches(page.Html, "<tr[^>]*>(?:(?!</?tr).)*</tr>", RegexOptions.Singleline).Cast<Match>().FirstOrDefault(m => m.Value.Contains(text))?.Value;
 
-        static string Link(string html, string id) => "target:" + Regex.Match(html, "__doPostBack\\((?:'|&#39;)([^'&]*" + id + ")(?:'|&#39;)").Groups[1].Value;
+        static string Link(string html, string id) => "target:" + Site.PostBackTarget(html, id);
 
         [Fact]
         public void ShellShowsTheMenuAndChangesTheCountry()

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Text.RegularExpressions;
 using Calletor;
 using Xunit;
 
@@ -10,12 +9,6 @@ namespace CytaRen.Tests
     /// <summary>Helpers of the buying and company tests.</summary>
     static class Shop
     {
-        public static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../src/CytaRen"));
-
-        /// <summary>The __doPostBack target of the first LinkButton whose id ends with "$id", as PostBack takes it.</summary>
-        public static string Target(string html, string id) =>
-            "target:" + Regex.Match(html, @"__doPostBack\((?:'|&#39;)([^'&]*\$" + id + ")(?:'|&#39;)").Groups[1].Value;
-
         public static Company NewCompany(int credits)
         {
             var c = new Company { CompanyName = Site.Unique("co"), Credits = credits, UnlimitedCategories = true, Active = true };
@@ -48,7 +41,7 @@ namespace CytaRen.Tests
 
                 var cart = site.Get("users/UserCart.aspx");
                 Assert.Contains(product, cart.Html);
-                Assert.Contains("orders.aspx", site.PostBack(cart, Shop.Target(cart.Html, "lnkCheckout")).Html);
+                Assert.Contains("orders.aspx", site.PostBack(cart, "target:" + ReportData.Target(cart, "lnkCheckout")).Html);
 
                 Order order = new OrderCollection().Where("CompanyCode", co.CompanyCode).Load().Single();
                 OrderDetail line = new OrderDetailCollection().Where("OrderID", order.OrderID).Load().Single();
@@ -56,7 +49,7 @@ namespace CytaRen.Tests
 
                 var orders = site.Get("users/orders.aspx");
                 Assert.Contains("<td>" + order.OrderID + "</td>", orders.Html);
-                orders = site.PostBack(orders, Shop.Target(orders.Html, "E"));
+                orders = site.PostBack(orders, "target:" + ReportData.Target(orders, "E"));
                 Assert.Contains(product, orders.Html);
                 Assert.Contains("Download.aspx?type=TV&amp;odid=" + line.OrderDetailID, orders.Html);
             }
@@ -65,7 +58,7 @@ namespace CytaRen.Tests
         [Fact]
         public void ViewerShowsABoughtVideoAndDownloadServesIt()
         {
-            string file = Site.Unique("v") + ".flv", path = Path.Combine(Shop.Root, "videos", file);
+            string file = Site.Unique("v") + ".flv", path = Path.Combine(Site.Folder, "videos", file);
             var pv = new ProdVersion { ProdVersionCode = 1, ProdVersionName = file, FullVideo = true, FullVideoFile = file, MediaType = "TV" };
             pv.Save();
             var od = new OrderDetail { ProdVersionID = pv.ProdVersionID, MediaTypeCode = 1, FullVideoFile = file };

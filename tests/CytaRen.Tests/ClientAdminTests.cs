@@ -8,8 +8,6 @@ namespace CytaRen.Tests
     /// <summary>Admin pages for clients, their users, news templates, e-mails to clients, popups and the contact text.</summary>
     public class ClientAdminTests
     {
-        static readonly string SiteFolder = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../src/CytaRen"));
-
         static Site Admin()
         {
             var site = new Site();
@@ -131,11 +129,11 @@ namespace CytaRen.Tests
             using (var site = Admin())
             {
                 string name = Site.Unique("Tpl");
-                var jpg = File.ReadAllBytes(Path.Combine(SiteFolder, "images/newcommercialtemplate/firstpage.jpg"));
+                var jpg = File.ReadAllBytes(Path.Combine(Site.Folder, "images/newcommercialtemplate/firstpage.jpg"));
                 var page = site.PostBack(site.Get("admin/news_template.aspx"), "btnUpload", new[] { ("tbName", name) }, new[] { ("flPicture1", "p.jpg", jpg), ("flPicture2", "", new byte[0]), ("flPicture3", "", new byte[0]) });
                 Assert.Contains("Tempate Saved Successfully", page.Html);
                 var t = new Calletor.NewsTemplate("TemplateName", name);
-                Assert.True(File.Exists(Path.Combine(SiteFolder, "images/templates", t.Picture1)));
+                Assert.True(File.Exists(Path.Combine(Site.Folder, "images/templates", t.Picture1)));
 
                 page = site.Get("admin/news-template-list.aspx");
                 Assert.Contains(name, page.Html);
@@ -178,7 +176,7 @@ namespace CytaRen.Tests
             {
                 Assert.Contains("src=\"NewCommercials/ad.jpg\"", site.Get("pdf-popup.aspx?id=ad.jpg").Html);
                 Assert.Contains("Sorry,the file does not exist..!!", site.Get("pdf-popup.aspx?FTD=none.wmv").Html);
-                string dir = Path.Combine(SiteFolder, "News/FullPage"), name = Site.Unique("p") + ".jpg";
+                string dir = Path.Combine(Site.Folder, "News/FullPage"), name = Site.Unique("p") + ".jpg";
                 Directory.CreateDirectory(dir);
                 File.WriteAllBytes(Path.Combine(dir, name), new byte[] { 1, 2, 3 });
                 Assert.Equal(new byte[] { 1, 2, 3 }, site.Get("Newspdf-popup.aspx?FTD=" + name).Bytes);

@@ -60,7 +60,7 @@ namespace CytaRen.Tests
             return c;
         }
 
-        public static string SiteFolder(string folder) => Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../src/CytaRen", folder));
+        public static string SiteFolder(string folder) => Path.Combine(Site.Folder, folder);
 
         /// <summary>n TV/radio/cable insertions of the chain on the day.</summary>
         public static void Commercials(Chain c, DateTime day, int n, decimal cost = 100)
@@ -87,7 +87,7 @@ namespace CytaRen.Tests
             site.PostBack(page, "target:" + Target(page, calendarId), ("arg", (day - new DateTime(2000, 1, 1)).Days.ToString()));
 
         /// <summary>The UniqueID of the control whose __doPostBack target ends with id.</summary>
-        public static string Target(WebPage page, string id) => Regex.Match(page.Html, @"__doPostBack\(&#39;([^&']*\$" + Regex.Escape(id) + @")&#39;|__doPostBack\('([^']*\$" + Regex.Escape(id) + ")'") is Match m && m.Success ? (m.Groups[1].Success ? m.Groups[1].Value : m.Groups[2].Value) : throw new Exception("No postback target " + id);
+        public static string Target(WebPage page, string id) => Site.PostBackTarget(page.Html, id) ?? throw new Exception("No postback target " + id);
 
         /// <summary>How many data rows of the export (header row found by the column name) hold the value in that column.</summary>
         public static int ExcelRows(WebPage xlsx, string column, string value)

@@ -22,6 +22,8 @@ namespace CytaRen.Tests
     /// posts WebForms forms back with their hidden fields.</summary>
     public class Site : IDisposable
     {
+        /// <summary>The site's folder (src/CytaRen), where pages read and write their files.</summary>
+        public static readonly string Folder = System.IO.Path.GetFullPath(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../src/CytaRen"));
         public static readonly string BaseUrl = Environment.GetEnvironmentVariable("CYTAREN_URL") ?? "http://127.0.0.1:8080/";
         public static readonly string MailFolder = "/tmp/cytaren-mail";
         public readonly CookieContainer Cookies = new CookieContainer();
@@ -72,6 +74,13 @@ namespace CytaRen.Tests
                 if (name != null) f.Add(new KeyValuePair<string, string>(name, WebUtility.HtmlDecode(m.Groups[2].Value)));
             }
             return f;
+        }
+
+        /// <summary>The UniqueID that the first __doPostBack link of the html whose target ends with "$id" posts, or null.</summary>
+        public static string PostBackTarget(string html, string id)
+        {
+            var m = Regex.Match(html, @"__doPostBack\((?:'|&#39;)([^'&]*\$" + Regex.Escape(id) + ")(?:'|&#39;)");
+            return m.Success ? m.Groups[1].Value : null;
         }
 
         /// <summary>The full name of the form field whose name is <paramref name="id"/> or ends with "$id".</summary>
