@@ -110,12 +110,14 @@ BEGIN
 END //
 DELIMITER ;
 
-DROP PROCEDURE IF EXISTS GetReport_Commercial_Paged;
+-- Fills tmpRows with the vCommercialLog rows (with their price) that the Commercial report's filters choose;
+-- the paged report, its export and its count read them.
+DROP PROCEDURE IF EXISTS CommercialRows;
 DELIMITER //
-CREATE PROCEDURE GetReport_Commercial_Paged(IN p_UserID INT, IN p_Page INT, IN p_PageSize INT, IN p_sortColumn VARCHAR(4000), IN p_SDate DATETIME, IN p_EDate DATETIME, IN p_MediaTypeCode INT, IN p_MediaCodes VARCHAR(4000), IN p_ProgramCode INT, IN p_SectorCode INT, IN p_SubSectorCode INT, IN p_SubSector2Code INT, IN p_CategoryCode INT, IN p_AdvertiserCode INT, IN p_BrandCode INT, IN p_ProductCode INT, IN p_ProdVersionCode INT, IN p_AgencyCode INT, IN p_STime INT, IN p_ETime INT, IN p_SDuration INT, IN p_EDuration INT, IN p_PosInBreak INT, IN p_SPrice INT, IN p_EPrice INT, IN p_Fa TINYINT)
+CREATE PROCEDURE CommercialRows(IN p_UserID INT, IN p_SDate DATETIME, IN p_EDate DATETIME, IN p_MediaTypeCode INT, IN p_MediaCodes VARCHAR(4000), IN p_ProgramCode INT, IN p_SectorCode INT, IN p_SubSectorCode INT, IN p_SubSector2Code INT, IN p_CategoryCode INT, IN p_AdvertiserCode INT, IN p_BrandCode INT, IN p_ProductCode INT, IN p_ProdVersionCode INT, IN p_AgencyCode INT, IN p_STime INT, IN p_ETime INT, IN p_SDuration INT, IN p_EDuration INT, IN p_PosInBreak INT, IN p_SPrice INT, IN p_EPrice INT, IN p_Fa TINYINT)
 BEGIN
-  DROP TEMPORARY TABLE IF EXISTS tmpReport;
-  CREATE TEMPORARY TABLE tmpReport AS
+  DROP TEMPORARY TABLE IF EXISTS tmpRows;
+  CREATE TEMPORARY TABLE tmpRows AS
   SELECT v.*, IFNULL(pv.PricePerSecond, 0) * IFNULL(NULLIF(pv.Duration, 0), 1) AS Price
   FROM vCommercialLog v LEFT JOIN ProdVersion pv ON pv.ProdVersionID = v.ProdVersionID
   WHERE v.RFDate >= p_SDate AND v.RFDate < p_EDate + INTERVAL 1 DAY
@@ -137,6 +139,16 @@ BEGIN
     AND (p_SPrice = 0 OR v.RealCost >= p_SPrice) AND (p_EPrice = 0 OR v.RealCost <= p_EPrice)
     AND (p_Fa = 0 OR v.RFDate = (SELECT MIN(f.RFDate) FROM CommercialLog f WHERE f.ProdVersionID = v.ProdVersionID))
     AND UserCategoryAllowed(p_UserID, v.CategoryID);
+END //
+DELIMITER ;
+
+DROP PROCEDURE IF EXISTS GetReport_Commercial_Paged;
+DELIMITER //
+CREATE PROCEDURE GetReport_Commercial_Paged(IN p_UserID INT, IN p_Page INT, IN p_PageSize INT, IN p_sortColumn VARCHAR(4000), IN p_SDate DATETIME, IN p_EDate DATETIME, IN p_MediaTypeCode INT, IN p_MediaCodes VARCHAR(4000), IN p_ProgramCode INT, IN p_SectorCode INT, IN p_SubSectorCode INT, IN p_SubSector2Code INT, IN p_CategoryCode INT, IN p_AdvertiserCode INT, IN p_BrandCode INT, IN p_ProductCode INT, IN p_ProdVersionCode INT, IN p_AgencyCode INT, IN p_STime INT, IN p_ETime INT, IN p_SDuration INT, IN p_EDuration INT, IN p_PosInBreak INT, IN p_SPrice INT, IN p_EPrice INT, IN p_Fa TINYINT)
+BEGIN
+  CALL CommercialRows(p_UserID, p_SDate, p_EDate, p_MediaTypeCode, p_MediaCodes, p_ProgramCode, p_SectorCode, p_SubSectorCode, p_SubSector2Code, p_CategoryCode, p_AdvertiserCode, p_BrandCode, p_ProductCode, p_ProdVersionCode, p_AgencyCode, p_STime, p_ETime, p_SDuration, p_EDuration, p_PosInBreak, p_SPrice, p_EPrice, p_Fa);
+  DROP TEMPORARY TABLE IF EXISTS tmpReport;
+  CREATE TEMPORARY TABLE tmpReport AS SELECT * FROM tmpRows;
   CALL ReportPage(p_sortColumn, p_Page, p_PageSize, 'TotalRecords');
 END //
 DELIMITER ;
@@ -145,32 +157,14 @@ DROP PROCEDURE IF EXISTS GetReport_Commercial_PagedExport;
 DELIMITER //
 CREATE PROCEDURE GetReport_Commercial_PagedExport(IN p_UserID INT, IN p_Page INT, IN p_PageSize INT, IN p_sortColumn VARCHAR(4000), IN p_SDate DATETIME, IN p_EDate DATETIME, IN p_MediaTypeCode INT, IN p_MediaCodes VARCHAR(4000), IN p_ProgramCode INT, IN p_SectorCode INT, IN p_SubSectorCode INT, IN p_SubSector2Code INT, IN p_CategoryCode INT, IN p_AdvertiserCode INT, IN p_BrandCode INT, IN p_ProductCode INT, IN p_ProdVersionCode INT, IN p_AgencyCode INT, IN p_STime INT, IN p_ETime INT, IN p_SDuration INT, IN p_EDuration INT, IN p_PosInBreak INT, IN p_SPrice INT, IN p_EPrice INT, IN p_Fa TINYINT)
 BEGIN
+  CALL CommercialRows(p_UserID, p_SDate, p_EDate, p_MediaTypeCode, p_MediaCodes, p_ProgramCode, p_SectorCode, p_SubSectorCode, p_SubSector2Code, p_CategoryCode, p_AdvertiserCode, p_BrandCode, p_ProductCode, p_ProdVersionCode, p_AgencyCode, p_STime, p_ETime, p_SDuration, p_EDuration, p_PosInBreak, p_SPrice, p_EPrice, p_Fa);
   DROP TEMPORARY TABLE IF EXISTS tmpReport;
   CREATE TEMPORARY TABLE tmpReport AS
   SELECT v.RFDate AS [Date], v.MediaTypeName AS Media, v.MediaName AS Channel, v.ProgramName AS Program, v.SectorName AS Sector,
     v.SubSectorName AS SubSector, v.CategoryName AS Category, v.AgencyName AS Agency, v.AdvertiserName AS Advertiser,
     v.BrandName AS Brand, v.ProductName AS Product, v.ProdVersionName AS Version, v.TimeStartFormatted AS StartTime,
     v.TimeEndFormatted AS EndTime, v.Duration, v.PositionInBreak, v.RealCost AS Investment
-  FROM vCommercialLog v LEFT JOIN ProdVersion pv ON pv.ProdVersionID = v.ProdVersionID
-  WHERE v.RFDate >= p_SDate AND v.RFDate < p_EDate + INTERVAL 1 DAY
-    AND (p_MediaTypeCode = 0 OR v.MediaTypeCode = p_MediaTypeCode)
-    AND (IFNULL(p_MediaCodes, '') = '' OR FIND_IN_SET(v.MediaCode, REPLACE(p_MediaCodes, ' ', '')) > 0)
-    AND (IFNULL(p_ProgramCode, 0) = 0 OR v.ProgramCode = p_ProgramCode)
-    AND (IFNULL(p_SectorCode, 0) = 0 OR v.SectorID = p_SectorCode)
-    AND (IFNULL(p_SubSectorCode, 0) = 0 OR v.SubSectorID = p_SubSectorCode)
-    AND (IFNULL(p_SubSector2Code, 0) = 0 OR v.SubSector2ID = p_SubSector2Code)
-    AND (IFNULL(p_CategoryCode, 0) = 0 OR v.CategoryID = p_CategoryCode)
-    AND (IFNULL(p_AdvertiserCode, 0) = 0 OR v.AdvertiserID = p_AdvertiserCode)
-    AND (IFNULL(p_BrandCode, 0) = 0 OR v.BrandID = p_BrandCode)
-    AND (IFNULL(p_ProductCode, 0) = 0 OR v.ProductID = p_ProductCode)
-    AND (IFNULL(p_ProdVersionCode, 0) = 0 OR v.ProdVersionID = p_ProdVersionCode)
-    AND (IFNULL(p_AgencyCode, 0) = 0 OR v.AgencyID = p_AgencyCode)
-    AND (p_STime = 0 OR v.TimeStart >= p_STime) AND (p_ETime = 0 OR v.TimeStart <= p_ETime)
-    AND (p_SDuration = 0 OR v.Duration >= p_SDuration) AND (p_EDuration = 0 OR v.Duration <= p_EDuration)
-    AND (p_PosInBreak = 0 OR v.PositionInBreak = p_PosInBreak)
-    AND (p_SPrice = 0 OR v.RealCost >= p_SPrice) AND (p_EPrice = 0 OR v.RealCost <= p_EPrice)
-    AND (p_Fa = 0 OR v.RFDate = (SELECT MIN(f.RFDate) FROM CommercialLog f WHERE f.ProdVersionID = v.ProdVersionID))
-    AND UserCategoryAllowed(p_UserID, v.CategoryID);
+  FROM tmpRows v;
   CALL ReportPage(p_sortColumn, 1, 0, 'TotalRecords');
 END //
 DELIMITER ;
@@ -179,38 +173,21 @@ DROP PROCEDURE IF EXISTS GetReport_Commercial_Count;
 DELIMITER //
 CREATE PROCEDURE GetReport_Commercial_Count(IN p_UserID INT, IN p_Page INT, IN p_PageSize INT, IN p_sortColumn VARCHAR(4000), IN p_SDate DATETIME, IN p_EDate DATETIME, IN p_MediaTypeCode INT, IN p_MediaCodes VARCHAR(4000), IN p_ProgramCode INT, IN p_SectorCode INT, IN p_SubSectorCode INT, IN p_SubSector2Code INT, IN p_CategoryCode INT, IN p_AdvertiserCode INT, IN p_BrandCode INT, IN p_ProductCode INT, IN p_ProdVersionCode INT, IN p_AgencyCode INT, IN p_STime INT, IN p_ETime INT, IN p_SDuration INT, IN p_EDuration INT, IN p_PosInBreak INT, IN p_SPrice INT, IN p_EPrice INT, IN p_Fa TINYINT)
 BEGIN
-SELECT v.MediaTypeCode AS MediaType, v.MediaTypeName, COUNT(*) AS CountRecord, SUM(IFNULL(v.RealCost, 0)) AS Investment,
+  CALL CommercialRows(p_UserID, p_SDate, p_EDate, p_MediaTypeCode, p_MediaCodes, p_ProgramCode, p_SectorCode, p_SubSectorCode, p_SubSector2Code, p_CategoryCode, p_AdvertiserCode, p_BrandCode, p_ProductCode, p_ProdVersionCode, p_AgencyCode, p_STime, p_ETime, p_SDuration, p_EDuration, p_PosInBreak, p_SPrice, p_EPrice, p_Fa);
+  SELECT v.MediaTypeCode AS MediaType, v.MediaTypeName, COUNT(*) AS CountRecord, SUM(IFNULL(v.RealCost, 0)) AS Investment,
     FORMAT(SUM(IFNULL(v.RealCost, 0)), 2) AS InvestmentGrid
-  FROM vCommercialLog v LEFT JOIN ProdVersion pv ON pv.ProdVersionID = v.ProdVersionID
-  WHERE v.RFDate >= p_SDate AND v.RFDate < p_EDate + INTERVAL 1 DAY
-    AND (p_MediaTypeCode = 0 OR v.MediaTypeCode = p_MediaTypeCode)
-    AND (IFNULL(p_MediaCodes, '') = '' OR FIND_IN_SET(v.MediaCode, REPLACE(p_MediaCodes, ' ', '')) > 0)
-    AND (IFNULL(p_ProgramCode, 0) = 0 OR v.ProgramCode = p_ProgramCode)
-    AND (IFNULL(p_SectorCode, 0) = 0 OR v.SectorID = p_SectorCode)
-    AND (IFNULL(p_SubSectorCode, 0) = 0 OR v.SubSectorID = p_SubSectorCode)
-    AND (IFNULL(p_SubSector2Code, 0) = 0 OR v.SubSector2ID = p_SubSector2Code)
-    AND (IFNULL(p_CategoryCode, 0) = 0 OR v.CategoryID = p_CategoryCode)
-    AND (IFNULL(p_AdvertiserCode, 0) = 0 OR v.AdvertiserID = p_AdvertiserCode)
-    AND (IFNULL(p_BrandCode, 0) = 0 OR v.BrandID = p_BrandCode)
-    AND (IFNULL(p_ProductCode, 0) = 0 OR v.ProductID = p_ProductCode)
-    AND (IFNULL(p_ProdVersionCode, 0) = 0 OR v.ProdVersionID = p_ProdVersionCode)
-    AND (IFNULL(p_AgencyCode, 0) = 0 OR v.AgencyID = p_AgencyCode)
-    AND (p_STime = 0 OR v.TimeStart >= p_STime) AND (p_ETime = 0 OR v.TimeStart <= p_ETime)
-    AND (p_SDuration = 0 OR v.Duration >= p_SDuration) AND (p_EDuration = 0 OR v.Duration <= p_EDuration)
-    AND (p_PosInBreak = 0 OR v.PositionInBreak = p_PosInBreak)
-    AND (p_SPrice = 0 OR v.RealCost >= p_SPrice) AND (p_EPrice = 0 OR v.RealCost <= p_EPrice)
-    AND (p_Fa = 0 OR v.RFDate = (SELECT MIN(f.RFDate) FROM CommercialLog f WHERE f.ProdVersionID = v.ProdVersionID))
-    AND UserCategoryAllowed(p_UserID, v.CategoryID)
-  GROUP BY v.MediaTypeCode, v.MediaTypeName ORDER BY v.MediaTypeCode;
+  FROM tmpRows v GROUP BY v.MediaTypeCode, v.MediaTypeName ORDER BY v.MediaTypeCode;
 END //
 DELIMITER ;
 
-DROP PROCEDURE IF EXISTS GetReport_Press_Paged;
+-- Fills tmpRows with the vPressLog rows (with their price) that the Press report's filters choose;
+-- the paged report, its export and its count read them.
+DROP PROCEDURE IF EXISTS PressRows;
 DELIMITER //
-CREATE PROCEDURE GetReport_Press_Paged(IN p_UserID INT, IN p_Page INT, IN p_PageSize INT, IN p_sortColumn VARCHAR(4000), IN p_SDate DATETIME, IN p_EDate DATETIME, IN p_MediaTypeCode INT, IN p_MediaCodes VARCHAR(4000), IN p_SectorCode INT, IN p_SubSectorCode INT, IN p_SubSector2Code INT, IN p_CategoryCode INT, IN p_AdvertiserCode INT, IN p_BrandCode INT, IN p_ProductCode INT, IN p_ProdVersionCode INT, IN p_AgencyCode INT, IN p_SPrice INT, IN p_EPrice INT, IN p_Fa TINYINT)
+CREATE PROCEDURE PressRows(IN p_UserID INT, IN p_SDate DATETIME, IN p_EDate DATETIME, IN p_MediaTypeCode INT, IN p_MediaCodes VARCHAR(4000), IN p_SectorCode INT, IN p_SubSectorCode INT, IN p_SubSector2Code INT, IN p_CategoryCode INT, IN p_AdvertiserCode INT, IN p_BrandCode INT, IN p_ProductCode INT, IN p_ProdVersionCode INT, IN p_AgencyCode INT, IN p_SPrice INT, IN p_EPrice INT, IN p_Fa TINYINT)
 BEGIN
-  DROP TEMPORARY TABLE IF EXISTS tmpReport;
-  CREATE TEMPORARY TABLE tmpReport AS
+  DROP TEMPORARY TABLE IF EXISTS tmpRows;
+  CREATE TEMPORARY TABLE tmpRows AS
   SELECT v.*, IFNULL(pv.PricePerSecond, 0) * IFNULL(NULLIF(pv.Duration, 0), 1) AS Price, pv.PressFile, pv.PressFile AS NewPressFile
   FROM vPressLog v LEFT JOIN ProdVersion pv ON pv.ProdVersionID = v.ProdVersionID
   WHERE v.RFDate >= p_SDate AND v.RFDate < p_EDate + INTERVAL 1 DAY
@@ -227,6 +204,16 @@ BEGIN
     AND (p_SPrice = 0 OR v.RealCost >= p_SPrice) AND (p_EPrice = 0 OR v.RealCost <= p_EPrice)
     AND (p_Fa = 0 OR v.RFDate = (SELECT MIN(f.RFDate) FROM PressLog f WHERE f.ProdVersionID = v.ProdVersionID))
     AND UserCategoryAllowed(p_UserID, v.CategoryID);
+END //
+DELIMITER ;
+
+DROP PROCEDURE IF EXISTS GetReport_Press_Paged;
+DELIMITER //
+CREATE PROCEDURE GetReport_Press_Paged(IN p_UserID INT, IN p_Page INT, IN p_PageSize INT, IN p_sortColumn VARCHAR(4000), IN p_SDate DATETIME, IN p_EDate DATETIME, IN p_MediaTypeCode INT, IN p_MediaCodes VARCHAR(4000), IN p_SectorCode INT, IN p_SubSectorCode INT, IN p_SubSector2Code INT, IN p_CategoryCode INT, IN p_AdvertiserCode INT, IN p_BrandCode INT, IN p_ProductCode INT, IN p_ProdVersionCode INT, IN p_AgencyCode INT, IN p_SPrice INT, IN p_EPrice INT, IN p_Fa TINYINT)
+BEGIN
+  CALL PressRows(p_UserID, p_SDate, p_EDate, p_MediaTypeCode, p_MediaCodes, p_SectorCode, p_SubSectorCode, p_SubSector2Code, p_CategoryCode, p_AdvertiserCode, p_BrandCode, p_ProductCode, p_ProdVersionCode, p_AgencyCode, p_SPrice, p_EPrice, p_Fa);
+  DROP TEMPORARY TABLE IF EXISTS tmpReport;
+  CREATE TEMPORARY TABLE tmpReport AS SELECT * FROM tmpRows;
   CALL ReportPage(p_sortColumn, p_Page, p_PageSize, 'TotalRecords');
 END //
 DELIMITER ;
@@ -235,27 +222,14 @@ DROP PROCEDURE IF EXISTS GetReport_Press_PagedExport;
 DELIMITER //
 CREATE PROCEDURE GetReport_Press_PagedExport(IN p_UserID INT, IN p_Page INT, IN p_PageSize INT, IN p_sortColumn VARCHAR(4000), IN p_SDate DATETIME, IN p_EDate DATETIME, IN p_MediaTypeCode INT, IN p_MediaCodes VARCHAR(4000), IN p_SectorCode INT, IN p_SubSectorCode INT, IN p_SubSector2Code INT, IN p_CategoryCode INT, IN p_AdvertiserCode INT, IN p_BrandCode INT, IN p_ProductCode INT, IN p_ProdVersionCode INT, IN p_AgencyCode INT, IN p_SPrice INT, IN p_EPrice INT, IN p_Fa TINYINT)
 BEGIN
+  CALL PressRows(p_UserID, p_SDate, p_EDate, p_MediaTypeCode, p_MediaCodes, p_SectorCode, p_SubSectorCode, p_SubSector2Code, p_CategoryCode, p_AdvertiserCode, p_BrandCode, p_ProductCode, p_ProdVersionCode, p_AgencyCode, p_SPrice, p_EPrice, p_Fa);
   DROP TEMPORARY TABLE IF EXISTS tmpReport;
   CREATE TEMPORARY TABLE tmpReport AS
   SELECT v.RFDate AS [Date], v.MediaTypeName AS Media, v.MediaName AS Channel, v.SectorName AS Sector,
     v.SubSectorName AS SubSector, v.CategoryName AS Category, v.AgencyName AS Agency, v.AdvertiserName AS Advertiser,
     v.BrandName AS Brand, v.ProductName AS Product, v.ProdVersionName AS Version, v.TimeStartFormatted AS StartTime,
     v.TimeEndFormatted AS EndTime, v.RealCost AS Investment, v.PressBodyName AS PressBody, v.ColorName AS ColorCode, v.ClassCode, v.Wide AS Wide, v.Length, v.PageNumber
-  FROM vPressLog v LEFT JOIN ProdVersion pv ON pv.ProdVersionID = v.ProdVersionID
-  WHERE v.RFDate >= p_SDate AND v.RFDate < p_EDate + INTERVAL 1 DAY
-    AND (p_MediaTypeCode = 0 OR v.MediaTypeCode = p_MediaTypeCode)
-    AND (IFNULL(p_MediaCodes, '') = '' OR FIND_IN_SET(v.MediaCode, REPLACE(p_MediaCodes, ' ', '')) > 0)
-    AND (IFNULL(p_SectorCode, 0) = 0 OR v.SectorID = p_SectorCode)
-    AND (IFNULL(p_SubSectorCode, 0) = 0 OR v.SubSectorID = p_SubSectorCode)
-    AND (IFNULL(p_CategoryCode, 0) = 0 OR v.CategoryID = p_CategoryCode)
-    AND (IFNULL(p_AdvertiserCode, 0) = 0 OR v.AdvertiserID = p_AdvertiserCode)
-    AND (IFNULL(p_BrandCode, 0) = 0 OR v.BrandID = p_BrandCode)
-    AND (IFNULL(p_ProductCode, 0) = 0 OR v.ProductID = p_ProductCode)
-    AND (IFNULL(p_ProdVersionCode, 0) = 0 OR v.ProdVersionID = p_ProdVersionCode)
-    AND (IFNULL(p_AgencyCode, 0) = 0 OR v.AgencyID = p_AgencyCode)
-    AND (p_SPrice = 0 OR v.RealCost >= p_SPrice) AND (p_EPrice = 0 OR v.RealCost <= p_EPrice)
-    AND (p_Fa = 0 OR v.RFDate = (SELECT MIN(f.RFDate) FROM PressLog f WHERE f.ProdVersionID = v.ProdVersionID))
-    AND UserCategoryAllowed(p_UserID, v.CategoryID);
+  FROM tmpRows v;
   CALL ReportPage(p_sortColumn, 1, 0, 'TotalRecords');
 END //
 DELIMITER ;
@@ -264,33 +238,21 @@ DROP PROCEDURE IF EXISTS GetReport_Press_Count;
 DELIMITER //
 CREATE PROCEDURE GetReport_Press_Count(IN p_UserID INT, IN p_Page INT, IN p_PageSize INT, IN p_sortColumn VARCHAR(4000), IN p_SDate DATETIME, IN p_EDate DATETIME, IN p_MediaTypeCode INT, IN p_MediaCodes VARCHAR(4000), IN p_SectorCode INT, IN p_SubSectorCode INT, IN p_SubSector2Code INT, IN p_CategoryCode INT, IN p_AdvertiserCode INT, IN p_BrandCode INT, IN p_ProductCode INT, IN p_ProdVersionCode INT, IN p_AgencyCode INT, IN p_SPrice INT, IN p_EPrice INT, IN p_Fa TINYINT)
 BEGIN
-SELECT v.MediaTypeCode AS MediaType, v.MediaTypeName, COUNT(*) AS CountRecord, SUM(IFNULL(v.RealCost, 0)) AS Investment,
+  CALL PressRows(p_UserID, p_SDate, p_EDate, p_MediaTypeCode, p_MediaCodes, p_SectorCode, p_SubSectorCode, p_SubSector2Code, p_CategoryCode, p_AdvertiserCode, p_BrandCode, p_ProductCode, p_ProdVersionCode, p_AgencyCode, p_SPrice, p_EPrice, p_Fa);
+  SELECT v.MediaTypeCode AS MediaType, v.MediaTypeName, COUNT(*) AS CountRecord, SUM(IFNULL(v.RealCost, 0)) AS Investment,
     FORMAT(SUM(IFNULL(v.RealCost, 0)), 2) AS InvestmentGrid
-  FROM vPressLog v LEFT JOIN ProdVersion pv ON pv.ProdVersionID = v.ProdVersionID
-  WHERE v.RFDate >= p_SDate AND v.RFDate < p_EDate + INTERVAL 1 DAY
-    AND (p_MediaTypeCode = 0 OR v.MediaTypeCode = p_MediaTypeCode)
-    AND (IFNULL(p_MediaCodes, '') = '' OR FIND_IN_SET(v.MediaCode, REPLACE(p_MediaCodes, ' ', '')) > 0)
-    AND (IFNULL(p_SectorCode, 0) = 0 OR v.SectorID = p_SectorCode)
-    AND (IFNULL(p_SubSectorCode, 0) = 0 OR v.SubSectorID = p_SubSectorCode)
-    AND (IFNULL(p_CategoryCode, 0) = 0 OR v.CategoryID = p_CategoryCode)
-    AND (IFNULL(p_AdvertiserCode, 0) = 0 OR v.AdvertiserID = p_AdvertiserCode)
-    AND (IFNULL(p_BrandCode, 0) = 0 OR v.BrandID = p_BrandCode)
-    AND (IFNULL(p_ProductCode, 0) = 0 OR v.ProductID = p_ProductCode)
-    AND (IFNULL(p_ProdVersionCode, 0) = 0 OR v.ProdVersionID = p_ProdVersionCode)
-    AND (IFNULL(p_AgencyCode, 0) = 0 OR v.AgencyID = p_AgencyCode)
-    AND (p_SPrice = 0 OR v.RealCost >= p_SPrice) AND (p_EPrice = 0 OR v.RealCost <= p_EPrice)
-    AND (p_Fa = 0 OR v.RFDate = (SELECT MIN(f.RFDate) FROM PressLog f WHERE f.ProdVersionID = v.ProdVersionID))
-    AND UserCategoryAllowed(p_UserID, v.CategoryID)
-  GROUP BY v.MediaTypeCode, v.MediaTypeName ORDER BY v.MediaTypeCode;
+  FROM tmpRows v GROUP BY v.MediaTypeCode, v.MediaTypeName ORDER BY v.MediaTypeCode;
 END //
 DELIMITER ;
 
-DROP PROCEDURE IF EXISTS GetReport_Internet_Paged;
+-- Fills tmpRows with the vInternetLog rows (with their price) that the Internet report's filters choose;
+-- the paged report, its export and its count read them.
+DROP PROCEDURE IF EXISTS InternetRows;
 DELIMITER //
-CREATE PROCEDURE GetReport_Internet_Paged(IN p_UserID INT, IN p_Page INT, IN p_PageSize INT, IN p_sortColumn VARCHAR(4000), IN p_SDate DATETIME, IN p_EDate DATETIME, IN p_MediaTypeCode INT, IN p_MediaCodes VARCHAR(4000), IN p_SectorCode INT, IN p_SubSectorCode INT, IN p_SubSector2Code INT, IN p_CategoryCode INT, IN p_AdvertiserCode INT, IN p_BrandCode INT, IN p_ProductCode INT, IN p_ProdVersionCode INT, IN p_AgencyCode INT, IN p_SPrice INT, IN p_EPrice INT, IN p_Fa TINYINT)
+CREATE PROCEDURE InternetRows(IN p_UserID INT, IN p_SDate DATETIME, IN p_EDate DATETIME, IN p_MediaTypeCode INT, IN p_MediaCodes VARCHAR(4000), IN p_SectorCode INT, IN p_SubSectorCode INT, IN p_SubSector2Code INT, IN p_CategoryCode INT, IN p_AdvertiserCode INT, IN p_BrandCode INT, IN p_ProductCode INT, IN p_ProdVersionCode INT, IN p_AgencyCode INT, IN p_SPrice INT, IN p_EPrice INT, IN p_Fa TINYINT)
 BEGIN
-  DROP TEMPORARY TABLE IF EXISTS tmpReport;
-  CREATE TEMPORARY TABLE tmpReport AS
+  DROP TEMPORARY TABLE IF EXISTS tmpRows;
+  CREATE TEMPORARY TABLE tmpRows AS
   SELECT v.*, IFNULL(pv.PricePerSecond, 0) * IFNULL(NULLIF(pv.Duration, 0), 1) AS Price, pv.InternetFile, pv.InternetFile AS NewInternetFile
   FROM vInternetLog v LEFT JOIN ProdVersion pv ON pv.ProdVersionID = v.ProdVersionID
   WHERE v.RFDate >= p_SDate AND v.RFDate < p_EDate + INTERVAL 1 DAY
@@ -307,6 +269,16 @@ BEGIN
     AND (p_SPrice = 0 OR v.RealCost >= p_SPrice) AND (p_EPrice = 0 OR v.RealCost <= p_EPrice)
     AND (p_Fa = 0 OR v.RFDate = (SELECT MIN(f.RFDate) FROM InternetLog f WHERE f.ProdVersionID = v.ProdVersionID))
     AND UserCategoryAllowed(p_UserID, v.CategoryID);
+END //
+DELIMITER ;
+
+DROP PROCEDURE IF EXISTS GetReport_Internet_Paged;
+DELIMITER //
+CREATE PROCEDURE GetReport_Internet_Paged(IN p_UserID INT, IN p_Page INT, IN p_PageSize INT, IN p_sortColumn VARCHAR(4000), IN p_SDate DATETIME, IN p_EDate DATETIME, IN p_MediaTypeCode INT, IN p_MediaCodes VARCHAR(4000), IN p_SectorCode INT, IN p_SubSectorCode INT, IN p_SubSector2Code INT, IN p_CategoryCode INT, IN p_AdvertiserCode INT, IN p_BrandCode INT, IN p_ProductCode INT, IN p_ProdVersionCode INT, IN p_AgencyCode INT, IN p_SPrice INT, IN p_EPrice INT, IN p_Fa TINYINT)
+BEGIN
+  CALL InternetRows(p_UserID, p_SDate, p_EDate, p_MediaTypeCode, p_MediaCodes, p_SectorCode, p_SubSectorCode, p_SubSector2Code, p_CategoryCode, p_AdvertiserCode, p_BrandCode, p_ProductCode, p_ProdVersionCode, p_AgencyCode, p_SPrice, p_EPrice, p_Fa);
+  DROP TEMPORARY TABLE IF EXISTS tmpReport;
+  CREATE TEMPORARY TABLE tmpReport AS SELECT * FROM tmpRows;
   CALL ReportPage(p_sortColumn, p_Page, p_PageSize, 'TotalRecords');
 END //
 DELIMITER ;
@@ -315,27 +287,14 @@ DROP PROCEDURE IF EXISTS GetReport_Internet_PagedExport;
 DELIMITER //
 CREATE PROCEDURE GetReport_Internet_PagedExport(IN p_UserID INT, IN p_Page INT, IN p_PageSize INT, IN p_sortColumn VARCHAR(4000), IN p_SDate DATETIME, IN p_EDate DATETIME, IN p_MediaTypeCode INT, IN p_MediaCodes VARCHAR(4000), IN p_SectorCode INT, IN p_SubSectorCode INT, IN p_SubSector2Code INT, IN p_CategoryCode INT, IN p_AdvertiserCode INT, IN p_BrandCode INT, IN p_ProductCode INT, IN p_ProdVersionCode INT, IN p_AgencyCode INT, IN p_SPrice INT, IN p_EPrice INT, IN p_Fa TINYINT)
 BEGIN
+  CALL InternetRows(p_UserID, p_SDate, p_EDate, p_MediaTypeCode, p_MediaCodes, p_SectorCode, p_SubSectorCode, p_SubSector2Code, p_CategoryCode, p_AdvertiserCode, p_BrandCode, p_ProductCode, p_ProdVersionCode, p_AgencyCode, p_SPrice, p_EPrice, p_Fa);
   DROP TEMPORARY TABLE IF EXISTS tmpReport;
   CREATE TEMPORARY TABLE tmpReport AS
   SELECT v.RFDate AS [Date], v.MediaTypeName AS Media, v.MediaName AS Channel, v.SectorName AS Sector,
     v.SubSectorName AS SubSector, v.CategoryName AS Category, v.AgencyName AS Agency, v.AdvertiserName AS Advertiser,
     v.BrandName AS Brand, v.ProductName AS Product, v.ProdVersionName AS Version, v.TimeStart AS StartTime,
     v.TimeEnd AS EndTime, v.RealCost AS Investment, v.InternetBodyName AS InternetBody, v.ColorName AS ColorCode, v.ClassCode, v.Wide AS Wide, v.Length, v.PageNumber
-  FROM vInternetLog v LEFT JOIN ProdVersion pv ON pv.ProdVersionID = v.ProdVersionID
-  WHERE v.RFDate >= p_SDate AND v.RFDate < p_EDate + INTERVAL 1 DAY
-    AND (p_MediaTypeCode = 0 OR v.MediaTypeCode = p_MediaTypeCode)
-    AND (IFNULL(p_MediaCodes, '') = '' OR FIND_IN_SET(v.MediaCode, REPLACE(p_MediaCodes, ' ', '')) > 0)
-    AND (IFNULL(p_SectorCode, 0) = 0 OR v.SectorID = p_SectorCode)
-    AND (IFNULL(p_SubSectorCode, 0) = 0 OR v.SubSectorID = p_SubSectorCode)
-    AND (IFNULL(p_CategoryCode, 0) = 0 OR v.CategoryID = p_CategoryCode)
-    AND (IFNULL(p_AdvertiserCode, 0) = 0 OR v.AdvertiserID = p_AdvertiserCode)
-    AND (IFNULL(p_BrandCode, 0) = 0 OR v.BrandID = p_BrandCode)
-    AND (IFNULL(p_ProductCode, 0) = 0 OR v.ProductID = p_ProductCode)
-    AND (IFNULL(p_ProdVersionCode, 0) = 0 OR v.ProdVersionID = p_ProdVersionCode)
-    AND (IFNULL(p_AgencyCode, 0) = 0 OR v.AgencyID = p_AgencyCode)
-    AND (p_SPrice = 0 OR v.RealCost >= p_SPrice) AND (p_EPrice = 0 OR v.RealCost <= p_EPrice)
-    AND (p_Fa = 0 OR v.RFDate = (SELECT MIN(f.RFDate) FROM InternetLog f WHERE f.ProdVersionID = v.ProdVersionID))
-    AND UserCategoryAllowed(p_UserID, v.CategoryID);
+  FROM tmpRows v;
   CALL ReportPage(p_sortColumn, 1, 0, 'TotalRecords');
 END //
 DELIMITER ;
@@ -344,33 +303,21 @@ DROP PROCEDURE IF EXISTS GetReport_Internet_Count;
 DELIMITER //
 CREATE PROCEDURE GetReport_Internet_Count(IN p_UserID INT, IN p_Page INT, IN p_PageSize INT, IN p_sortColumn VARCHAR(4000), IN p_SDate DATETIME, IN p_EDate DATETIME, IN p_MediaTypeCode INT, IN p_MediaCodes VARCHAR(4000), IN p_SectorCode INT, IN p_SubSectorCode INT, IN p_SubSector2Code INT, IN p_CategoryCode INT, IN p_AdvertiserCode INT, IN p_BrandCode INT, IN p_ProductCode INT, IN p_ProdVersionCode INT, IN p_AgencyCode INT, IN p_SPrice INT, IN p_EPrice INT, IN p_Fa TINYINT)
 BEGIN
-SELECT v.MediaTypeCode AS MediaType, v.MediaTypeName, COUNT(*) AS CountRecord, SUM(IFNULL(v.RealCost, 0)) AS Investment,
+  CALL InternetRows(p_UserID, p_SDate, p_EDate, p_MediaTypeCode, p_MediaCodes, p_SectorCode, p_SubSectorCode, p_SubSector2Code, p_CategoryCode, p_AdvertiserCode, p_BrandCode, p_ProductCode, p_ProdVersionCode, p_AgencyCode, p_SPrice, p_EPrice, p_Fa);
+  SELECT v.MediaTypeCode AS MediaType, v.MediaTypeName, COUNT(*) AS CountRecord, SUM(IFNULL(v.RealCost, 0)) AS Investment,
     FORMAT(SUM(IFNULL(v.RealCost, 0)), 2) AS InvestmentGrid
-  FROM vInternetLog v LEFT JOIN ProdVersion pv ON pv.ProdVersionID = v.ProdVersionID
-  WHERE v.RFDate >= p_SDate AND v.RFDate < p_EDate + INTERVAL 1 DAY
-    AND (p_MediaTypeCode = 0 OR v.MediaTypeCode = p_MediaTypeCode)
-    AND (IFNULL(p_MediaCodes, '') = '' OR FIND_IN_SET(v.MediaCode, REPLACE(p_MediaCodes, ' ', '')) > 0)
-    AND (IFNULL(p_SectorCode, 0) = 0 OR v.SectorID = p_SectorCode)
-    AND (IFNULL(p_SubSectorCode, 0) = 0 OR v.SubSectorID = p_SubSectorCode)
-    AND (IFNULL(p_CategoryCode, 0) = 0 OR v.CategoryID = p_CategoryCode)
-    AND (IFNULL(p_AdvertiserCode, 0) = 0 OR v.AdvertiserID = p_AdvertiserCode)
-    AND (IFNULL(p_BrandCode, 0) = 0 OR v.BrandID = p_BrandCode)
-    AND (IFNULL(p_ProductCode, 0) = 0 OR v.ProductID = p_ProductCode)
-    AND (IFNULL(p_ProdVersionCode, 0) = 0 OR v.ProdVersionID = p_ProdVersionCode)
-    AND (IFNULL(p_AgencyCode, 0) = 0 OR v.AgencyID = p_AgencyCode)
-    AND (p_SPrice = 0 OR v.RealCost >= p_SPrice) AND (p_EPrice = 0 OR v.RealCost <= p_EPrice)
-    AND (p_Fa = 0 OR v.RFDate = (SELECT MIN(f.RFDate) FROM InternetLog f WHERE f.ProdVersionID = v.ProdVersionID))
-    AND UserCategoryAllowed(p_UserID, v.CategoryID)
-  GROUP BY v.MediaTypeCode, v.MediaTypeName ORDER BY v.MediaTypeCode;
+  FROM tmpRows v GROUP BY v.MediaTypeCode, v.MediaTypeName ORDER BY v.MediaTypeCode;
 END //
 DELIMITER ;
 
-DROP PROCEDURE IF EXISTS GetReport_OutDoor_Paged;
+-- Fills tmpRows with the vOutDoorLog rows (with their price) that the OutDoor report's filters choose;
+-- the paged report, its export and its count read them.
+DROP PROCEDURE IF EXISTS OutDoorRows;
 DELIMITER //
-CREATE PROCEDURE GetReport_OutDoor_Paged(IN p_UserID INT, IN p_Page INT, IN p_PageSize INT, IN p_sortColumn VARCHAR(4000), IN p_SDate DATETIME, IN p_EDate DATETIME, IN p_MediaTypeCode INT, IN p_MediaCodes VARCHAR(4000), IN p_SectorCode INT, IN p_SubSectorCode INT, IN p_CategoryCode INT, IN p_AdvertiserCode INT, IN p_BrandCode INT, IN p_ProductCode INT, IN p_ProdVersionCode INT, IN p_AgencyCode INT, IN p_SPrice INT, IN p_EPrice INT, IN p_Size INT, IN p_Quality VARCHAR(4000), IN p_TypeOfAds INT, IN p_Fa TINYINT)
+CREATE PROCEDURE OutDoorRows(IN p_UserID INT, IN p_SDate DATETIME, IN p_EDate DATETIME, IN p_MediaTypeCode INT, IN p_MediaCodes VARCHAR(4000), IN p_SectorCode INT, IN p_SubSectorCode INT, IN p_CategoryCode INT, IN p_AdvertiserCode INT, IN p_BrandCode INT, IN p_ProductCode INT, IN p_ProdVersionCode INT, IN p_AgencyCode INT, IN p_SPrice INT, IN p_EPrice INT, IN p_Size INT, IN p_Quality VARCHAR(4000), IN p_TypeOfAds INT, IN p_Fa TINYINT)
 BEGIN
-  DROP TEMPORARY TABLE IF EXISTS tmpReport;
-  CREATE TEMPORARY TABLE tmpReport AS
+  DROP TEMPORARY TABLE IF EXISTS tmpRows;
+  CREATE TEMPORARY TABLE tmpRows AS
   SELECT v.*, IFNULL(pv.PricePerSecond, 0) * IFNULL(NULLIF(pv.Duration, 0), 1) AS Price, pv.OutDoorFile, pv.OutDoorFile AS NewOutDoorFile, CONCAT(v.PhotoCode, '.jpg') AS StreetGraph
   FROM vOutDoorLog v LEFT JOIN ProdVersion pv ON pv.ProdVersionID = v.ProdVersionID
   WHERE v.RFDate >= p_SDate AND v.RFDate < p_EDate
@@ -390,6 +337,16 @@ BEGIN
     AND (p_SPrice = 0 OR v.RealCost >= p_SPrice) AND (p_EPrice = 0 OR v.RealCost <= p_EPrice)
     AND (p_Fa = 0 OR v.RFDate = (SELECT MIN(f.RFDate) FROM OutdoorLog f WHERE f.ProdVersionID = v.ProdVersionID))
     AND UserCategoryAllowed(p_UserID, v.CategoryID);
+END //
+DELIMITER ;
+
+DROP PROCEDURE IF EXISTS GetReport_OutDoor_Paged;
+DELIMITER //
+CREATE PROCEDURE GetReport_OutDoor_Paged(IN p_UserID INT, IN p_Page INT, IN p_PageSize INT, IN p_sortColumn VARCHAR(4000), IN p_SDate DATETIME, IN p_EDate DATETIME, IN p_MediaTypeCode INT, IN p_MediaCodes VARCHAR(4000), IN p_SectorCode INT, IN p_SubSectorCode INT, IN p_CategoryCode INT, IN p_AdvertiserCode INT, IN p_BrandCode INT, IN p_ProductCode INT, IN p_ProdVersionCode INT, IN p_AgencyCode INT, IN p_SPrice INT, IN p_EPrice INT, IN p_Size INT, IN p_Quality VARCHAR(4000), IN p_TypeOfAds INT, IN p_Fa TINYINT)
+BEGIN
+  CALL OutDoorRows(p_UserID, p_SDate, p_EDate, p_MediaTypeCode, p_MediaCodes, p_SectorCode, p_SubSectorCode, p_CategoryCode, p_AdvertiserCode, p_BrandCode, p_ProductCode, p_ProdVersionCode, p_AgencyCode, p_SPrice, p_EPrice, p_Size, p_Quality, p_TypeOfAds, p_Fa);
+  DROP TEMPORARY TABLE IF EXISTS tmpReport;
+  CREATE TEMPORARY TABLE tmpReport AS SELECT * FROM tmpRows;
   CALL ReportPage(p_sortColumn, p_Page, p_PageSize, 'TotalRecords');
 END //
 DELIMITER ;
@@ -398,27 +355,11 @@ DROP PROCEDURE IF EXISTS GetReport_OutDoor_PagedExport;
 DELIMITER //
 CREATE PROCEDURE GetReport_OutDoor_PagedExport(IN p_UserID INT, IN p_Page INT, IN p_PageSize INT, IN p_sortColumn VARCHAR(4000), IN p_SDate DATETIME, IN p_EDate DATETIME, IN p_MediaTypeCode INT, IN p_MediaCodes VARCHAR(4000), IN p_SectorCode INT, IN p_SubSectorCode INT, IN p_CategoryCode INT, IN p_AdvertiserCode INT, IN p_BrandCode INT, IN p_ProductCode INT, IN p_ProdVersionCode INT, IN p_AgencyCode INT, IN p_SPrice INT, IN p_EPrice INT, IN p_Size INT, IN p_Quality VARCHAR(4000), IN p_TypeOfAds INT, IN p_Fa TINYINT)
 BEGIN
+  CALL OutDoorRows(p_UserID, p_SDate, p_EDate, p_MediaTypeCode, p_MediaCodes, p_SectorCode, p_SubSectorCode, p_CategoryCode, p_AdvertiserCode, p_BrandCode, p_ProductCode, p_ProdVersionCode, p_AgencyCode, p_SPrice, p_EPrice, p_Size, p_Quality, p_TypeOfAds, p_Fa);
   DROP TEMPORARY TABLE IF EXISTS tmpReport;
   CREATE TEMPORARY TABLE tmpReport AS
-  SELECT v.*, IFNULL(pv.PricePerSecond, 0) * IFNULL(NULLIF(pv.Duration, 0), 1) AS Price, pv.OutDoorFile, pv.OutDoorFile AS NewOutDoorFile, CONCAT(v.PhotoCode, '.jpg') AS StreetGraph
-  FROM vOutDoorLog v LEFT JOIN ProdVersion pv ON pv.ProdVersionID = v.ProdVersionID
-  WHERE v.RFDate >= p_SDate AND v.RFDate < p_EDate
-    AND (p_MediaTypeCode = 0 OR v.MediaTypeCode = p_MediaTypeCode)
-    AND (IFNULL(p_MediaCodes, '') = '' OR FIND_IN_SET(v.MediaCode, REPLACE(p_MediaCodes, ' ', '')) > 0)
-    AND (IFNULL(p_SectorCode, 0) = 0 OR v.SectorID = p_SectorCode)
-    AND (IFNULL(p_SubSectorCode, 0) = 0 OR v.SubSectorID = p_SubSectorCode)
-    AND (IFNULL(p_CategoryCode, 0) = 0 OR v.CategoryID = p_CategoryCode)
-    AND (IFNULL(p_AdvertiserCode, 0) = 0 OR v.AdvertiserID = p_AdvertiserCode)
-    AND (IFNULL(p_BrandCode, 0) = 0 OR v.BrandID = p_BrandCode)
-    AND (IFNULL(p_ProductCode, 0) = 0 OR v.ProductID = p_ProductCode)
-    AND (IFNULL(p_ProdVersionCode, 0) = 0 OR v.ProdVersionID = p_ProdVersionCode)
-    AND (IFNULL(p_AgencyCode, 0) = 0 OR v.AgencyID = p_AgencyCode)
-    AND (IFNULL(p_Size, 0) = 0 OR v.Size = p_Size)
-    AND (IFNULL(p_TypeOfAds, 0) = 0 OR v.TypeOfAds = p_TypeOfAds)
-    AND (IFNULL(p_Quality, '') = '' OR v.Quality = p_Quality)
-    AND (p_SPrice = 0 OR v.RealCost >= p_SPrice) AND (p_EPrice = 0 OR v.RealCost <= p_EPrice)
-    AND (p_Fa = 0 OR v.RFDate = (SELECT MIN(f.RFDate) FROM OutdoorLog f WHERE f.ProdVersionID = v.ProdVersionID))
-    AND UserCategoryAllowed(p_UserID, v.CategoryID);
+  SELECT *
+  FROM tmpRows v;
   CALL ReportPage(p_sortColumn, 1, 0, 'TotalRecords');
 END //
 DELIMITER ;
@@ -427,27 +368,10 @@ DROP PROCEDURE IF EXISTS GetReport_OutDoor_Count;
 DELIMITER //
 CREATE PROCEDURE GetReport_OutDoor_Count(IN p_UserID INT, IN p_Page INT, IN p_PageSize INT, IN p_sortColumn VARCHAR(4000), IN p_SDate DATETIME, IN p_EDate DATETIME, IN p_MediaTypeCode INT, IN p_MediaCodes VARCHAR(4000), IN p_SectorCode INT, IN p_SubSectorCode INT, IN p_CategoryCode INT, IN p_AdvertiserCode INT, IN p_BrandCode INT, IN p_ProductCode INT, IN p_ProdVersionCode INT, IN p_AgencyCode INT, IN p_SPrice INT, IN p_EPrice INT, IN p_Size INT, IN p_Quality VARCHAR(4000), IN p_TypeOfAds INT, IN p_Fa TINYINT)
 BEGIN
-SELECT v.MediaTypeCode AS MediaType, v.MediaTypeName, COUNT(*) AS CountRecord, SUM(IFNULL(v.RealCost, 0)) AS Investment,
+  CALL OutDoorRows(p_UserID, p_SDate, p_EDate, p_MediaTypeCode, p_MediaCodes, p_SectorCode, p_SubSectorCode, p_CategoryCode, p_AdvertiserCode, p_BrandCode, p_ProductCode, p_ProdVersionCode, p_AgencyCode, p_SPrice, p_EPrice, p_Size, p_Quality, p_TypeOfAds, p_Fa);
+  SELECT v.MediaTypeCode AS MediaType, v.MediaTypeName, COUNT(*) AS CountRecord, SUM(IFNULL(v.RealCost, 0)) AS Investment,
     FORMAT(SUM(IFNULL(v.RealCost, 0)), 2) AS InvestmentGrid
-  FROM vOutDoorLog v LEFT JOIN ProdVersion pv ON pv.ProdVersionID = v.ProdVersionID
-  WHERE v.RFDate >= p_SDate AND v.RFDate < p_EDate
-    AND (p_MediaTypeCode = 0 OR v.MediaTypeCode = p_MediaTypeCode)
-    AND (IFNULL(p_MediaCodes, '') = '' OR FIND_IN_SET(v.MediaCode, REPLACE(p_MediaCodes, ' ', '')) > 0)
-    AND (IFNULL(p_SectorCode, 0) = 0 OR v.SectorID = p_SectorCode)
-    AND (IFNULL(p_SubSectorCode, 0) = 0 OR v.SubSectorID = p_SubSectorCode)
-    AND (IFNULL(p_CategoryCode, 0) = 0 OR v.CategoryID = p_CategoryCode)
-    AND (IFNULL(p_AdvertiserCode, 0) = 0 OR v.AdvertiserID = p_AdvertiserCode)
-    AND (IFNULL(p_BrandCode, 0) = 0 OR v.BrandID = p_BrandCode)
-    AND (IFNULL(p_ProductCode, 0) = 0 OR v.ProductID = p_ProductCode)
-    AND (IFNULL(p_ProdVersionCode, 0) = 0 OR v.ProdVersionID = p_ProdVersionCode)
-    AND (IFNULL(p_AgencyCode, 0) = 0 OR v.AgencyID = p_AgencyCode)
-    AND (IFNULL(p_Size, 0) = 0 OR v.Size = p_Size)
-    AND (IFNULL(p_TypeOfAds, 0) = 0 OR v.TypeOfAds = p_TypeOfAds)
-    AND (IFNULL(p_Quality, '') = '' OR v.Quality = p_Quality)
-    AND (p_SPrice = 0 OR v.RealCost >= p_SPrice) AND (p_EPrice = 0 OR v.RealCost <= p_EPrice)
-    AND (p_Fa = 0 OR v.RFDate = (SELECT MIN(f.RFDate) FROM OutdoorLog f WHERE f.ProdVersionID = v.ProdVersionID))
-    AND UserCategoryAllowed(p_UserID, v.CategoryID)
-  GROUP BY v.MediaTypeCode, v.MediaTypeName ORDER BY v.MediaTypeCode;
+  FROM tmpRows v GROUP BY v.MediaTypeCode, v.MediaTypeName ORDER BY v.MediaTypeCode;
 END //
 DELIMITER ;
 
@@ -455,26 +379,8 @@ DROP PROCEDURE IF EXISTS GetReport_OutDoor_Map;
 DELIMITER //
 CREATE PROCEDURE GetReport_OutDoor_Map(IN p_UserID INT, IN p_SDate DATETIME, IN p_EDate DATETIME, IN p_MediaTypeCode INT, IN p_MediaCodes VARCHAR(4000), IN p_SectorCode INT, IN p_SubSectorCode INT, IN p_CategoryCode INT, IN p_AdvertiserCode INT, IN p_BrandCode INT, IN p_ProductCode INT, IN p_ProdVersionCode INT, IN p_AgencyCode INT, IN p_SPrice INT, IN p_EPrice INT, IN p_Size INT, IN p_Quality VARCHAR(4000), IN p_TypeOfAds INT, IN p_Fa TINYINT)
 BEGIN
-  SELECT v.*, IFNULL(pv.PricePerSecond, 0) * IFNULL(NULLIF(pv.Duration, 0), 1) AS Price, pv.OutDoorFile, pv.OutDoorFile AS NewOutDoorFile, CONCAT(v.PhotoCode, '.jpg') AS StreetGraph
-  FROM vOutDoorLog v LEFT JOIN ProdVersion pv ON pv.ProdVersionID = v.ProdVersionID
-  WHERE v.RFDate >= p_SDate AND v.RFDate < p_EDate + INTERVAL 1 DAY
-    AND (p_MediaTypeCode = 0 OR v.MediaTypeCode = p_MediaTypeCode)
-    AND (IFNULL(p_MediaCodes, '') = '' OR FIND_IN_SET(v.MediaCode, REPLACE(p_MediaCodes, ' ', '')) > 0)
-    AND (IFNULL(p_SectorCode, 0) = 0 OR v.SectorID = p_SectorCode)
-    AND (IFNULL(p_SubSectorCode, 0) = 0 OR v.SubSectorID = p_SubSectorCode)
-    AND (IFNULL(p_CategoryCode, 0) = 0 OR v.CategoryID = p_CategoryCode)
-    AND (IFNULL(p_AdvertiserCode, 0) = 0 OR v.AdvertiserID = p_AdvertiserCode)
-    AND (IFNULL(p_BrandCode, 0) = 0 OR v.BrandID = p_BrandCode)
-    AND (IFNULL(p_ProductCode, 0) = 0 OR v.ProductID = p_ProductCode)
-    AND (IFNULL(p_ProdVersionCode, 0) = 0 OR v.ProdVersionID = p_ProdVersionCode)
-    AND (IFNULL(p_AgencyCode, 0) = 0 OR v.AgencyID = p_AgencyCode)
-    AND (IFNULL(p_Size, 0) = 0 OR v.Size = p_Size)
-    AND (IFNULL(p_TypeOfAds, 0) = 0 OR v.TypeOfAds = p_TypeOfAds)
-    AND (IFNULL(p_Quality, '') = '' OR v.Quality = p_Quality)
-    AND (p_SPrice = 0 OR v.RealCost >= p_SPrice) AND (p_EPrice = 0 OR v.RealCost <= p_EPrice)
-    AND (p_Fa = 0 OR v.RFDate = (SELECT MIN(f.RFDate) FROM OutdoorLog f WHERE f.ProdVersionID = v.ProdVersionID))
-    AND UserCategoryAllowed(p_UserID, v.CategoryID)
-  ORDER BY v.RFDate;
+  CALL OutDoorRows(p_UserID, p_SDate, p_EDate + INTERVAL 1 DAY, p_MediaTypeCode, p_MediaCodes, p_SectorCode, p_SubSectorCode, p_CategoryCode, p_AdvertiserCode, p_BrandCode, p_ProductCode, p_ProdVersionCode, p_AgencyCode, p_SPrice, p_EPrice, p_Size, p_Quality, p_TypeOfAds, p_Fa);
+  SELECT * FROM tmpRows ORDER BY RFDate;
 END //
 DELIMITER ;
 
