@@ -90,6 +90,8 @@ namespace Telerik.Web.UI
             ItemCommand?.Invoke(this, e);
             if (e.CommandName == "Delete") DeleteCommand?.Invoke(this, e);
             else if (e.CommandName == "Update") UpdateCommand?.Invoke(this, e);
+            // As RadGrid does, the table whose row was deleted is bound anew, unless the handler's own rebind took it away.
+            if (e.CommandName == "Delete" && e.Item.OwnerTableView.Grid == this) e.Item.OwnerTableView.Rebind();
         }
         internal void OnItemCreated(GridItem i) => ItemCreated?.Invoke(this, new GridItemEventArgs(i));
         internal void OnItemDataBound(GridItem i) => ItemDataBound?.Invoke(this, new GridItemEventArgs(i));
@@ -176,6 +178,10 @@ namespace Telerik.Web.UI
         }
 
         bool hooked;
+
+        // Mono's GridView loads the saved row-suffix keys into its data-key list as well, so each postback would
+        // double DataKeys (and the page state); no page sets ClientIDRowSuffix, so none are kept.
+        protected override object SaveControlState() { var s = (object[])base.SaveControlState(); s[11] = null; return s; }
 
         protected override void PerformSelect()
         {
@@ -284,7 +290,7 @@ namespace Telerik.Web.UI
             }
             if (name == "ExpandCollapse") { item.Expanded = !item.Expanded; return true; }
             if (item == null) return false;
-            Grid.OnItemCommand(new GridCommandEventArgs(item, source, new CommandEventArgs(name, arg)));
+            Grid?.OnItemCommand(new GridCommandEventArgs(item, source, new CommandEventArgs(name, arg)));
             return true;
         }
 
@@ -319,7 +325,7 @@ namespace Telerik.Web.UI
     public class GridItem : GridViewRow
     {
         public GridItem(GridTableView owner, int rowIndex, int dataItemIndex, DataControlRowType rowType, DataControlRowState rowState)
-            : base(rowIndex, dataItemIndex, rowType, rowState) { OwnerTableView = owner; }
+            : base(rowIndex, dataItemIndex, rowType, rowState) { OwnerTableView = owner; ClientIDMode = ClientIDMode.AutoID; } // ids as UniqueIDs: Mono's row suffix hides posted list values
         public GridTableView OwnerTableView { get; private set; }
         public int ItemIndex => RowIndex;
         bool selected;

@@ -104,6 +104,40 @@ namespace CytaRen.Tests
         }
 
         [Fact]
+        public void DeletedDetailRowLeavesThePage()
+        {
+            using (var site = Admin(out _))
+            {
+                string name = Site.Unique("sec");
+                var sector = new Calletor.Sector { SectorCode = new Random().Next(100000, 999999), SectorName = name };
+                sector.Save();
+                new Calletor.SubSector { SubSectorCode = sector.SectorCode, SubSectorName = name + "sub", SectorID = sector.SectorID }.Save();
+                var page = site.Get("/admin/data-mgmt-sector.aspx");
+                page = site.PostBack(page, Target(page, name, "E"));
+                Assert.NotNull(Row(page, name + "sub"));
+                page = site.PostBack(page, Target(page, name + "sub"));
+                Assert.Null(Row(page, name + "sub"));
+                Assert.Equal(0, Calletor.SubSector.Query().WHERE("SectorID", sector.SectorID).GetCount("SubSectorID"));
+            }
+        }
+
+        [Fact]
+        public void TwoRenderingsOfAPageEachDeleteTheRowTheyShow()
+        {
+            using (var site = Admin(out _))
+            {
+                var random = new Random();
+                string first = Site.Unique("ag"), second = Site.Unique("ag");
+                foreach (var name in new[] { first, second }) new Calletor.Agency { AgencyCode = random.Next(100000, 999999), AgencyName = name }.Save();
+                var older = site.Get("/admin/data-mgmt-agency.aspx");
+                var newer = site.Get("/admin/data-mgmt-agency.aspx");
+                site.PostBack(newer, Target(newer, first));
+                site.PostBack(older, Target(older, second));
+                Assert.Equal(0, Calletor.Agency.Query().WHERE("AgencyName", first).OR("AgencyName", second).GetCount("AgencyID"));
+            }
+        }
+
+        [Fact]
         public void MediaChannelIsAddedRefusedTwiceAndDeleted()
         {
             using (var site = Admin(out _))
@@ -143,6 +177,7 @@ namespace CytaRen.Tests
                 page = site.Get("/admin/data-mgmt-product.aspx");
                 page = site.PostBack(page, Target(page, name, "E"));
                 page = site.PostBack(page, Link(page.Html, "lnkDelFull"));
+                Assert.Equal(System.Net.HttpStatusCode.OK, page.Status);
                 Assert.False(new Calletor.ProdVersion(ver.ProdVersionID).FullVideo || File.Exists(file));
             }
         }

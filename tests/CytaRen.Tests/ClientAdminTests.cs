@@ -91,7 +91,35 @@ namespace CytaRen.Tests
             page = site.PostBack(page, "target:ctl00$Body$calE", ("arg", day));
             page = site.PostBack(page, "target:ctl00$Body$btnSend", ("sel", "on"));
             Assert.Equal(System.Net.HttpStatusCode.OK, page.Status);
-            return Directory.GetFiles(Site.MailFolder, "*.eml").OrderBy(f => File.GetLastWriteTime(f)).Select(File.ReadAllText).Last(m => m.Contains(email));
+            return MailTo(email);
+        }
+
+        static string MailTo(string email) => Directory.GetFiles(Site.MailFolder, "*.eml").OrderBy(f => File.GetLastWriteTime(f)).Select(File.ReadAllText).Last(m => m.Contains(email));
+
+        [Fact]
+        public void NewsAlertsGoWithTheTickedImportanceAfterManyPostbacks()
+        {
+            using (var site = Admin())
+            {
+                var c = NewClient();
+                string login = Site.Unique("u"), title = Site.Unique("t");
+                AddUser(site, c, login, "12/31/2029");
+                foreach (var important in new[] { "Alta", "Media" })
+                    new Calletor.TblNewsAlert { MediaCode = 1, RFDate = DateTime.Today, Title = title + important, Important = important, Company = c.CompanyName }.Save();
+                var page = site.Get("admin/NewsAlert.aspx?cid=" + c.CompanyCode);
+                string day = (DateTime.Today - new DateTime(2000, 1, 1)).Days.ToString();
+                var watch = new System.Diagnostics.Stopwatch();
+                for (int i = 0; i < 22; i++)
+                {
+                    watch.Restart();
+                    page = site.PostBack(page, "target:ctl00$Body$cal" + (i % 2 == 0 ? "S" : "E"), ("arg", day));
+                }
+                Assert.InRange(watch.ElapsedMilliseconds, 0, 1000);
+                page = site.PostBack(page, "target:ctl00$Body$btnSend", ("sel", "on"), ("chkListImportant$0", "Alta"));
+                string body = System.Text.Encoding.UTF8.GetString(Parts(MailTo(login + "@example.com"))[0]);
+                Assert.Contains(title + "Alta", body);
+                Assert.DoesNotContain(title + "Media", body);
+            }
         }
 
         /// <summary>The base64 parts of a mail (body, attachments), decoded.</summary>
