@@ -110,7 +110,7 @@ namespace CytaRen
                     aAddNewClient.HRef = Utility.AppPath + "/admin/company-mgmt-addedit.aspx";
                     aUserManagement.HRef = Utility.AppPath + "/admin/user-mgmt-list.aspx";
                     aAddNewUser.HRef = Utility.AppPath + "/admin/user-mgmt-addedit.aspx";
-                    aVideoManagement.HRef = Utility.AppPath + "/admin/media-mgmt-list.aspx";
+                    aVideoManagement.HRef = Utility.AppPath + "/admin/media-mgmt-addedit.aspx";
                     aPeopleLink.HRef = Utility.AppPath + "/admin/PeopleLink.aspx";
                 }
             }

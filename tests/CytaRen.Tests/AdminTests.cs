@@ -104,6 +104,22 @@ namespace CytaRen.Tests
         }
 
         [Fact]
+        public void AdvertiserInUseIsKept()
+        {
+            using (var site = Admin(out _))
+            {
+                string name = Site.Unique("adv");
+                var adv = new Calletor.Advertiser { AdvertiserCode = new Random().Next(100000, 999999), AdvertiserName = name };
+                adv.Save();
+                new Calletor.CommercialLog { AdvertiserID = adv.AdvertiserID }.Save();
+                var page = site.Get("/admin/data-mgmt-advertiser.aspx");
+                page = site.PostBack(page, Target(page, name));
+                Assert.Contains("related data (child records) exists", page.Html);
+                Assert.True(new Calletor.Advertiser(adv.AdvertiserID).IsLoaded);
+            }
+        }
+
+        [Fact]
         public void DeletedDetailRowLeavesThePage()
         {
             using (var site = Admin(out _))

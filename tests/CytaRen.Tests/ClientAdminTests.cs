@@ -22,11 +22,13 @@ namespace CytaRen.Tests
             {
                 string name = Site.Unique("Client"), login = Site.Unique("cl");
                 var page = site.Get("admin/company-mgmt-addedit.aspx");
-                page = site.PostBack(page, "btnAdd", ("tbCompanyName", name), ("tbLoginName", login), ("tbPassword", "pw1"), ("tbEmail", login + "@example.com"),
-                    ("tbCredits", "100"), ("chkAcitve", "on"), ("tbValidFrom", "01/01/2020"), ("tbValidTo", "12/31/2030"), ("lstPriceKey", "1"), ("lstModules$0", "5"));
+                page = site.PostBack(page, "btnAdd", new[] { ("tbCompanyName", name), ("tbLoginName", login), ("tbPassword", "pw1"), ("tbEmail", login + "@example.com"),
+                    ("tbCredits", "100"), ("chkAcitve", "on"), ("tbValidFrom", "01/01/2020"), ("tbValidTo", "12/31/2030"), ("lstPriceKey", "1"), ("lstModules$0", "5") },
+                    new[] { ("flLogo", "logo.jpg", File.ReadAllBytes(Path.Combine(Site.Folder, "images/noimage.jpg"))) });
                 Assert.Contains("Client added successfully", page.Html);
                 var company = new Calletor.Company("CompanyName", name);
                 Assert.Single(company.CompanyModuleRecords());
+                Assert.True(File.Exists(Path.Combine(Site.Folder, "images/companies/tn", company.Logo)));
                 Assert.Contains(name, site.Get("admin/company-mgmt-list.aspx").Html);
 
                 page = site.Get("admin/company-mgmt-addedit.aspx?cid=" + company.CompanyCode);

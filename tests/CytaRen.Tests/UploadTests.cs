@@ -67,6 +67,10 @@ namespace CytaRen.Tests
                 page = site.PostBack(page, "target:" + Regex.Match(page.Html, "01/06/2001[^']*?__doPostBack\\((?:'|&#39;)([^'&]*\\$E)", RegexOptions.Singleline).Groups[1].Value);
                 Assert.Equal(2, Regex.Matches(page.Html, "Evening News").Count);
 
+                var undated = site.PostBack(page, "target:" + Regex.Match(page.Html, "[\\w$]*\\$btnDeleteAll").Value);
+                Assert.Contains("Please select dates first!", undated.Html);
+                Assert.Equal(2, Calletor.CommercialLog.Query().WHERE("RFDate", new DateTime(2001, 1, 6)).GetCount("CommercialLogID"));
+
                 string day = (new DateTime(2001, 1, 6) - new DateTime(2000, 1, 1)).Days.ToString();
                 string cal = Regex.Match(page.Html, "[\\w$]*\\$cal").Value;
                 page = site.PostBack(page, "target:" + cal + "S", ("arg", day));

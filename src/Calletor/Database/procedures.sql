@@ -1282,7 +1282,8 @@ BEGIN
     LEFT JOIN Category ca ON ca.CategoryID = n.CategoryID LEFT JOIN NewsSection s ON s.SectionCode = n.SectionCode
     JOIN Company c ON c.CompanyCode = p_CompanyCode
   WHERE n.RFDate >= p_SDate AND n.RFDate < p_EDate + INTERVAL 1 DAY
-    AND (c.UnlimitedCategories = 1 OR EXISTS (SELECT 1 FROM CompanyCategory cc WHERE cc.CompanyCode = c.CompanyCode AND cc.CategoryCode = n.CategoryID));
+    AND (c.UnlimitedCategories = 1 OR EXISTS (SELECT 1 FROM CompanyCategory cc JOIN Category cx ON cx.CategoryID = cc.CategoryCode
+      WHERE cc.CompanyCode = c.CompanyCode AND cx.CategoryCode = ca.CategoryCode));
   SELECT NewsLogID, RFDate AS [Date], MediaName AS Publication, ProductName AS Product, CategoryName AS Category, Page, CropPicture, FullPagePicture
   FROM tmpPdf WHERE IFNULL(ProductID, 0) <> 0 ORDER BY ProductName, RFDate;
   SELECT * FROM tmpPdf WHERE IFNULL(ProductID, 0) <> 0 ORDER BY ProductName, RFDate;
@@ -1300,7 +1301,7 @@ CREATE PROCEDURE GetReport_NewCommercial_PDF(IN p_CompanyCode INT, IN p_SDate DA
 BEGIN
   -- 0 TV, 1 radio, 2 press new commercials of the company's categories between the two days.
   SELECT n.NewCommercialLogID, n.RFDate AS [Date], n.TimeStart AS [Time], m.MediaName AS Media, a.AdvertiserName AS Advertiser,
-    b.BrandName AS Brand, p.ProductName AS Product, ca.CategoryName AS Category, n.NewCommercialLogID AS ID
+    b.BrandName AS Brand, p.ProductName AS Product, ca.CategoryName AS Category, n.VideoAudioImage AS ID
   FROM NewCommercialLog n LEFT JOIN Medium m ON m.MediaCode = n.MediaCode LEFT JOIN Advertiser a ON a.AdvertiserID = n.AdvertiserID
     LEFT JOIN Brand b ON b.BrandID = n.BrandID LEFT JOIN Product p ON p.ProductID = n.ProductID LEFT JOIN Category ca ON ca.CategoryID = n.CategoryID
     JOIN Company c ON c.CompanyCode = p_CompanyCode
@@ -1309,7 +1310,7 @@ BEGIN
       WHERE cc.CompanyCode = c.CompanyCode AND cc.NewCommercialCategoryCode = n.CategoryID))
   ORDER BY n.RFDate, n.TimeStart;
   SELECT n.NewCommercialLogID, n.RFDate AS [Date], n.TimeStart AS [Time], m.MediaName AS Media, a.AdvertiserName AS Advertiser,
-    b.BrandName AS Brand, p.ProductName AS Product, ca.CategoryName AS Category, n.NewCommercialLogID AS ID
+    b.BrandName AS Brand, p.ProductName AS Product, ca.CategoryName AS Category, n.VideoAudioImage AS ID
   FROM NewCommercialLog n LEFT JOIN Medium m ON m.MediaCode = n.MediaCode LEFT JOIN Advertiser a ON a.AdvertiserID = n.AdvertiserID
     LEFT JOIN Brand b ON b.BrandID = n.BrandID LEFT JOIN Product p ON p.ProductID = n.ProductID LEFT JOIN Category ca ON ca.CategoryID = n.CategoryID
     JOIN Company c ON c.CompanyCode = p_CompanyCode
@@ -1318,7 +1319,7 @@ BEGIN
       WHERE cc.CompanyCode = c.CompanyCode AND cc.NewCommercialCategoryCode = n.CategoryID))
   ORDER BY n.RFDate, n.TimeStart;
   SELECT n.NewCommercialLogID, n.RFDate AS [Date], n.TimeStart AS [Time], m.MediaName AS Media, a.AdvertiserName AS Advertiser,
-    b.BrandName AS Brand, p.ProductName AS Product, ca.CategoryName AS Category, n.NewCommercialLogID AS ID
+    b.BrandName AS Brand, p.ProductName AS Product, ca.CategoryName AS Category, n.VideoAudioImage AS ID
   FROM NewCommercialLog n LEFT JOIN Medium m ON m.MediaCode = n.MediaCode LEFT JOIN Advertiser a ON a.AdvertiserID = n.AdvertiserID
     LEFT JOIN Brand b ON b.BrandID = n.BrandID LEFT JOIN Product p ON p.ProductID = n.ProductID LEFT JOIN Category ca ON ca.CategoryID = n.CategoryID
     JOIN Company c ON c.CompanyCode = p_CompanyCode

@@ -211,7 +211,7 @@ CREATE TABLE InternetLog (
   TimeEnd INT,
   PageNumber INT,
   InternetBodyCode INT,
-  Tipology VARCHAR(5),
+  Tipology VARCHAR(50),
   RealCost DECIMAL(19,4),
   Wide DOUBLE,
   PageType INT,
@@ -382,7 +382,7 @@ CREATE TABLE PressLog (
   TimeEndFormatted VARCHAR(10),
   PageNumber INT,
   PressBodyCode INT,
-  Tipology VARCHAR(5),
+  Tipology VARCHAR(50),
   RealCost DECIMAL(19,4),
   Wide DOUBLE,
   PageType INT,
@@ -998,3 +998,19 @@ FROM tblTrafficLog t
 -- Tables only the procedures use: the login log (SiteUser_Insert/SiteUser_Detail) and the people named in a news alert.
 CREATE TABLE SiteUserLoginLog (SiteUserLoginLogID INT AUTO_INCREMENT PRIMARY KEY, SiteUserID INT NOT NULL, IpAddress VARCHAR(50), LoginDate DATETIME NOT NULL);
 CREATE TABLE OtherPeopleName (OtherPeopleNameID INT AUTO_INCREMENT PRIMARY KEY, NewsID INT NOT NULL, PeopleName VARCHAR(255) NOT NULL);
+
+-- The rows that the lookup pages delete stay while log rows or lower levels of the lookup hierarchy refer to them
+-- (the pages then say that related data exists). Outdoor carriers and press versions are left out: the uploads store
+-- carrier codes with no Carrier row and version 0 for press rows without a version.
+ALTER TABLE CommercialLog ADD FOREIGN KEY (TypeOfBuyCode) REFERENCES TypeOfBuy (TypeOfBuyCode), ADD FOREIGN KEY (MediaCode) REFERENCES Medium (MediaCode), ADD FOREIGN KEY (ProgramCode) REFERENCES Program (ProgramCode), ADD FOREIGN KEY (ProductID) REFERENCES Product (ProductID), ADD FOREIGN KEY (ProdVersionID) REFERENCES ProdVersion (ProdVersionID), ADD FOREIGN KEY (CategoryID) REFERENCES Category (CategoryID), ADD FOREIGN KEY (SectorID) REFERENCES Sector (SectorID), ADD FOREIGN KEY (SubSectorID) REFERENCES SubSector (SubSectorID), ADD FOREIGN KEY (BrandID) REFERENCES Brand (BrandID), ADD FOREIGN KEY (AdvertiserID) REFERENCES Advertiser (AdvertiserID), ADD FOREIGN KEY (AgencyID) REFERENCES Agency (AgencyID);
+ALTER TABLE InternetLog ADD FOREIGN KEY (MediaCode) REFERENCES Medium (MediaCode), ADD FOREIGN KEY (ProductID) REFERENCES Product (ProductID), ADD FOREIGN KEY (ProdVersionID) REFERENCES ProdVersion (ProdVersionID), ADD FOREIGN KEY (CategoryID) REFERENCES Category (CategoryID), ADD FOREIGN KEY (SubSectorID) REFERENCES SubSector (SubSectorID), ADD FOREIGN KEY (SectorID) REFERENCES Sector (SectorID), ADD FOREIGN KEY (BrandID) REFERENCES Brand (BrandID), ADD FOREIGN KEY (AdvertiserID) REFERENCES Advertiser (AdvertiserID), ADD FOREIGN KEY (AgencyID) REFERENCES Agency (AgencyID);
+ALTER TABLE NewCommercialLog ADD FOREIGN KEY (MediaCode) REFERENCES Medium (MediaCode), ADD FOREIGN KEY (ProductID) REFERENCES Product (ProductID), ADD FOREIGN KEY (CategoryID) REFERENCES Category (CategoryID), ADD FOREIGN KEY (SectorID) REFERENCES Sector (SectorID), ADD FOREIGN KEY (SubSectorID) REFERENCES SubSector (SubSectorID), ADD FOREIGN KEY (BrandID) REFERENCES Brand (BrandID), ADD FOREIGN KEY (AdvertiserID) REFERENCES Advertiser (AdvertiserID);
+ALTER TABLE NewsLog ADD FOREIGN KEY (MediaCode) REFERENCES Medium (MediaCode), ADD FOREIGN KEY (ProductID) REFERENCES Product (ProductID), ADD FOREIGN KEY (CategoryID) REFERENCES Category (CategoryID), ADD FOREIGN KEY (SubSectorID) REFERENCES SubSector (SubSectorID), ADD FOREIGN KEY (SectorID) REFERENCES Sector (SectorID);
+ALTER TABLE OutdoorLog ADD FOREIGN KEY (MediaCode) REFERENCES Medium (MediaCode), ADD FOREIGN KEY (VisibilityCode) REFERENCES Visibility (VisibilityCode), ADD FOREIGN KEY (ProdVersionID) REFERENCES ProdVersion (ProdVersionID), ADD FOREIGN KEY (ProductID) REFERENCES Product (ProductID), ADD FOREIGN KEY (CategoryID) REFERENCES Category (CategoryID), ADD FOREIGN KEY (SubSectorID) REFERENCES SubSector (SubSectorID), ADD FOREIGN KEY (SectorID) REFERENCES Sector (SectorID), ADD FOREIGN KEY (BrandID) REFERENCES Brand (BrandID), ADD FOREIGN KEY (AdvertiserID) REFERENCES Advertiser (AdvertiserID), ADD FOREIGN KEY (AgencyID) REFERENCES Agency (AgencyID);
+ALTER TABLE PressLog ADD FOREIGN KEY (MediaCode) REFERENCES Medium (MediaCode), ADD FOREIGN KEY (PressBodyCode) REFERENCES PressBody (PressBodyCode), ADD FOREIGN KEY (ProductID) REFERENCES Product (ProductID), ADD FOREIGN KEY (CategoryID) REFERENCES Category (CategoryID), ADD FOREIGN KEY (SubSectorID) REFERENCES SubSector (SubSectorID), ADD FOREIGN KEY (SectorID) REFERENCES Sector (SectorID), ADD FOREIGN KEY (BrandID) REFERENCES Brand (BrandID), ADD FOREIGN KEY (AdvertiserID) REFERENCES Advertiser (AdvertiserID), ADD FOREIGN KEY (AgencyID) REFERENCES Agency (AgencyID);
+ALTER TABLE PlanningLog ADD FOREIGN KEY (MediaCode) REFERENCES Medium (MediaCode);
+ALTER TABLE Category ADD FOREIGN KEY (SubSectorID) REFERENCES SubSector (SubSectorID);
+ALTER TABLE SubSector ADD FOREIGN KEY (SectorID) REFERENCES Sector (SectorID);
+ALTER TABLE Product ADD FOREIGN KEY (BrandID) REFERENCES Brand (BrandID);
+ALTER TABLE ProdVersion ADD FOREIGN KEY (ProductID) REFERENCES Product (ProductID), ADD FOREIGN KEY (BrandID) REFERENCES Brand (BrandID);
+ALTER TABLE Program ADD FOREIGN KEY (MediaCode) REFERENCES Medium (MediaCode);

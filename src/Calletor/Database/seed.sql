@@ -28,4 +28,4 @@ INSERT INTO Country (CountryID, TLD, CountryName, ISO2, Active) VALUES
 
 INSERT INTO AppSetting (AppSettingID, MasterKey, KeyName, Value) VALUES (1, 'PricePerSecond', 'Price', '1');
 
-INSERT INTO Company (CompanyCode, CompanyName, Active) VALUES (1, 'CytaRen', 1);
+INSERT INTO Company (CompanyCode, CompanyName, Active, ValidFrom, ValidTo) VALUES (1, 'CytaRen', 1, '2000-01-01', '2099-12-31');

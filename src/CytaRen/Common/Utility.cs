@@ -771,7 +771,7 @@ namespace CytaRen.Common
                 image = System.Drawing.Image.FromFile(HttpContext.Current.Server.MapPath(AppPath + "/images/noimage.jpg"));
             }
 
-            fullName = url.Substring(url.LastIndexOf("\\") + 1);
+            fullName = Path.GetFileName(url);
 
             Height = image.Height;
             Width = image.Width;

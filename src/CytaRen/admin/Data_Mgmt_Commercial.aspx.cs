@@ -108,9 +108,8 @@ namespace CytaRen.Admin
 			if (eDate < Utility.ToDateTime("01/01/2000")) eDate = Utility.ToDateTime("01/01/2000");
 			string message;
 
-			// This comparison uses the default DateTime string, so it only matches under a culture
-			// that prints "01/01/2000 12:00:00 AM". Under other cultures the guard always passes.
-			if (sDate.ToString() != "01/01/2000 12:00:00 AM" && eDate.ToString() != "01/01/2000 12:00:00 AM")
+			// 01/01/2000 stands for "not selected".
+			if (sDate != new DateTime(2000, 1, 1) && eDate != new DateTime(2000, 1, 1))
 			{
 				// The last argument is 0 here and 1 in btnDeleteEverything. Both calls pass 135.
 				RfController.DeleteAllMediaByDateBetween(AppUser.GetCountry(), Utility.ToDateTime(sDate), Utility.ToDateTime(eDate), 135, 0);

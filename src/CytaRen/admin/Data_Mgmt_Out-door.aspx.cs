@@ -103,7 +103,7 @@ namespace CytaRen.Admin
             if (eDate < Utility.ToDateTime("01/01/2000"))
                 eDate = Utility.ToDateTime("01/01/2000");
 
-            if (sDate.ToString() != "01/01/2000 12:00:00 AM" && eDate.ToString() != "01/01/2000 12:00:00 AM")
+            if (sDate != new DateTime(2000, 1, 1) && eDate != new DateTime(2000, 1, 1))
             {
                 Calletor.RfController.DeleteAllMediaByDateBetween(AppUser.GetCountry(), Utility.ToDateTime(sDate), Utility.ToDateTime(eDate), 7, 0);
                 SetCalendarDates();

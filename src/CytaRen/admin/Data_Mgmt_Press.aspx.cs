@@ -113,9 +113,8 @@ namespace CytaRen.Admin
             if (eDate < Utility.ToDateTime("01/01/2000"))
                 eDate = Utility.ToDateTime("01/01/2000");
 
-            // 1 January 2000 stands for "not selected"; this test compares culture-formatted
-            // strings, so it holds only when the server culture prints dates in that format.
-            if ((sDate.ToString() != "01/01/2000 12:00:00 AM") && (eDate.ToString() != "01/01/2000 12:00:00 AM"))
+            // 1 January 2000 stands for "not selected".
+            if ((sDate != new DateTime(2000, 1, 1)) && (eDate != new DateTime(2000, 1, 1)))
             {
                     // The last argument 0 is passed here and 1 in the delete-everything handler;
                     // the two handlers differ only in that value and in the date check.

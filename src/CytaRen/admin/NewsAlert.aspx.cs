@@ -176,10 +176,9 @@ namespace CytaRen.Admin
             }
 
 
-            // This uses the same 01/01/2000 sentinel as the clamps above, but compares the full
-            // ToString() text, so it depends on a US-style culture. The dates gate sending but are
-            // not passed to the alert query.
-            bool isDateEmpty = (this.sDate.ToString() == "01/01/2000 12:00:00 AM" || this.eDate.ToString() == "01/01/2000 12:00:00 AM");
+            // This uses the same 01/01/2000 sentinel as the clamps above. The dates gate sending
+            // but are not passed to the alert query.
+            bool isDateEmpty = (this.sDate == new DateTime(2000, 1, 1) || this.eDate == new DateTime(2000, 1, 1));
             if (isDateEmpty)
             {
                 string csname1 = "ServerControlScript";

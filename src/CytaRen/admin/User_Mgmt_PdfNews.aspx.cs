@@ -137,7 +137,7 @@ namespace CytaRen.Admin
             }
             #endregion
             #region send email
-            if (sDate.ToString() != "01/01/2000 12:00:00 AM" && eDate.ToString() != "01/01/2000 12:00:00 AM")
+            if (sDate != new DateTime(2000, 1, 1) && eDate != new DateTime(2000, 1, 1))
             {
                 if (strEmails == string.Empty)
                 {

@@ -127,10 +127,9 @@ namespace CytaRen.Admin
             if (sDate < CytaRen.Common.Utility.ToDateTime("01/01/2000")) sDate = CytaRen.Common.Utility.ToDateTime("01/01/2000");
             if (eDate < CytaRen.Common.Utility.ToDateTime("01/01/2000")) eDate = CytaRen.Common.Utility.ToDateTime("01/01/2000");
 
-            // 01/01/2000 serves as the "not selected" marker. The check compares against the en-US
-            // text form, so it depends on the server culture, and a real pick of that day counts
+            // 01/01/2000 serves as the "not selected" marker, so a real pick of that day counts
             // as unselected.
-            if (sDate.ToString() != "01/01/2000 12:00:00 AM" && eDate.ToString() != "01/01/2000 12:00:00 AM")
+            if (sDate != new DateTime(2000, 1, 1) && eDate != new DateTime(2000, 1, 1))
             {
                 if (Rolle == "advanced user" || Rolle == "admin")
                 {

@@ -638,10 +638,8 @@ namespace CytaRen.Users
             if (sDate < CytaRen.Common.Utility.ToDateTime("01/01/2000")) sDate = CytaRen.Common.Utility.ToDateTime("01/01/2000");
             if (eDate < CytaRen.Common.Utility.ToDateTime("01/01/2000")) eDate = CytaRen.Common.Utility.ToDateTime("01/01/2000");
 
-            // The marker check compares the formatted text, so it depends on the server culture
-            // printing dates as "01/01/2000 12:00:00 AM". Both dates must be set, or the alert
-            // below is shown.
-            if (sDate.ToString() != "01/01/2000 12:00:00 AM" && eDate.ToString() != "01/01/2000 12:00:00 AM")
+            // Both dates must be set, or the alert below is shown.
+            if (sDate != new DateTime(2000, 1, 1) && eDate != new DateTime(2000, 1, 1))
             {
                 // Each list is joined into comma-separated codes with the trailing comma removed.
                 // For example, selecting 3 and 7 gives "3,7", and selecting none gives "".

@@ -1188,10 +1188,8 @@ namespace CytaRen.Users
                 eDate = Utility.ToDateTime("01/01/2000");
                 
 
-            // The search runs only when neither date equals the marker. The string comparison
-            // depends on the culture's date format, so a format other than month/day/year with
-            // AM/PM never matches it.
-            if (sDate.ToString() != "01/01/2000 12:00:00 AM" && eDate.ToString() != "01/01/2000 12:00:00 AM")
+            // The search runs only when neither date equals the marker.
+            if (sDate != new DateTime(2000, 1, 1) && eDate != new DateTime(2000, 1, 1))
             {
                 mediaTypeCode = Utility.ToInt(lstMediaType.SelectedValue);
                 Session["SearchMediaCodes_outdoor"] = "";

@@ -729,10 +729,9 @@ namespace CytaRen.Users
                     if (sDate < Common.Utility.ToDateTime("01/01/2000")) sDate = Common.Utility.ToDateTime("01/01/2000");
                     if (eDate < Common.Utility.ToDateTime("01/01/2000")) eDate = Common.Utility.ToDateTime("01/01/2000");
 
-                    // After clamping, a date equal to 1 January 2000 counts as unselected. The
-                    // comparison is against the current culture's ToString output, so that date
-                    // itself can never be searched.
-                    if (sDate.ToString() != "01/01/2000 12:00:00 AM" && eDate.ToString() != "01/01/2000 12:00:00 AM")
+                    // After clamping, a date equal to 1 January 2000 counts as unselected, so that
+                    // date itself can never be searched.
+                    if (sDate != new DateTime(2000, 1, 1) && eDate != new DateTime(2000, 1, 1))
                     {
                         mediaTypeCode = Common.Utility.ToInt(lstMediaType.SelectedValue);
 

@@ -656,10 +656,8 @@ namespace CytaRen.Users
                 eDate = Utility.ToDateTime("01/01/2000");
             
             // Both dates were clamped up to 1 Jan 2000 above, so a date equal to that value means
-            // "no date chosen". This test compares the formatted string, so it holds only under a
-            // culture whose DateTime.ToString() gives exactly "01/01/2000 12:00:00 AM". Under
-            // another culture the check always passes.
-            if (sDate.ToString() != "01/01/2000 12:00:00 AM" && eDate.ToString() != "01/01/2000 12:00:00 AM")
+            // "no date chosen".
+            if (sDate != new DateTime(2000, 1, 1) && eDate != new DateTime(2000, 1, 1))
             {
                 mediaTypeCode = Utility.ToInt(lstMediaType.SelectedValue);
                 foreach (ListItem li in lstMedia.Items)

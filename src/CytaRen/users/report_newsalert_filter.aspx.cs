@@ -307,9 +307,7 @@ namespace CytaRen.Users
                 sDate = CytaRen.Common.Utility.ToDateTime("01/01/2000");
             if (eDate < CytaRen.Common.Utility.ToDateTime("01/01/2000"))
                 eDate = CytaRen.Common.Utility.ToDateTime("01/01/2000");
-            // The compare uses the date's current-culture string form; it only matches the floor
-            // value when the culture formats dates this way.
-            if (sDate.ToString() != "01/01/2000 12:00:00 AM" && eDate.ToString() != "01/01/2000 12:00:00 AM")
+            if (sDate != new DateTime(2000, 1, 1) && eDate != new DateTime(2000, 1, 1))
             {
 
                 if (CytaRen.Common.Utility.ToStr(lstNewsMediaType.SelectedValue) == "0")
