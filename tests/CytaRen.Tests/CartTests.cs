@@ -56,6 +56,28 @@ namespace CytaRen.Tests
         }
 
         [Fact]
+        public void InternetRowOfTheAllMediaReportGoesIntoTheCart()
+        {
+            DateTime day = ReportData.Day();
+            var web = ReportData.NewChain(9, "IN", "internet/" + day.ToString("MMMM", System.Globalization.CultureInfo.InvariantCulture));
+            var version = new ProdVersion(web.ProdVersionID) { InternetFile = web.File };
+            version.Save();
+            new InternetLog { RFDate = day, MediaCode = web.MediaCode, RealCost = 10, SectorID = web.SectorID, SubSectorID = web.SubSectorID, CategoryID = web.CategoryID,
+                AdvertiserID = web.AdvertiserID, AgencyID = web.AgencyID, BrandID = web.BrandID, ProductID = web.ProductID, ProdVersionID = web.ProdVersionID }.Save();
+            using (var site = new Site())
+            {
+                ReportData.LoginWithModules(site, "/users/report-all-filter.aspx", 9);
+                var page = site.Get("users/report-all-filter.aspx");
+                page = ReportData.PickDay(site, page, "calS", day);
+                page = ReportData.PickDay(site, page, "calE", day);
+                page = site.PostBack(page, "btnSearch");
+                page = site.PostBack(page, "target:" + ReportData.Target(page, "btnMediaTypeName"));
+                Assert.Contains("added to your cart", site.PostBack(page, "target:" + ReportData.Target(page, "btnAdd2Cart")).Html);
+                Assert.Contains("P" + web.Tag, site.Get("users/UserCart.aspx").Html);
+            }
+        }
+
+        [Fact]
         public void ViewerShowsABoughtVideoAndDownloadServesIt()
         {
             string file = Site.Unique("v") + ".flv", path = Path.Combine(Site.Folder, "videos", file);

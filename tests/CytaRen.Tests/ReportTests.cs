@@ -134,10 +134,12 @@ namespace CytaRen.Tests
                 ReportData.Press(pr, day, 1);
                 ReportData.LoginWithModules(site, "/users/report-all-filter.aspx", 1, 3, 5, 6, 9);
 
+                // The category is chosen by its own postback while Sector stays "- ALL -", as a user does.
                 var page = site.Get("users/report-all-filter.aspx");
+                page = site.PostBack(page, "target:" + Site.FieldName(page.Html, "lstCategory"), ("lstCategory", tv.CategoryName));
                 page = ReportData.PickDay(site, page, "calS", day);
                 page = ReportData.PickDay(site, page, "calE", day);
-                page = site.PostBack(page, "btnSearch", ("lstAdvertiser", tv.AdvertiserName), ("lstCategory", tv.CategoryName), ("chkDownload", "on"));
+                page = site.PostBack(page, "btnSearch", ("lstAdvertiser", tv.AdvertiserName), ("chkDownload", "on"));
                 Assert.Contains("report-all.aspx", page.Url.ToString());
                 Assert.Contains(">12<", page.Html);
                 Assert.Contains(">1<", page.Html);
@@ -247,7 +249,7 @@ namespace CytaRen.Tests
                 page = ReportData.PickDay(site, page, "calS", day);
                 page = ReportData.PickDay(site, page, "calE", day);
                 page = site.PostBack(page, "btnSearch", ("chkAllMedia", "on"));
-                string d = day.ToString("MM_dd_yyyy", System.Globalization.CultureInfo.InvariantCulture);
+                string d = day.ToString("M_d_yyyy", System.Globalization.CultureInfo.InvariantCulture);
                 Assert.Contains("report-news.aspx?sd=" + d + "&ed=" + d + "&mtc=8&mc=True", page.Url.ToString());
             }
         }

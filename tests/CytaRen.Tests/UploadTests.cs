@@ -64,7 +64,7 @@ namespace CytaRen.Tests
                 site.LoginAsNew("admin", 1, "/admin/rf-upload.aspx");
                 Upload(site, "admin/rf-upload.aspx", "tv.csv");
                 var page = site.Get("admin/data-mgmt-commercial.aspx");
-                page = site.PostBack(page, "target:" + Regex.Match(page.Html, "01/06/2001[^']*?__doPostBack\\((?:'|&#39;)([^'&]*\\$E)", RegexOptions.Singleline).Groups[1].Value);
+                page = site.PostBack(page, "target:" + Regex.Match(page.Html, ">1/6/2001[^']*?__doPostBack\\((?:'|&#39;)([^'&]*\\$E)", RegexOptions.Singleline).Groups[1].Value);
                 Assert.Equal(2, Regex.Matches(page.Html, "Evening News").Count);
 
                 var undated = site.PostBack(page, "target:" + Regex.Match(page.Html, "[\\w$]*\\$btnDeleteAll").Value);
@@ -77,7 +77,7 @@ namespace CytaRen.Tests
                 page = site.PostBack(page, "target:" + cal + "E", ("arg", day));
                 page = site.PostBack(page, "target:" + Regex.Match(page.Html, "[\\w$]*\\$btnDeleteAll").Value);
                 Assert.Contains("Records are deleted successfully.", page.Html);
-                Assert.DoesNotContain("01/06/2001", page.Html);
+                Assert.DoesNotContain(">1/6/2001", page.Html);
             }
             Assert.Equal(0, Calletor.CommercialLog.Query().WHERE("RFDate", new DateTime(2001, 1, 6)).GetCount("CommercialLogID"));
         }

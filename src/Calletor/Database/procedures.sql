@@ -71,7 +71,8 @@ BEGIN
     l.AdvertiserID, ad.AdvertiserName, l.AgencyID, ag.AgencyName, l.BrandID, br.BrandName, l.ProductID, pr.ProductName,
     l.ProdVersionID, pv.ProdVersionName, pv.ProdVersionCode, pr.ProductCode, l.RealCost,
     IFNULL(pv.PricePerSecond, 0) * IFNULL(NULLIF(pv.Duration, 0), 1) AS Price,
-    pv.ShortVideo, pv.FullVideo, pv.ShortVideoFile, pv.FullVideoFile, pv.RadioFile, pv.CableFile, pv.PressFile, pv.OutDoorFile, pv.InternetFile,
+    pv.ShortVideo, pv.FullVideo, pv.ShortVideoFile, pv.FullVideoFile, pv.RadioFile, pv.CableFile,
+    IF(m.MediaTypeCode = 9, pv.InternetFile, pv.PressFile) AS PressFile, pv.OutDoorFile, pv.InternetFile,
     CASE m.MediaTypeCode WHEN 1 THEN IFNULL(pv.FullVideoFile, pv.ShortVideoFile) WHEN 3 THEN pv.RadioFile WHEN 5 THEN pv.CableFile
       WHEN 6 THEN pv.PressFile WHEN 7 THEN pv.OutDoorFile WHEN 9 THEN pv.InternetFile ELSE l.CropPicture END AS DFile,
     pv.OutDoorFile AS NewOutDoorFile, l.StreetGraph, l.CropPicture, l.FullPagePicture, l.FirstAppearance
@@ -483,7 +484,7 @@ BEGIN
     AND (p_SPrice = 0 OR v.RealCost >= p_SPrice) AND (p_EPrice = 0 OR v.RealCost <= p_EPrice)
     AND (p_Fa = 0 OR v.FirstAppearance = 1)
     AND UserCategoryAllowed(p_UserID, v.CategoryID)
-    AND (IFNULL(p_MediaTypeCode, 0) = 0 OR v.MediaTypeCode = p_MediaTypeCode);
+    AND (IFNULL(p_MediaTypeCode, 0) IN (0, 999) OR v.MediaTypeCode = p_MediaTypeCode);
   CALL ReportPage(p_sortColumn, p_Page, p_PageSize, 'TotalRecords');
 END //
 DELIMITER ;
@@ -509,7 +510,7 @@ BEGIN
     AND (p_SPrice = 0 OR v.RealCost >= p_SPrice) AND (p_EPrice = 0 OR v.RealCost <= p_EPrice)
     AND (p_Fa = 0 OR v.FirstAppearance = 1)
     AND UserCategoryAllowed(p_UserID, v.CategoryID)
-    AND (IFNULL(p_MediaTypeCode, 0) = 0 OR v.MediaTypeCode = p_MediaTypeCode);
+    AND (IFNULL(p_MediaTypeCode, 0) IN (0, 999) OR v.MediaTypeCode = p_MediaTypeCode);
   CALL ReportPage(p_sortColumn, 1, 0, 'TotalRecords');
 END //
 DELIMITER ;
@@ -1033,7 +1034,7 @@ BEGIN
   WHERE ca.CompanyCode = p_id AND IFNULL(c.UnlimitedAdvertiser, 0) = 0
   UNION
   SELECT DISTINCT na.Advertiser FROM tblNewsAlert na JOIN Company c ON c.CompanyCode = p_id
-  WHERE c.UnlimitedAdvertiser = 1 AND IFNULL(na.Advertiser, '') <> ''
+  WHERE c.UnlimitedAdvertiser = 1 AND na.Company = c.CompanyName AND IFNULL(na.Advertiser, '') <> ''
   ORDER BY 1;
 END //
 DELIMITER ;

@@ -354,7 +354,7 @@ namespace CytaRen.Users
                 // are skipped.
                 if (chkPendingAll.Checked)
                 {
-                    Response.Redirect("all-newsalertLast.aspx?Code=last");
+                    Response.Redirect("All-NewsAlertPending.aspx?Code=pending");
                 }
                 Response.Cookies["Last"].Expires = DateTime.Now.AddDays(1);
                 if (!chkPendingTV.Checked && !chkPendingRadio.Checked && !chkPendingPress.Checked && !chkPendingInternet.Checked && !chkPendingAll.Checked)
@@ -387,7 +387,7 @@ namespace CytaRen.Users
                 // ticked.
                 if (chkTodayAll.Checked)
                 {
-                    Response.Redirect("all-newsalertLast.aspx?Code=last");
+                    Response.Redirect("All-NewsAlertToday.aspx?Code=Today");
                 }
                 Response.Cookies["Last"].Expires = DateTime.Now.AddDays(1);
                 if (!chkTodayTV.Checked && !chkTodayRadio.Checked && !chkTodayPress.Checked && !chkTodayInternet.Checked && !chkTodayAll.Checked)

@@ -90,7 +90,7 @@ namespace CytaRen.Users {
                                 }
                                 else if (row["MediaTypeCode"].ToString() == "6") {
                                     selectedFile = row["PressFile"].ToString();
-                                    path = Server.MapPath("../Press/" + selectedFile);
+                                    path = Server.MapPath("../press/" + selectedFile);
                                 }
                                 else if (row["MediaTypeCode"].ToString() == "7") {
                                     selectedFile = row["OutDoorFile"].ToString();
