@@ -218,6 +218,38 @@ namespace CytaRen.Tests
             }
         }
 
+        /// <summary>Internet: the filter's dates reach report-internet, whose summary counts the chosen rows, its detail
+        /// shows them and its Excel holds them; a range without rows gives an empty summary.</summary>
+        [Fact]
+        public void InternetReportShowsTheChosenRows()
+        {
+            using (var site = new Site())
+            {
+                DateTime day = ReportData.Day();
+                var c = ReportData.NewChain(9, "IN", "internet");
+                foreach (var d in new[] { day, day, day.AddDays(1) })
+                    new InternetLog { RFDate = d, MediaCode = c.MediaCode, RealCost = 40, PageNumber = 1, SectorID = c.SectorID, SubSectorID = c.SubSectorID, CategoryID = c.CategoryID,
+                        AdvertiserID = c.AdvertiserID, AgencyID = c.AgencyID, BrandID = c.BrandID, ProductID = c.ProductID, ProdVersionID = c.ProdVersionID }.Save();
+                ReportData.LoginWithModules(site, "/users/report-internet-filter.aspx", 9);
+
+                foreach (var (to, rows) in new[] { (day, 2), (day.AddDays(-1), 0) })
+                {
+                    var page = site.Get("users/report-internet-filter.aspx");
+                    page = site.PostBack(page, "target:" + Site.FieldName(page.Html, "lstMediaType"), ("lstMediaType", "9"));
+                    page = ReportData.PickDay(site, page, "calS", to);
+                    page = ReportData.PickDay(site, page, "calE", to);
+                    page = site.PostBack(page, "btnSearch", ("chkAllMedia", "on"));
+                    Assert.Contains("report-internet.aspx", page.Url.ToString());
+                    Assert.Equal(rows > 0, Site.PostBackTarget(page.Html, "btnMediaTypeName") != null);
+                    if (rows == 0) continue;
+                    Assert.Contains(">2<", page.Html);
+                    page = site.PostBack(page, "target:" + ReportData.Target(page, "btnMediaTypeName"));
+                    Assert.Equal(2, ReportData.Rows(page, c.AdvertiserName));
+                    Assert.Equal(2, ReportData.ExcelRows(site.PostBack(page, "btnExport"), "Advertiser", c.AdvertiserName));
+                }
+            }
+        }
+
         /// <summary>Outdoor and news filters (one filter pattern): the outdoor filter's dates and advertiser reach the map page,
         /// which shows only the matching billboards; the news filter sends its choices to report-news.aspx (not written).</summary>
         [Fact]
