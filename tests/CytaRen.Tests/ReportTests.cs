@@ -274,6 +274,18 @@ namespace CytaRen.Tests
                 Assert.Single(Regex.Matches(page.Html, "class=\"marker\""));
                 Assert.Contains("title=\"P" + od.Tag + "\"", page.Html);
 
+                page = site.Get("users/report-outdoor-filter.aspx");
+                page = site.PostBack(page, "target:" + Site.FieldName(page.Html, "lstMediaType"), ("lstMediaType", "7"));
+                page = ReportData.PickDay(site, page, "calS", day);
+                page = ReportData.PickDay(site, page, "calE", day);
+                page = site.PostBack(page, "btnSearch1");
+                Assert.Contains("report-outdoor.aspx", page.Url.ToString());
+                Assert.Contains(">2<", page.Html);
+                page = site.PostBack(page, "target:" + ReportData.Target(page, "btnMediaTypeName"));
+                Assert.Equal(new[] { 1, 1 }, new[] { ReportData.Rows(page, od.AdvertiserName), ReportData.Rows(page, other.AdvertiserName) });
+                var xlsx = site.PostBack(page, "btnExport");
+                Assert.Equal(new[] { 1, 1 }, new[] { ReportData.ExcelRows(xlsx, "AdvertiserName", od.AdvertiserName), ReportData.ExcelRows(xlsx, "AdvertiserName", other.AdvertiserName) });
+
                 page = site.Get("users/report-news-filter.aspx");
                 page = site.PostBack(page, "target:" + Site.FieldName(page.Html, "lstMediaType"), ("lstMediaType", "8"));
                 page = ReportData.PickDay(site, page, "calS", day);
