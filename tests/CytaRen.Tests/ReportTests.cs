@@ -251,9 +251,10 @@ namespace CytaRen.Tests
         }
 
         /// <summary>Outdoor and news filters (one filter pattern): the outdoor filter's dates and advertiser reach the map page,
-        /// which shows only the matching billboards; the news filter sends its choices to report-news.aspx (not written).</summary>
+        /// which shows only the matching billboards, and its Search the report with the day's rows and their Excel; the news
+        /// filter's choices reach report-news.aspx, which lists the day's news and gives them as a PDF.</summary>
         [Fact]
-        public void OutdoorMapShowsTheChosenRowsAndNewsFilterSendsItsChoices()
+        public void OutdoorAndNewsReportsShowTheChosenRows()
         {
             using (var site = new Site())
             {
@@ -263,6 +264,9 @@ namespace CytaRen.Tests
                 ReportData.Outdoor(od, day);
                 ReportData.Outdoor(od, day.AddDays(1));
                 ReportData.Outdoor(other, day);
+                var ns = ReportData.NewChain(8, "NS", "press");
+                foreach (var nd in new[] { day, day, day.AddDays(1) })
+                    new NewsLog { RFDate = nd, MediaTypeCode = 8, MediaCode = ns.MediaCode, NewsTitle = "T" + ns.Tag, CategoryID = ns.CategoryID, ProductID = ns.ProductID, RealCost = 10 }.Save();
                 ReportData.LoginWithModules(site, "/users/report-outdoor-filter.aspx", 7, 8);
 
                 var page = site.Get("users/report-outdoor-filter.aspx");
@@ -293,6 +297,14 @@ namespace CytaRen.Tests
                 page = site.PostBack(page, "btnSearch", ("chkAllMedia", "on"));
                 string d = day.ToString("MM_dd_yyyy", System.Globalization.CultureInfo.InvariantCulture);
                 Assert.Contains("report-news.aspx?sd=" + d + "&ed=" + d + "&mtc=8&mc=True", page.Url.ToString());
+                Assert.Equal(2, ReportData.Rows(page, "T" + ns.Tag));
+                var pdf = site.PostBack(page, "btnPdf");
+                Assert.Equal("application/pdf", pdf.ContentType);
+                string raw = System.Text.Encoding.GetEncoding(28591).GetString(pdf.Bytes), text = "";
+                foreach (Match m in Regex.Matches(raw, "stream\r?\n(.*?)endstream", RegexOptions.Singleline))
+                    using (var z = new System.IO.Compression.DeflateStream(new MemoryStream(pdf.Bytes, m.Groups[1].Index + 2, m.Groups[1].Length - 2), System.IO.Compression.CompressionMode.Decompress))
+                        try { text += new StreamReader(z, System.Text.Encoding.GetEncoding(28591)).ReadToEnd(); } catch (InvalidDataException) { }
+                Assert.Equal(2, Regex.Matches(text, "\\(T" + ns.Tag + "\\)").Count);
             }
         }
     }

@@ -416,7 +416,7 @@ CREATE PROCEDURE GetReport_News_PDF(IN p_UserID INT, IN p_SDate DATETIME, IN p_E
 BEGIN
   SELECT v.*, v.RealCost AS Price
   FROM vNewsLog v
-  WHERE v.RFDate >= p_SDate AND v.RFDate < p_EDate
+  WHERE v.RFDate >= p_SDate AND v.RFDate < p_EDate + INTERVAL 1 DAY
     AND (p_MediaTypeCode = 0 OR v.MediaTypeCode = p_MediaTypeCode)
     AND (IFNULL(p_MediaCodes, '') = '' OR FIND_IN_SET(v.MediaCode, REPLACE(p_MediaCodes, ' ', '')) > 0)
     AND (IFNULL(p_NewsMediaType, '') = '' OR v.NewsMediaType = p_NewsMediaType)
