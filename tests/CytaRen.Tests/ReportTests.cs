@@ -250,6 +250,32 @@ namespace CytaRen.Tests
             }
         }
 
+        /// <summary>The outdoor filter's planning mode (media type 10): the chosen avenue's planning rows, put in by SQL, reach
+        /// report-outdoorplanning and its Excel; another avenue's rows do not.</summary>
+        [Fact]
+        public void OutdoorPlanningShowsTheChosenAvenuesRows()
+        {
+            using (var site = new Site())
+            {
+                string tag = Site.Unique("");
+                var avenues = new[] { "AV" + tag, "AW" + tag }.Select(n => { var m = new Medium { MediaCode = ReportData.Code(), MediaName = n, MediaTypeCode = 10 }; m.Save(); return m; }).ToArray();
+                foreach (var (m, carrier) in new[] { (avenues[0], "C1" + tag), (avenues[0], "C2" + tag), (avenues[1], "C3" + tag) })
+                    new PlanningLog { MediaCode = m.MediaCode, Carriers = carrier, Billboardstype = "Board", DateAdded = DateTime.Now, DateModified = DateTime.Now }.Save();
+                ReportData.LoginWithModules(site, "/users/report-outdoor-filter.aspx", 7);
+
+                var page = site.Get("users/report-outdoor-filter.aspx");
+                page = site.PostBack(page, "target:" + Site.FieldName(page.Html, "lstMediaType"), ("lstMediaType", "10"));
+                page = ReportData.PickDay(site, page, "calS", DateTime.Today);
+                page = ReportData.PickDay(site, page, "calE", DateTime.Today);
+                string media = Site.FieldName(page.Html, "lstMedia$" + Regex.Match(page.Html, @"lstMedia_(\d+)""[^>]*/>\s*<label[^>]*>" + avenues[0].MediaName).Groups[1].Value);
+                page = site.PostBack(page, "btnSearch1", (media, avenues[0].MediaCode.ToString()));
+                Assert.Contains("report-outdoorplanning.aspx", page.Url.ToString());
+                Assert.Equal(new[] { 1, 1, 0 }, new[] { "C1", "C2", "C3" }.Select(c => ReportData.Rows(page, c + tag)));
+                var xlsx = site.PostBack(page, "btnExport");
+                Assert.Equal(new[] { 1, 1, 0 }, new[] { "C1", "C2", "C3" }.Select(c => ReportData.ExcelRows(xlsx, "Carriers", c + tag)));
+            }
+        }
+
         /// <summary>Outdoor and news filters (one filter pattern): the outdoor filter's dates and advertiser reach the map page,
         /// which shows only the matching billboards, and its Search the report with the day's rows and their Excel; the news
         /// filter's choices reach report-news.aspx, which lists the day's news and gives them as a PDF.</summary>

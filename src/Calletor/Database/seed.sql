@@ -11,9 +11,10 @@ INSERT INTO aspnet_Roles (ApplicationId, RoleId, RoleName, LoweredRoleName, Desc
 ('00000000-0000-0000-0000-000000000001', '00000000-0000-0000-0001-000000000003', 'company', 'company', NULL),
 ('00000000-0000-0000-0000-000000000001', '00000000-0000-0000-0001-000000000004', 'user', 'user', NULL);
 
--- Codes of Enums.MediaType (TV=1, RADIO=3, CABLE=5, PRESS=6, OUTDOOR=7, NEWS=8, INTERNET=9).
+-- Codes of Enums.MediaType (TV=1, RADIO=3, CABLE=5, PRESS=6, OUTDOOR=7, NEWS=8, INTERNET=9), and 10, the
+-- outdoor filter's planning mode.
 INSERT INTO MediaType (MediaTypeCode, MediaTypeName) VALUES
-(1, 'TV'), (3, 'Radio'), (5, 'Cable'), (6, 'Press'), (7, 'Outdoor'), (8, 'News'), (9, 'Internet');
+(1, 'TV'), (3, 'Radio'), (5, 'Cable'), (6, 'Press'), (7, 'Outdoor'), (8, 'News'), (9, 'Internet'), (10, 'Planning');
 
 -- Module ids as the menus test them (1/3/5 TV, radio, cable; 6 press; 7 outdoor; 9 internet).
 INSERT INTO Module (ModuleID, ModuleName) VALUES

@@ -1038,12 +1038,11 @@ public class ReportFuncs
 
     #region ReportPlanning
     /// <summary>
-    /// Static and without selecting arguments, so it never sets TotalRowCount.
-    /// GetReportPlanning_RowCount therefore returns only what something else stored on its
-    /// arguments. The end date is passed as given.
+    /// Returns one page of the planning report and records the total for the pager, which
+    /// GetReportPlanning_RowCount returns. The end date is passed as given.
     /// </summary>
     public static DataTable GetReportPlanning_Paged(int userID, DateTime sDate, DateTime eDate, int mediaTypeCode,
-        string mediaCodes, string sortColumn, int maximumRows, int startRowIndex)
+        string mediaCodes, ObjectDataSourceSelectingEventArgs e, string sortColumn, int maximumRows, int startRowIndex)
     {
         int pageIndex = (startRowIndex + 1 > maximumRows ? (startRowIndex / maximumRows + 1) : 1);
 
@@ -1051,12 +1050,15 @@ public class ReportFuncs
 
         DataTable dt = SPs.GetReportPlanningPaged(userID, pageIndex, maximumRows, sortColumn, sDate, eDate,
             mediaTypeCode, mediaCodes).GetDataSet().Tables[0];
-        
+
+        if (dt.Rows.Count > 0)
+            e.Arguments.TotalRowCount = Utility.ToInt(dt.Rows[0]["TotalRecords"]);
+
         return dt;
     }
 
     /// <summary>
-    /// Returns the stored TotalRowCount; GetReportPlanning_Paged never writes it.
+    /// Count method for GetReportPlanning_Paged.
     /// </summary>
     public int GetReportPlanning_RowCount(int userID, DateTime sDate, DateTime eDate, int mediaTypeCode,
         string mediaCodes, ObjectDataSourceSelectingEventArgs e)
