@@ -63,7 +63,7 @@ namespace CytaRen.Tests
             {
                 var page = site.Get("/admin/country-mgmt.aspx");
                 page = site.PostBack(page, "target:" + Site.FieldName(page.Html, "lstCountry"), ("lstCountry", "218"));
-                page = site.PostBack(page, "btnSave", ("lstMediaType$0", "5"), ("lstMediaType$4", "6"));
+                page = site.PostBack(page, "btnSave", ("lstMediaType$0", "5"), ("lstMediaType$5", "6"));
                 Assert.Contains("Media Combination saved successfully.", page.Html);
                 var codes = Calletor.CountryMedium.Query().WHERE("CountryID", 218).ExecuteDataSet().Tables[0].Rows.Cast<System.Data.DataRow>().Select(r => r["MediaTypeCode"].ToString());
                 Assert.Equal(new[] { "5", "6" }, codes.OrderBy(c => c));
