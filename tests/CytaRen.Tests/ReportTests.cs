@@ -220,10 +220,69 @@ namespace CytaRen.Tests
             }
         }
 
-        /// <summary>Outdoor and news filters (one filter pattern): the outdoor filter's dates and advertiser reach the map page,
-        /// which shows only the matching billboards; the news filter sends its choices to report-news.aspx (not written).</summary>
+        /// <summary>Internet: the filter's dates reach report-internet, whose summary counts the chosen rows, its detail
+        /// shows them and its Excel holds them; a range without rows gives an empty summary.</summary>
         [Fact]
-        public void OutdoorMapShowsTheChosenRowsAndNewsFilterSendsItsChoices()
+        public void InternetReportShowsTheChosenRows()
+        {
+            using (var site = new Site())
+            {
+                DateTime day = ReportData.Day();
+                var c = ReportData.NewChain(9, "IN", "internet");
+                foreach (var d in new[] { day, day, day.AddDays(1) })
+                    new InternetLog { RFDate = d, MediaCode = c.MediaCode, RealCost = 40, PageNumber = 1, SectorID = c.SectorID, SubSectorID = c.SubSectorID, CategoryID = c.CategoryID,
+                        AdvertiserID = c.AdvertiserID, AgencyID = c.AgencyID, BrandID = c.BrandID, ProductID = c.ProductID, ProdVersionID = c.ProdVersionID }.Save();
+                ReportData.LoginWithModules(site, "/users/report-internet-filter.aspx", 9);
+
+                foreach (var (to, rows) in new[] { (day, 2), (day.AddDays(-1), 0) })
+                {
+                    var page = site.Get("users/report-internet-filter.aspx");
+                    page = site.PostBack(page, "target:" + Site.FieldName(page.Html, "lstMediaType"), ("lstMediaType", "9"));
+                    page = ReportData.PickDay(site, page, "calS", to);
+                    page = ReportData.PickDay(site, page, "calE", to);
+                    page = site.PostBack(page, "btnSearch", ("chkAllMedia", "on"));
+                    Assert.Contains("report-internet.aspx", page.Url.ToString());
+                    Assert.Equal(rows > 0, Site.PostBackTarget(page.Html, "btnMediaTypeName") != null);
+                    if (rows == 0) continue;
+                    Assert.Contains(">2<", page.Html);
+                    page = site.PostBack(page, "target:" + ReportData.Target(page, "btnMediaTypeName"));
+                    Assert.Equal(2, ReportData.Rows(page, c.AdvertiserName));
+                    Assert.Equal(2, ReportData.ExcelRows(site.PostBack(page, "btnExport"), "Advertiser", c.AdvertiserName));
+                }
+            }
+        }
+
+        /// <summary>The outdoor filter's planning mode (media type 10): the chosen avenue's planning rows, put in by SQL, reach
+        /// report-outdoorplanning and its Excel; another avenue's rows do not.</summary>
+        [Fact]
+        public void OutdoorPlanningShowsTheChosenAvenuesRows()
+        {
+            using (var site = new Site())
+            {
+                string tag = Site.Unique("");
+                var avenues = new[] { "AV" + tag, "AW" + tag }.Select(n => { var m = new Medium { MediaCode = ReportData.Code(), MediaName = n, MediaTypeCode = 10 }; m.Save(); return m; }).ToArray();
+                foreach (var (m, carrier) in new[] { (avenues[0], "C1" + tag), (avenues[0], "C2" + tag), (avenues[1], "C3" + tag) })
+                    new PlanningLog { MediaCode = m.MediaCode, Carriers = carrier, Billboardstype = "Board", DateAdded = DateTime.Now, DateModified = DateTime.Now }.Save();
+                ReportData.LoginWithModules(site, "/users/report-outdoor-filter.aspx", 7);
+
+                var page = site.Get("users/report-outdoor-filter.aspx");
+                page = site.PostBack(page, "target:" + Site.FieldName(page.Html, "lstMediaType"), ("lstMediaType", "10"));
+                page = ReportData.PickDay(site, page, "calS", DateTime.Today);
+                page = ReportData.PickDay(site, page, "calE", DateTime.Today);
+                string media = Site.FieldName(page.Html, "lstMedia$" + Regex.Match(page.Html, @"lstMedia_(\d+)""[^>]*/>\s*<label[^>]*>" + avenues[0].MediaName).Groups[1].Value);
+                page = site.PostBack(page, "btnSearch1", (media, avenues[0].MediaCode.ToString()));
+                Assert.Contains("report-outdoorplanning.aspx", page.Url.ToString());
+                Assert.Equal(new[] { 1, 1, 0 }, new[] { "C1", "C2", "C3" }.Select(c => ReportData.Rows(page, c + tag)));
+                var xlsx = site.PostBack(page, "btnExport");
+                Assert.Equal(new[] { 1, 1, 0 }, new[] { "C1", "C2", "C3" }.Select(c => ReportData.ExcelRows(xlsx, "Carriers", c + tag)));
+            }
+        }
+
+        /// <summary>Outdoor and news filters (one filter pattern): the outdoor filter's dates and advertiser reach the map page,
+        /// which shows only the matching billboards, and its Search the report with the day's rows and their Excel; the news
+        /// filter's choices reach report-news.aspx, which lists the day's news and gives them as a PDF.</summary>
+        [Fact]
+        public void OutdoorAndNewsReportsShowTheChosenRows()
         {
             using (var site = new Site())
             {
@@ -233,6 +292,9 @@ namespace CytaRen.Tests
                 ReportData.Outdoor(od, day);
                 ReportData.Outdoor(od, day.AddDays(1));
                 ReportData.Outdoor(other, day);
+                var ns = ReportData.NewChain(8, "NS", "press");
+                foreach (var nd in new[] { day, day, day.AddDays(1) })
+                    new NewsLog { RFDate = nd, MediaTypeCode = 8, MediaCode = ns.MediaCode, NewsTitle = "T" + ns.Tag, CategoryID = ns.CategoryID, ProductID = ns.ProductID, RealCost = 10 }.Save();
                 ReportData.LoginWithModules(site, "/users/report-outdoor-filter.aspx", 7, 8);
 
                 var page = site.Get("users/report-outdoor-filter.aspx");
@@ -244,6 +306,18 @@ namespace CytaRen.Tests
                 Assert.Single(Regex.Matches(page.Html, "class=\"marker\""));
                 Assert.Contains("title=\"P" + od.Tag + "\"", page.Html);
 
+                page = site.Get("users/report-outdoor-filter.aspx");
+                page = site.PostBack(page, "target:" + Site.FieldName(page.Html, "lstMediaType"), ("lstMediaType", "7"));
+                page = ReportData.PickDay(site, page, "calS", day);
+                page = ReportData.PickDay(site, page, "calE", day);
+                page = site.PostBack(page, "btnSearch1");
+                Assert.Contains("report-outdoor.aspx", page.Url.ToString());
+                Assert.Contains(">2<", page.Html);
+                page = site.PostBack(page, "target:" + ReportData.Target(page, "btnMediaTypeName"));
+                Assert.Equal(new[] { 1, 1 }, new[] { ReportData.Rows(page, od.AdvertiserName), ReportData.Rows(page, other.AdvertiserName) });
+                var xlsx = site.PostBack(page, "btnExport");
+                Assert.Equal(new[] { 1, 1 }, new[] { ReportData.ExcelRows(xlsx, "AdvertiserName", od.AdvertiserName), ReportData.ExcelRows(xlsx, "AdvertiserName", other.AdvertiserName) });
+
                 page = site.Get("users/report-news-filter.aspx");
                 page = site.PostBack(page, "target:" + Site.FieldName(page.Html, "lstMediaType"), ("lstMediaType", "8"));
                 page = ReportData.PickDay(site, page, "calS", day);
@@ -251,6 +325,14 @@ namespace CytaRen.Tests
                 page = site.PostBack(page, "btnSearch", ("chkAllMedia", "on"));
                 string d = day.ToString("M_d_yyyy", System.Globalization.CultureInfo.InvariantCulture);
                 Assert.Contains("report-news.aspx?sd=" + d + "&ed=" + d + "&mtc=8&mc=True", page.Url.ToString());
+                Assert.Equal(2, ReportData.Rows(page, "T" + ns.Tag));
+                var pdf = site.PostBack(page, "btnPdf");
+                Assert.Equal("application/pdf", pdf.ContentType);
+                string raw = System.Text.Encoding.GetEncoding(28591).GetString(pdf.Bytes), text = "";
+                foreach (Match m in Regex.Matches(raw, "stream\r?\n(.*?)endstream", RegexOptions.Singleline))
+                    using (var z = new System.IO.Compression.DeflateStream(new MemoryStream(pdf.Bytes, m.Groups[1].Index + 2, m.Groups[1].Length - 2), System.IO.Compression.CompressionMode.Decompress))
+                        try { text += new StreamReader(z, System.Text.Encoding.GetEncoding(28591)).ReadToEnd(); } catch (InvalidDataException) { }
+                Assert.Equal(2, Regex.Matches(text, "\\(T" + ns.Tag + "\\)").Count);
             }
         }
     }
