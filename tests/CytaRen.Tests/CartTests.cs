@@ -60,10 +60,7 @@ namespace CytaRen.Tests
         {
             DateTime day = ReportData.Day();
             var web = ReportData.NewChain(9, "IN", "internet/" + day.ToString("MMMM", System.Globalization.CultureInfo.InvariantCulture));
-            var version = new ProdVersion(web.ProdVersionID) { InternetFile = web.File };
-            version.Save();
-            new InternetLog { RFDate = day, MediaCode = web.MediaCode, RealCost = 10, SectorID = web.SectorID, SubSectorID = web.SubSectorID, CategoryID = web.CategoryID,
-                AdvertiserID = web.AdvertiserID, AgencyID = web.AgencyID, BrandID = web.BrandID, ProductID = web.ProductID, ProdVersionID = web.ProdVersionID }.Save();
+            ReportData.Internet(web, day);
             using (var site = new Site())
             {
                 ReportData.LoginWithModules(site, "/users/report-all-filter.aspx", 9);

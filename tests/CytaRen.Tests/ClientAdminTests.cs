@@ -88,9 +88,8 @@ namespace CytaRen.Tests
         static string Send(Site site, string url, string email)
         {
             var page = site.Get(url);
-            string day = (DateTime.Today - new DateTime(2000, 1, 1)).Days.ToString();
-            page = site.PostBack(page, "target:ctl00$Body$calS", ("arg", day));
-            page = site.PostBack(page, "target:ctl00$Body$calE", ("arg", day));
+            page = ReportData.PickDay(site, page, "calS", DateTime.Today);
+            page = ReportData.PickDay(site, page, "calE", DateTime.Today);
             page = site.PostBack(page, "target:ctl00$Body$btnSend", ("sel", "on"));
             Assert.Equal(System.Net.HttpStatusCode.OK, page.Status);
             return MailTo(email);
@@ -109,12 +108,11 @@ namespace CytaRen.Tests
                 foreach (var important in new[] { "Alta", "Media" })
                     new Calletor.TblNewsAlert { MediaCode = 1, RFDate = DateTime.Today, Title = title + important, Important = important, Company = c.CompanyName }.Save();
                 var page = site.Get("admin/NewsAlert.aspx?cid=" + c.CompanyCode);
-                string day = (DateTime.Today - new DateTime(2000, 1, 1)).Days.ToString();
                 var watch = new System.Diagnostics.Stopwatch();
                 for (int i = 0; i < 22; i++)
                 {
                     watch.Restart();
-                    page = site.PostBack(page, "target:ctl00$Body$cal" + (i % 2 == 0 ? "S" : "E"), ("arg", day));
+                    page = ReportData.PickDay(site, page, i % 2 == 0 ? "calS" : "calE", DateTime.Today);
                 }
                 Assert.InRange(watch.ElapsedMilliseconds, 0, 1000);
                 page = site.PostBack(page, "target:ctl00$Body$btnSend", ("sel", "on"), ("chkListImportant$0", "Alta"));

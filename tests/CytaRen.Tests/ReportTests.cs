@@ -52,7 +52,7 @@ namespace CytaRen.Tests
             var p = new Product { ProductCode = Code(), ProductName = "P" + c.Tag, BrandID = b.BrandID, MediaType = mt }; p.Save();
             c.File = "f" + c.Tag + (mediaType == 6 ? ".jpg" : ".flv");
             var v = new ProdVersion { ProdVersionCode = Code(), ProdVersionName = "V" + c.Tag, BrandID = b.BrandID, ProductID = p.ProductID, MediaType = mt, PricePerSecond = 1, Duration = 30 };
-            if (mediaType == 6) v.PressFile = c.File; else { v.ShortVideoFile = c.File; v.FullVideoFile = c.File; }
+            if (mediaType == 6) v.PressFile = c.File; else if (mediaType == 9) v.InternetFile = c.File; else { v.ShortVideoFile = c.File; v.FullVideoFile = c.File; }
             v.Save();
             Directory.CreateDirectory(SiteFolder(folder));
             File.WriteAllText(Path.Combine(SiteFolder(folder), c.File), "media " + c.Tag);
@@ -77,6 +77,10 @@ namespace CytaRen.Tests
                 new PressLog { RFDate = day, MediaCode = c.MediaCode, RealCost = cost, PageNumber = 1, SectorID = c.SectorID, SubSectorID = c.SubSectorID,
                     CategoryID = c.CategoryID, AdvertiserID = c.AdvertiserID, AgencyID = c.AgencyID, BrandID = c.BrandID, ProductID = c.ProductID, ProdVersionID = c.ProdVersionID }.Save();
         }
+
+        public static void Internet(Chain c, DateTime day) =>
+            new InternetLog { RFDate = day, MediaCode = c.MediaCode, RealCost = 40, PageNumber = 1, SectorID = c.SectorID, SubSectorID = c.SubSectorID,
+                CategoryID = c.CategoryID, AdvertiserID = c.AdvertiserID, AgencyID = c.AgencyID, BrandID = c.BrandID, ProductID = c.ProductID, ProdVersionID = c.ProdVersionID }.Save();
 
         public static void Outdoor(Chain c, DateTime day) =>
             new OutdoorLog { RFDate = day, MediaCode = c.MediaCode, RealCost = 70, LatLong = "183000/695500", SectorID = c.SectorID, SubSectorID = c.SubSectorID,
@@ -229,9 +233,7 @@ namespace CytaRen.Tests
             {
                 DateTime day = ReportData.Day();
                 var c = ReportData.NewChain(9, "IN", "internet");
-                foreach (var d in new[] { day, day, day.AddDays(1) })
-                    new InternetLog { RFDate = d, MediaCode = c.MediaCode, RealCost = 40, PageNumber = 1, SectorID = c.SectorID, SubSectorID = c.SubSectorID, CategoryID = c.CategoryID,
-                        AdvertiserID = c.AdvertiserID, AgencyID = c.AgencyID, BrandID = c.BrandID, ProductID = c.ProductID, ProdVersionID = c.ProdVersionID }.Save();
+                foreach (var d in new[] { day, day, day.AddDays(1) }) ReportData.Internet(c, d);
                 ReportData.LoginWithModules(site, "/users/report-internet-filter.aspx", 9);
 
                 foreach (var (to, rows) in new[] { (day, 2), (day.AddDays(-1), 0) })
