@@ -1,5 +1,7 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Web.UI;
 
 namespace Calletor
 {
@@ -25,7 +27,21 @@ namespace Calletor
         }
         protected override object LoadPageStateFromPersistenceMedium()
         {
-            return Session["__VIEWSTATE" + Request.Form["__VIEWSTATEKEY"]];
+            return Copy(Session["__VIEWSTATE" + Request.Form["__VIEWSTATEKEY"]]);
+        }
+
+        /// <summary>
+        /// Copies the containers of a saved state (the values in them are shared): a postback changes them, as
+        /// the page takes ids off its list of controls that need post data, and a rendering can be posted again.
+        /// </summary>
+        static object Copy(object state)
+        {
+            if (state is Pair p) return new Pair(Copy(p.First), Copy(p.Second));
+            if (state is Triplet t) return new Triplet(Copy(t.First), Copy(t.Second), Copy(t.Third));
+            if (state?.GetType() == typeof(object[])) return Array.ConvertAll((object[])state, Copy);
+            if (state is ArrayList l) return new ArrayList(Array.ConvertAll(l.ToArray(), Copy));
+            if (state is List<string> s) return new List<string>(s);
+            return state;
         }
     }
 }

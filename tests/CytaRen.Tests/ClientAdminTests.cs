@@ -50,9 +50,9 @@ namespace CytaRen.Tests
             return c;
         }
 
-        static WebPage AddUser(Site site, Calletor.Company c, string login, string validTo)
+        static WebPage AddUser(Site site, Calletor.Company c, string login, string validTo, WebPage page = null)
         {
-            var page = site.Get("admin/user-mgmt-addedit.aspx?cid=" + c.CompanyCode);
+            page = page ?? site.Get("admin/user-mgmt-addedit.aspx?cid=" + c.CompanyCode);
             return site.PostBack(page, "btnAdd", ("tbFullName", "Ann Client"), ("tbLoginName", login), ("tbPassword", "pw1"), ("tbEmail", login + "@example.com"),
                 ("chkAcitve", "on"), ("tbValidFrom", "01/01/2021"), ("tbValidTo", validTo));
         }
@@ -70,6 +70,18 @@ namespace CytaRen.Tests
                 using (var user = new Site()) user.Login(login, "pw1", "/users/default.aspx");
                 var id = new Calletor.SiteUser("UserName", login).SiteUserID;
                 Assert.Contains(">" + login + "<", site.Get("admin/User_Mgmt_log.aspx?uid=" + id).Html);
+            }
+        }
+
+        [Fact]
+        public void RenderingPostedASecondTimeSavesAgain()
+        {
+            using (var site = Admin())
+            {
+                var c = NewClient();
+                var page = site.Get("admin/user-mgmt-addedit.aspx?cid=" + c.CompanyCode);
+                foreach (string login in new[] { Site.Unique("u"), Site.Unique("u") })
+                    Assert.Contains("User added successfully", AddUser(site, c, login, "12/31/2029", page).Html);
             }
         }
 
