@@ -81,5 +81,19 @@ namespace CytaRen.Tests
             }
             Assert.Equal(0, Calletor.CommercialLog.Query().WHERE("RFDate", new DateTime(2001, 1, 6)).GetCount("CommercialLogID"));
         }
+
+        [Fact]
+        public void NewsAlertReviewAsksForDatesBeforeDeleting()
+        {
+            var alert = new Calletor.TblNewsAlert { RFDate = new DateTime(2000, 1, 1, 10, 0, 0), Title = Site.Unique("na") };
+            alert.Save();
+            using (var site = new Site())
+            {
+                site.LoginAsNew("admin", 1, "/admin/data-mgmt-NewsAlert.aspx");
+                var page = site.Get("admin/data-mgmt-NewsAlert.aspx");
+                Assert.Contains("Please select dates first!", site.PostBack(page, "target:" + Regex.Match(page.Html, "[\\w$]*\\$btnDeleteAll").Value).Html);
+            }
+            Assert.True(new Calletor.TblNewsAlert(alert.Id).IsLoaded);
+        }
     }
 }

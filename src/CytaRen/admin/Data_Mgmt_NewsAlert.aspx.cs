@@ -127,10 +127,8 @@ namespace CytaRen.Admin
             if (sDate < Utility.ToDateTime("01/01/2000")) sDate = Utility.ToDateTime("01/01/2000");
             if (eDate < Utility.ToDateTime("01/01/2000")) eDate = Utility.ToDateTime("01/01/2000");
 
-            // The sentinel test compares short date strings, so it only matches when the server
-            // culture formats dates as MM/dd/yyyy. A real selection of 1 January 2000 is also
-            // treated as empty.
-            if (sDate.ToShortDateString() != "01/01/2000" && eDate.ToShortDateString() != "01/01/2000")
+            // A real selection of 1 January 2000 is also treated as empty.
+            if (sDate != new DateTime(2000, 1, 1) && eDate != new DateTime(2000, 1, 1))
             {
 
                 DateTime stdate = Convert.ToDateTime(sDate);
