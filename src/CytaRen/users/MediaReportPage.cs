@@ -80,7 +80,7 @@ public abstract class MediaReportPage : Calletor.BasePage
         objDS.SelectParameters["mediaTypeCode"].DefaultValue = Convert.ToString(Session["mtc"]);
         string cols = Utility.GetRequestedVal("cols", "");
         if (cols != "")
-            foreach (GridColumn column in radGrid.Columns) column.Visible = cols.Contains(column.UniqueName);
+            foreach (GridColumn column in radGrid.Columns) column.Visible = Array.Exists(cols.Split(','), c => c.Trim() == column.UniqueName);
         radGrid.DataSourceID = "objDS";
     }
 
