@@ -70,7 +70,17 @@ namespace CytaRen.Tests
                 page = site.PostBack(page, "btnSearch");
                 page = site.PostBack(page, "target:" + ReportData.Target(page, "btnMediaTypeName"));
                 Assert.Contains("added to your cart", site.PostBack(page, "target:" + ReportData.Target(page, "btnAdd2Cart")).Html);
-                Assert.Contains("P" + web.Tag, site.Get("users/UserCart.aspx").Html);
+                var cart = site.Get("users/UserCart.aspx");
+                Assert.Contains("P" + web.Tag, cart.Html);
+
+                // Bought, the line downloads the file from the month folder, alone and in the order's zip.
+                site.PostBack(cart, "target:" + ReportData.Target(cart, "lnkCheckout"));
+                OrderDetail line = new OrderDetailCollection().Where("ProdVersionID", web.ProdVersionID).Load().Single();
+                Assert.Equal("media " + web.Tag, site.Get("SiteFiles/Download.aspx?type=Internet&odid=" + line.OrderDetailID).Html);
+                var orders = site.Get("users/orders.aspx");
+                var zip = site.PostBack(orders, "target:" + ReportData.Target(orders, "btnselectButton"));
+                using (var z = Ionic.Zip.ZipFile.Read(new MemoryStream(zip.Bytes)))
+                    Assert.Equal(line.OrderID + "_Order/" + web.File, z.Entries.Single().FileName);
             }
         }
 

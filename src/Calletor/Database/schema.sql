@@ -844,7 +844,7 @@ SELECT su.UserName, o.CompanyCode, su.Email, su.FullName, o.SiteUserID, o.OrderS
   o.DateAdded AS OrderDate, od.OrderDetailID, od.OrderID, od.MediaTypeCode, od.ProductID, od.ProductName,
   od.ProdVersionID, od.ProdVersionName, od.Price, od.ShortVideo, od.ShortVideoFile, od.FullVideo, od.FullVideoFile,
   od.PressFile, od.OutDoorFile, od.DateAdded, od.DateModified, c.CompanyName, od.RadioFile, od.CableFile,
-  mt.MediaTypeName, od.InternetFile
+  mt.MediaTypeName, od.InternetFile, od.RFDate
 FROM OrderDetail od
   INNER JOIN `Order` o ON o.OrderID = od.OrderID
   LEFT JOIN SiteUser su ON su.SiteUserID = o.SiteUserID

@@ -42,7 +42,7 @@ namespace CytaRen.SiteFiles
 							Utility.DownloadFile("../outdoor/" + Od.OutDoorFile, true);
 							break;
 						case "internet":
-							Utility.DownloadFile("../internet/" + Od.InternetFile, true);
+							Utility.DownloadFile("../internet/" + Od.RFDate.Value.ToString("MMMM", System.Globalization.CultureInfo.InvariantCulture) + "/" + Od.InternetFile, true);
 							break;
 					}
 				}

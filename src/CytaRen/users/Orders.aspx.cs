@@ -98,7 +98,7 @@ namespace CytaRen.Users {
                                 }
                                 else if (row["MediaTypeCode"].ToString() == "9") {
                                     selectedFile = row["InternetFile"].ToString();
-                                    path = Server.MapPath("../internet/" + selectedFile);
+                                    path = Server.MapPath("../internet/" + Convert.ToDateTime(row["RFDate"]).ToString("MMMM", System.Globalization.CultureInfo.InvariantCulture) + "/" + selectedFile);
                                 }
                                 if (selectedFile != "") {
                                     if (System.IO.File.Exists(path)) {

@@ -446,7 +446,8 @@ namespace CytaRen.Users
         }
         /// <summary>
         /// Loads the product version to fill in names and video files. Press and outdoor files and
-        /// the RF date come from the caller. The street graph is always sent empty.
+        /// the RF date come from the caller; an internet row's file comes in pressFile and is also
+        /// sent as its internet file.
         /// </summary>
         private void Add2Cart(int mediaTypeCode, int pvID, int pdID, decimal price, string pressFile, string outdoorFile,string rfDate)
         {
@@ -464,7 +465,7 @@ namespace CytaRen.Users
             string streetGraph = "";          
 
             // AddItem returning false is reported as a duplicate in the cart.
-            if (Common.Cart.AddItem(Common.Cart.CreateCartItem(mediaTypeCode, vPV.ProdVersionID, pvName, vPV.ProductID, pdName, price, sVidFile, fVidFile, sVideo, fVideo, press, outdoor, radio, cable, streetGraph, rfDate)))
+            if (Common.Cart.AddItem(Common.Cart.CreateCartItem(mediaTypeCode, vPV.ProdVersionID, pvName, vPV.ProductID, pdName, price, sVidFile, fVidFile, sVideo, fVideo, press, outdoor, radio, cable, mediaTypeCode == 9 ? pressFile : streetGraph, rfDate)))
             {
                 AjaxFuncs.MsgBox(this.Page, "Selected video added to your cart successfully");
             }
