@@ -47,6 +47,17 @@ namespace CytaRen.Tests
         }
 
         [Fact]
+        public void ThirtyDayListShowsAnAlertOfYesterday()
+        {
+            using (var site = new Site())
+            {
+                string co = NewUser(site), title = Site.Unique("y");
+                Alert(co, 6, DateTime.Today.AddDays(-1), title);
+                Assert.Contains(title, site.PostBack(site.Get("users/default.aspx"), Home + "lnkTodayAll").Html);
+            }
+        }
+
+        [Fact]
         public void ListShowsTheAlertsAndACommentSavedOnOne()
         {
             using (var site = new Site())

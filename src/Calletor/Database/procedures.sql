@@ -718,8 +718,8 @@ DROP PROCEDURE IF EXISTS NewsAlertCounts;
 DELIMITER //
 CREATE PROCEDURE NewsAlertCounts()
 BEGIN
-  SELECT COUNT(*) AS AllCount, SUM(MediaTypeName = 'Press') AS PressCount, SUM(MediaTypeName = 'Radio') AS RadioCount,
-    SUM(MediaTypeName = 'TV') AS TVCount, SUM(MediaTypeName = 'Internet') AS InternetCount FROM tmpNews;
+  SELECT COUNT(*) AS AllCount, IFNULL(SUM(MediaTypeName = 'Press'), 0) AS PressCount, IFNULL(SUM(MediaTypeName = 'Radio'), 0) AS RadioCount,
+    IFNULL(SUM(MediaTypeName = 'TV'), 0) AS TVCount, IFNULL(SUM(MediaTypeName = 'Internet'), 0) AS InternetCount FROM tmpNews;
 END //
 DELIMITER ;
 
@@ -754,7 +754,8 @@ BEGIN
   CREATE TEMPORARY TABLE tmpNews AS
   SELECT na.*, mt.MediaTypeName, m.MediaName, m.MediaTypeCode
   FROM tblNewsAlert na LEFT JOIN Medium m ON m.MediaCode = na.MediaCode LEFT JOIN MediaType mt ON mt.MediaTypeCode = m.MediaTypeCode
-  WHERE (IFNULL(p_Company, '') = '' OR na.Company = p_Company) AND NewsAlertCodeMatch(p_code, mt.MediaTypeName) = 1 AND na.RFDate >= NewsAlertDate(p_Date);
+  WHERE (IFNULL(p_Company, '') = '' OR na.Company = p_Company) AND NewsAlertCodeMatch(p_code, mt.MediaTypeName) = 1
+    AND na.RFDate >= NewsAlertDate(p_Date) - INTERVAL 30 DAY AND na.RFDate < NewsAlertDate(p_Date) + INTERVAL 1 DAY;
   DROP TEMPORARY TABLE IF EXISTS tmpReport;
   CREATE TEMPORARY TABLE tmpReport AS SELECT * FROM tmpNews;
   CALL ReportPage(IFNULL(NULLIF(p_sort, ''), 'RFDate DESC, ID DESC'), 1, 0, 'Totalrecord');
@@ -799,7 +800,8 @@ BEGIN
   CREATE TEMPORARY TABLE tmpNews AS
   SELECT na.*, mt.MediaTypeName, m.MediaName, m.MediaTypeCode
   FROM tblNewsAlert na LEFT JOIN Medium m ON m.MediaCode = na.MediaCode LEFT JOIN MediaType mt ON mt.MediaTypeCode = m.MediaTypeCode
-  WHERE (IFNULL(p_Company, '') = '' OR na.Company = p_Company) AND NewsAlertCodeMatch(p_code, mt.MediaTypeName) = 1 AND na.RFDate >= NewsAlertDate(p_Date);
+  WHERE (IFNULL(p_Company, '') = '' OR na.Company = p_Company) AND NewsAlertCodeMatch(p_code, mt.MediaTypeName) = 1
+    AND na.RFDate >= NewsAlertDate(p_Date) - INTERVAL 30 DAY AND na.RFDate < NewsAlertDate(p_Date) + INTERVAL 1 DAY;
   CALL NewsAlertChart();
 END //
 DELIMITER ;
