@@ -92,8 +92,19 @@ namespace CytaRen.Tests
                 site.LoginAsNew("admin", 1, "/admin/data-mgmt-NewsAlert.aspx");
                 var page = site.Get("admin/data-mgmt-NewsAlert.aspx");
                 Assert.Contains("Please select dates first!", site.PostBack(page, "target:" + Regex.Match(page.Html, "[\\w$]*\\$btnDeleteAll").Value).Html);
+                Assert.True(new Calletor.TblNewsAlert(alert.Id).IsLoaded);
+
+                var day = new DateTime(2003, 3, 19);
+                var chosen = new Calletor.TblNewsAlert { RFDate = day.AddHours(20), Title = Site.Unique("na") };
+                var next = new Calletor.TblNewsAlert { RFDate = day.AddDays(1).AddHours(9), Title = Site.Unique("na") };
+                chosen.Save();
+                next.Save();
+                page = ReportData.PickDay(site, page, "calS", day);
+                page = ReportData.PickDay(site, page, "calE", day);
+                Assert.Contains("Records are deleted successfully.", site.PostBack(page, "target:" + ReportData.Target(page, "btnDeleteAll")).Html);
+                Assert.False(new Calletor.TblNewsAlert(chosen.Id).IsLoaded);
+                Assert.True(new Calletor.TblNewsAlert(next.Id).IsLoaded);
             }
-            Assert.True(new Calletor.TblNewsAlert(alert.Id).IsLoaded);
         }
     }
 }

@@ -652,7 +652,7 @@ DELIMITER //
 CREATE PROCEDURE GetVideosAudios_CategoryName(IN p_MediaType INT, IN p_CategoryName VARCHAR(4000), IN p_SDate DATETIME, IN p_EDate DATETIME)
 BEGIN
   CALL AllMediaRows(p_SDate, p_EDate);
-  SELECT DISTINCT v.CategoryName, v.DFile, v.NewOutDoorFile, v.StreetGraph, v.CropPicture, v.FullPagePicture
+  SELECT DISTINCT v.CategoryName, v.DFile, v.NewOutDoorFile, v.StreetGraph, v.CropPicture, v.FullPagePicture, IF(v.MediaTypeCode = 9, MONTHNAME(v.RFDate), NULL) AS InternetMonth
   FROM tmpAllMedia v
   WHERE v.MediaTypeCode = p_MediaType AND v.CategoryName = p_CategoryName;
 END //
@@ -674,7 +674,7 @@ DELIMITER //
 CREATE PROCEDURE GetVideosAudios_AdvertiserName(IN p_MediaType INT, IN p_AdvertiserName VARCHAR(4000))
 BEGIN
   CALL AllMediaRows('1900-01-01', '2999-12-31');
-  SELECT DISTINCT v.AdvertiserName, v.DFile, v.NewOutDoorFile, v.StreetGraph, v.CropPicture, v.FullPagePicture
+  SELECT DISTINCT v.AdvertiserName, v.DFile, v.NewOutDoorFile, v.StreetGraph, v.CropPicture, v.FullPagePicture, IF(v.MediaTypeCode = 9, MONTHNAME(v.RFDate), NULL) AS InternetMonth
   FROM tmpAllMedia v
   WHERE v.MediaTypeCode = p_MediaType AND v.AdvertiserName = p_AdvertiserName;
 END //
@@ -696,7 +696,7 @@ DELIMITER //
 CREATE PROCEDURE GetVideosAudios_ProductName(IN p_MediaType INT, IN p_ProductName VARCHAR(4000))
 BEGIN
   CALL AllMediaRows('1900-01-01', '2999-12-31');
-  SELECT DISTINCT v.BrandName, v.DFile, v.NewOutDoorFile, v.StreetGraph, v.CropPicture, v.FullPagePicture
+  SELECT DISTINCT v.BrandName, v.DFile, v.NewOutDoorFile, v.StreetGraph, v.CropPicture, v.FullPagePicture, IF(v.MediaTypeCode = 9, MONTHNAME(v.RFDate), NULL) AS InternetMonth
   FROM tmpAllMedia v
   WHERE v.MediaTypeCode = p_MediaType AND v.BrandName = p_ProductName;
 END //
@@ -1154,9 +1154,9 @@ DROP PROCEDURE IF EXISTS deleteNewsAlert;
 DELIMITER //
 CREATE PROCEDURE deleteNewsAlert(IN p_SDate DATETIME, IN p_EDate DATETIME)
 BEGIN
-  DELETE FROM tblComment WHERE NewsID IN (SELECT ID FROM tblNewsAlert WHERE RFDate >= p_SDate AND RFDate < p_EDate + INTERVAL 1 DAY);
-  DELETE FROM OtherPeopleName WHERE NewsID IN (SELECT ID FROM tblNewsAlert WHERE RFDate >= p_SDate AND RFDate < p_EDate + INTERVAL 1 DAY);
-  DELETE FROM tblNewsAlert WHERE RFDate >= p_SDate AND RFDate < p_EDate + INTERVAL 1 DAY;
+  DELETE FROM tblComment WHERE NewsID IN (SELECT ID FROM tblNewsAlert WHERE RFDate >= p_SDate AND RFDate < DATE(p_EDate) + INTERVAL 1 DAY);
+  DELETE FROM OtherPeopleName WHERE NewsID IN (SELECT ID FROM tblNewsAlert WHERE RFDate >= p_SDate AND RFDate < DATE(p_EDate) + INTERVAL 1 DAY);
+  DELETE FROM tblNewsAlert WHERE RFDate >= p_SDate AND RFDate < DATE(p_EDate) + INTERVAL 1 DAY;
 END //
 DELIMITER ;
 
