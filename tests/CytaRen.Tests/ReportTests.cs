@@ -185,6 +185,27 @@ namespace CytaRen.Tests
                 Assert.Equal(1200, double.Parse(ReportData.ExcelCell(site.PostBack(page, "btnExport"), "TelevisionInvestment", "B" + tv.Tag)));
             }
         }
+        /// <summary>The all-media zip of a category takes an internet row's file from the month folder of its day.</summary>
+        [Fact]
+        public void AllMediaZipOfTheCategoryHoldsTheInternetFile()
+        {
+            DateTime day = ReportData.Day();
+            var web = ReportData.NewChain(9, "IN", "internet/" + day.ToString("MMMM", System.Globalization.CultureInfo.InvariantCulture));
+            ReportData.Internet(web, day);
+            using (var site = new Site())
+            {
+                ReportData.LoginWithModules(site, "/users/report-all-filter.aspx", 9);
+                var page = site.Get("users/report-all-filter.aspx");
+                page = site.PostBack(page, "target:" + Site.FieldName(page.Html, "lstCategory"), ("lstCategory", web.CategoryName));
+                page = ReportData.PickDay(site, page, "calS", day);
+                page = ReportData.PickDay(site, page, "calE", day);
+                page = site.PostBack(page, "btnSearch", ("chkDownload", "on"));
+                page = site.PostBack(page, "target:" + ReportData.Target(page, "btnMediaTypeName"));
+                using (var z = Ionic.Zip.ZipFile.Read(new MemoryStream(site.PostBack(page, "btnDownloadAll").Bytes)))
+                    Assert.Equal(web.CategoryName + "/" + web.File, z.Entries.Single().FileName);
+            }
+        }
+
             /// <summary>TV/radio/cable and press share one code path (filter by ids → summary → paged detail → Excel); the TV
         /// filter starts on TV and takes the chosen medium, the press one is switched to Press and takes all its media.</summary>
         [Fact]

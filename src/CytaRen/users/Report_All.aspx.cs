@@ -669,7 +669,7 @@ namespace CytaRen.Users
                             fileName = row["DFile"].ToString();
                             addFile = row["CategoryName"].ToString().Replace("/", "");
                             addFile = addFile.Replace(" ", "_");
-                            file = Server.MapPath("../internet/" + fileName);
+                            file = Server.MapPath("../internet/" + row["InternetMonth"] + "/" + fileName);
                         }
 
                         // An empty name is skipped, because the mapped path would then be the
@@ -798,7 +798,7 @@ namespace CytaRen.Users
                             fileName = row["DFile"].ToString();
                             addFile = row["BrandName"].ToString().Replace("/", "");
                             addFile = addFile.Replace(" ", "_");
-                            file = Server.MapPath("../internet/" + fileName);
+                            file = Server.MapPath("../internet/" + row["InternetMonth"] + "/" + fileName);
                         }
 
                         if (fileName != "")
@@ -923,7 +923,7 @@ namespace CytaRen.Users
                             fileName = row["DFile"].ToString();
                             addFile = row["AdvertiserName"].ToString().Replace("/", "");
                             addFile = addFile.Replace(" ", "_");
-                            file = Server.MapPath("../internet/" + fileName);
+                            file = Server.MapPath("../internet/" + row["InternetMonth"] + "/" + fileName);
                         }
 
                         if (fileName != "")
@@ -1061,7 +1061,7 @@ namespace CytaRen.Users
                             fileName = row["DFile"].ToString();
                             addFile = row["BrandName"].ToString().Replace("/", "");
                             addFile = addFile.Replace(" ", "_");
-                            file = Server.MapPath("../internet/" + fileName);
+                            file = Server.MapPath("../internet/" + row["InternetMonth"] + "/" + fileName);
                         }
 
                         if (fileName != "")
@@ -1191,7 +1191,7 @@ namespace CytaRen.Users
                             fileName = row["DFile"].ToString();
                             addFile = row["AdvertiserName"].ToString().Replace("/", "");
                             addFile = addFile.Replace(" ", "_");
-                            file = Server.MapPath("../internet/" + fileName);
+                            file = Server.MapPath("../internet/" + row["InternetMonth"] + "/" + fileName);
                         }
 
                         if (fileName != "")
@@ -1318,7 +1318,7 @@ namespace CytaRen.Users
                             fileName = row["DFile"].ToString();
                             addFile = row["CategoryName"].ToString().Replace("/", "");
                             addFile = addFile.Replace(" ", "_");
-                            file = Server.MapPath("../internet/" + fileName);
+                            file = Server.MapPath("../internet/" + row["InternetMonth"] + "/" + fileName);
                         }
 
                         if (fileName != "")
