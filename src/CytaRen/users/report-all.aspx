@@ -78,6 +78,6 @@
 <asp:Button ID="btnContinue" runat="server" Text="Continue" OnClick="btnContinuePurchase_Clicked" />
 </asp:Panel>
 </ContentTemplate>
-<Triggers><asp:PostBackTrigger ControlID="btnExport" /><asp:PostBackTrigger ControlID="btnExportSummary" /><asp:PostBackTrigger ControlID="btnDownloadAll" /></Triggers>
+<Triggers><asp:PostBackTrigger ControlID="btnExport" /><asp:PostBackTrigger ControlID="btnExportSummary" /><asp:PostBackTrigger ControlID="btnDownloadAll" /><asp:PostBackTrigger ControlID="btnDownloadAllProduct" /><asp:PostBackTrigger ControlID="btnDownloadAllAdv" /><asp:PostBackTrigger ControlID="btnDownloadAllSummary" /><asp:PostBackTrigger ControlID="btnDownloadAllSummaryProduct" /><asp:PostBackTrigger ControlID="btnDownloadAllSummaryAdvertiser" /></Triggers>
 </asp:UpdatePanel>
 </asp:Content>
