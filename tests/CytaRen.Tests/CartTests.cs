@@ -58,17 +58,9 @@ namespace CytaRen.Tests
         [Fact]
         public void InternetRowOfTheAllMediaReportGoesIntoTheCart()
         {
-            DateTime day = ReportData.Day();
-            var web = ReportData.NewChain(9, "IN", "internet/" + day.ToString("MMMM", System.Globalization.CultureInfo.InvariantCulture));
-            ReportData.Internet(web, day);
             using (var site = new Site())
             {
-                ReportData.LoginWithModules(site, "/users/report-all-filter.aspx", 9);
-                var page = site.Get("users/report-all-filter.aspx");
-                page = ReportData.PickDay(site, page, "calS", day);
-                page = ReportData.PickDay(site, page, "calE", day);
-                page = site.PostBack(page, "btnSearch");
-                page = site.PostBack(page, "target:" + ReportData.Target(page, "btnMediaTypeName"));
+                var (web, page) = ReportData.AllMediaInternetDetail(site, ReportData.Day());
                 Assert.Contains("added to your cart", site.PostBack(page, "target:" + ReportData.Target(page, "btnAdd2Cart")).Html);
                 var cart = site.Get("users/UserCart.aspx");
                 Assert.Contains("P" + web.Tag, cart.Html);

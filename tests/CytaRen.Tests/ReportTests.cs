@@ -86,6 +86,21 @@ namespace CytaRen.Tests
             new OutdoorLog { RFDate = day, MediaCode = c.MediaCode, RealCost = 70, LatLong = "183000/695500", SectorID = c.SectorID, SubSectorID = c.SubSectorID,
                 CategoryID = c.CategoryID, AdvertiserID = c.AdvertiserID, AgencyID = c.AgencyID, BrandID = c.BrandID, ProductID = c.ProductID, ProdVersionID = c.ProdVersionID }.Save();
 
+        /// <summary>An internet row of the day, whose file stands in that month's folder, shown in the all-media report's
+        /// Internet detail: the filter chooses its category and "download all", and the summary drills into Internet.</summary>
+        public static (Chain, WebPage) AllMediaInternetDetail(Site site, DateTime day)
+        {
+            var web = NewChain(9, "IN", "internet/" + day.ToString("MMMM", System.Globalization.CultureInfo.InvariantCulture));
+            Internet(web, day);
+            LoginWithModules(site, "/users/report-all-filter.aspx", 9);
+            var page = site.Get("users/report-all-filter.aspx");
+            page = site.PostBack(page, "target:" + Site.FieldName(page.Html, "lstCategory"), ("lstCategory", web.CategoryName));
+            page = PickDay(site, page, "calS", day);
+            page = PickDay(site, page, "calE", day);
+            page = site.PostBack(page, "btnSearch", ("chkDownload", "on"));
+            return (web, site.PostBack(page, "target:" + Target(page, "btnMediaTypeName")));
+        }
+
         /// <summary>Picks the day on a RadCalendar (its postback argument counts days from 1 Jan 2000).</summary>
         public static WebPage PickDay(Site site, WebPage page, string calendarId, DateTime day) =>
             site.PostBack(page, "target:" + Target(page, calendarId), ("arg", (day - new DateTime(2000, 1, 1)).Days.ToString()));
@@ -189,18 +204,9 @@ namespace CytaRen.Tests
         [Fact]
         public void AllMediaZipOfTheCategoryHoldsTheInternetFile()
         {
-            DateTime day = ReportData.Day();
-            var web = ReportData.NewChain(9, "IN", "internet/" + day.ToString("MMMM", System.Globalization.CultureInfo.InvariantCulture));
-            ReportData.Internet(web, day);
             using (var site = new Site())
             {
-                ReportData.LoginWithModules(site, "/users/report-all-filter.aspx", 9);
-                var page = site.Get("users/report-all-filter.aspx");
-                page = site.PostBack(page, "target:" + Site.FieldName(page.Html, "lstCategory"), ("lstCategory", web.CategoryName));
-                page = ReportData.PickDay(site, page, "calS", day);
-                page = ReportData.PickDay(site, page, "calE", day);
-                page = site.PostBack(page, "btnSearch", ("chkDownload", "on"));
-                page = site.PostBack(page, "target:" + ReportData.Target(page, "btnMediaTypeName"));
+                var (web, page) = ReportData.AllMediaInternetDetail(site, ReportData.Day());
                 using (var z = Ionic.Zip.ZipFile.Read(new MemoryStream(site.PostBack(page, "btnDownloadAll").Bytes)))
                     Assert.Equal(web.CategoryName + "/" + web.File, z.Entries.Single().FileName);
             }
