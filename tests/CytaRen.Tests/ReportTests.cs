@@ -240,10 +240,12 @@ namespace CytaRen.Tests
                 Assert.Equal(11, ReportData.ExcelRows(site.PostBack(page, "btnExport"), "Advertiser", tv.AdvertiserName));
 
                 page = site.Get("users/report-press-filter.aspx");
-                page = site.PostBack(page, "target:" + Site.FieldName(page.Html, "lstMediaType"), ("lstMediaType", "6"));
+                Assert.Contains(">S" + pr.Tag + "<", page.Html);
+                page = site.PostBack(page, "target:" + Site.FieldName(page.Html, "lstSector"), ("lstSector", pr.SectorID.ToString()));
+                Assert.Contains(">" + pr.CategoryName + "<", page.Html);
                 page = ReportData.PickDay(site, page, "calS", day);
                 page = ReportData.PickDay(site, page, "calE", day);
-                page = site.PostBack(page, "btnSearch", ("chkAllMedia", "on"), ("lstAdvertiser", pr.AdvertiserID.ToString()));
+                page = site.PostBack(page, "btnSearch", ("chkAllMedia", "on"), ("lstAdvertiser", pr.AdvertiserID.ToString()), ("lstCategory", pr.CategoryID.ToString()));
                 Assert.Contains("report-press.aspx", page.Url.ToString());
                 page = site.PostBack(page, "target:" + ReportData.Target(page, "btnMediaTypeName"));
                 Assert.Equal(2, ReportData.Rows(page, pr.AdvertiserName));

@@ -1252,8 +1252,10 @@ CREATE PROCEDURE GetLookupTables(IN p_Uid INT, IN p_Type VARCHAR(4000))
 BEGIN
   -- Result sets in the order the filter pages index them: 0 MediaType, 1 Media, 2 Agency, 3 Advertiser,
   -- 4 Brand, 5 Sector, 6 SubSector, 7 Category, 8 Product, 9 ProdVersion, 10 Program.
-  SELECT mt.*, CASE WHEN mt.MediaTypeCode IN (1, 3, 5) THEN 'TVCR' WHEN mt.MediaTypeCode = 6 THEN 'PR' WHEN mt.MediaTypeCode = 7 THEN 'OD'
-    WHEN mt.MediaTypeCode = 8 THEN 'NS' WHEN mt.MediaTypeCode = 9 THEN 'IN' END AS MediaType FROM MediaType mt ORDER BY mt.MediaTypeCode;
+  -- 0 holds only the asked type's media types (ALL: every one); the outdoor filter's planning mode is type 10.
+  SELECT * FROM (SELECT mt.*, CASE WHEN mt.MediaTypeCode IN (1, 3, 5) THEN 'TVCR' WHEN mt.MediaTypeCode = 6 THEN 'PR' WHEN mt.MediaTypeCode IN (7, 10) THEN 'OD'
+    WHEN mt.MediaTypeCode = 8 THEN 'NS' WHEN mt.MediaTypeCode = 9 THEN 'IN' END AS MediaType FROM MediaType mt) t
+  WHERE (p_Type = 'ALL' OR MediaType = p_Type) ORDER BY MediaTypeCode;
   SELECT m.*, mt.MediaTypeName FROM Medium m LEFT JOIN MediaType mt ON mt.MediaTypeCode = m.MediaTypeCode ORDER BY m.MediaName;
   SELECT * FROM Agency WHERE (p_Type = 'ALL' OR MediaType = p_Type) ORDER BY AgencyName;
   SELECT * FROM Advertiser WHERE (p_Type = 'ALL' OR MediaType = p_Type) ORDER BY AdvertiserName;
