@@ -20,8 +20,8 @@ namespace CytaRen.Tests
         }
 
         /// <summary>Posts the file in the first slot and, as a browser does, the six other slots empty.</summary>
-        static WebPage Upload(Site site, string url, string file) =>
-            site.PostBack(site.Get(url), "btnUpload", null, Enumerable.Range(1, 7).Select(i => ("flRF" + i, i == 1 ? file : "", i == 1 ? Data(file) : new byte[0])).ToArray());
+        static WebPage Upload(Site site, string url, string file, byte[] data = null) =>
+            site.PostBack(site.Get(url), "btnUpload", null, Enumerable.Range(1, 7).Select(i => ("flRF" + i, i == 1 ? file : "", i == 1 ? data ?? Data(file) : new byte[0])).ToArray());
 
         [Fact]
         public void PressAndTvFilesStoreTheirRowsAndLookups()
@@ -44,6 +44,27 @@ namespace CytaRen.Tests
             Assert.Equal("Evening News", new Calletor.Program(tv.ProgramCode).ProgramName);
             Assert.Equal("Regular", new Calletor.TypeOfBuy(tv.TypeOfBuyCode).TypeOfBuyName);
             Assert.True(new Calletor.Brand(tv.BrandID).Tv);
+        }
+
+        /// <summary>A channel added on the media page after an upload has read the channels is known to the next upload:
+        /// the new sector of its row carries the channel's media type.</summary>
+        [Fact]
+        public void ChannelAddedOnTheMediaPageIsKnownToTheNextUpload()
+        {
+            int channel = ReportData.Code(), sectorCode = ReportData.Code();
+            using (var site = new Site())
+            {
+                site.LoginAsNew("admin", 1, "/admin/rf-upload-press.aspx");
+                Upload(site, "admin/rf-upload-press.aspx", "press.csv");
+                var page = site.Get("admin/data-mgmt-media.aspx");
+                page = site.PostBack(page, "btnAddNew", ("tbMediaCode", channel.ToString()), ("tbMediaName", Site.Unique("ch")), ("lstMediaType", "6"));
+                Assert.Contains("New Media / channel saved successfully.", page.Html);
+                string csv = System.Text.Encoding.UTF8.GetString(Data("press.csv")).Replace("9906,", channel + ",").Replace("9931,Press Sector", sectorCode + ",Sector " + channel);
+                Assert.Contains("Data Uploaded Successfully", Upload(site, "admin/rf-upload-press.aspx", "press.csv", System.Text.Encoding.UTF8.GetBytes(csv)).Html);
+            }
+            var sector = new Calletor.Sector("SectorCode", sectorCode);
+            Assert.Equal("PR", sector.MediaType);
+            Assert.True(sector.Pr);
         }
 
         [Fact]

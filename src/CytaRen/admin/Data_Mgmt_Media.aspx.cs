@@ -100,6 +100,7 @@ namespace CytaRen.Admin
                 medium.MediaTypeCode = Utility.ToInt(lstMediaType.SelectedValue);
 
                 medium.Save();
+                App.ReloadAppData();
                 CytaRen.Common.AjaxFuncs.MsgBox(this.Page, "New Media / channel saved successfully.");
                 radGrid.Rebind();
             }
