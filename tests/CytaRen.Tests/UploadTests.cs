@@ -11,11 +11,11 @@ namespace CytaRen.Tests
     {
         static byte[] Data(string file) => File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", file));
 
-        /// <summary>The TV and press channels the test files name (the uploads take each row's media type from its
+        /// <summary>The TV, press and outdoor channels the test files name (the uploads take each row's media type from its
         /// channel, read once per site start), made before any upload.</summary>
         static UploadTests()
         {
-            foreach (var (code, type) in new[] { (9901, 1), (9906, 6) })
+            foreach (var (code, type) in new[] { (9901, 1), (9906, 6), (9907, 7) })
                 if (!new Calletor.Medium(code).IsLoaded) new Calletor.Medium { MediaCode = code, MediaName = "Channel " + code, MediaTypeCode = type }.Save();
         }
 
@@ -44,6 +44,18 @@ namespace CytaRen.Tests
             Assert.Equal("Evening News", new Calletor.Program(tv.ProgramCode).ProgramName);
             Assert.Equal("Regular", new Calletor.TypeOfBuy(tv.TypeOfBuyCode).TypeOfBuyName);
             Assert.True(new Calletor.Brand(tv.BrandID).Tv);
+        }
+
+        /// <summary>The outdoor upload stores its version under the outdoor media type, where the outdoor filter's version box reads it.</summary>
+        [Fact]
+        public void OutdoorFileStoresItsVersionUnderOutdoor()
+        {
+            using (var site = new Site())
+            {
+                site.LoginAsNew("admin", 1, "/admin/rf-upload-outdoor.aspx");
+                Assert.Contains("Data Uploaded Successfully", Upload(site, "admin/rf-upload-outdoor.aspx", "outdoor.csv").Html);
+            }
+            Assert.Equal("OD", new Calletor.ProdVersion("ProdVersionCode", 990604).MediaType);
         }
 
         /// <summary>A channel added on the media page after an upload has read the channels is known to the next upload:

@@ -316,6 +316,7 @@ namespace CytaRen.Admin
                             product.DateAdded = DateTime.Now;
                             RfController.AddOrUpdateProduct(ref product, mCode2, rfDate);
                             ProdVersion prodVersion = new ProdVersion();
+                            prodVersion.MediaType = mType;
                             prodVersion.ProdVersionCode = Utility.IsNullInt(row["ProdVersionCode"]);
                             prodVersion.ProdVersionName = Utility.IsNullStr(row["ProdVersionName"]);
                             prodVersion.BrandID = brand.BrandID;
