@@ -33,8 +33,8 @@ namespace Calletor{
                         {
                         	case SubSonic.Comparison.Equals: 
 		                            // Only Equals comparisons are applied; any other comparison
-		                            // leaves the item in place. A null property value throws here.
-		                            if (!val.Equals(w.ParameterValue))
+		                            // leaves the item in place. A null property value matches only a null parameter.
+		                            if (!object.Equals(val, w.ParameterValue))
 		                            {
 		                                remove = true;
 		                            }
