@@ -44,7 +44,7 @@ namespace Calletor
                             case SubSonic.Comparison.Equals:
                                 // Uses object.Equals, so the property value and parameter must
                                 // match in type as well as value.
-                                if (!val.Equals(w.ParameterValue)) {
+                                if (!object.Equals(val, w.ParameterValue)) {
                                     remove = true;
                                 }
                                 break;
