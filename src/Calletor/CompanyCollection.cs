@@ -37,7 +37,7 @@ namespace Calletor
                             case SubSonic.Comparison.Equals:
                                 // Object.Equals compares boxed values, so an int column tested
                                 // against a long parameter counts as unequal and is removed.
-                                if (!val.Equals(w.ParameterValue))
+                                if (!object.Equals(val, w.ParameterValue))
                                 {
                                     remove = true;
                                 }
