@@ -37,8 +37,8 @@ namespace Calletor{
                             case Comparison.Equals:
                                 // Compares boxed values, so both type and value must match: an int
                                 // column never equals a long parameter of the same number. A null
-                                // property value throws here.
-                                if (!value.Equals(where.ParameterValue))
+                                // property value equals only a null parameter.
+                                if (!object.Equals(value, where.ParameterValue))
                                 {
                                     remove = true;
                                 }
