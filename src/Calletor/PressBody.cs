@@ -39,8 +39,8 @@ namespace Calletor{
                             case SubSonic.Comparison.Equals:
                                 // Uses object.Equals on the boxed value, so the types must match
                                 // as well: an int property never equals a long 5 or the string
-                                // "5". A null property value throws here.
-                                if (!val.Equals(w.ParameterValue))
+                                // "5". A null property value equals only a null parameter.
+                                if (!object.Equals(val, w.ParameterValue))
                                 {
                                     remove = true;
                                 }
