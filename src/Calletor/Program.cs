@@ -20,7 +20,7 @@ namespace Calletor {
                 Program o = this [ i ];
                 foreach ( SubSonic.Where w in this.wheres ) {
                     bool remove = false;
-                    System.Reflection.PropertyInfo pi = o.GetType( ).GetProperty( w.ColumnName );
+                    System.Reflection.PropertyInfo pi = o.GetType( ).GetProperty( w.ColumnName, System.Reflection.BindingFlags.IgnoreCase | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance );
                     if ( pi.CanRead ) {
                         object val = pi.GetValue( o, null );
                         switch ( w.Comparison ) {
