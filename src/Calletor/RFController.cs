@@ -211,17 +211,20 @@ namespace Calletor {
                 Program dbRec = new Program(newRec.ProgramCode);
                 if (dbRec.ProgramID > 0)
                 {
-                    if (newRec.ProgramName != dbRec.ProgramName
+                    if (newRec.ProgramName != dbRec.ProgramName || newRec.MediaCode != dbRec.MediaCode
                         || (newRec.Tv != dbRec.Tv || newRec.Rd != dbRec.Rd || newRec.Cb != dbRec.Cb))
+                    {
                         dbRec.Tv = newRec.Tv ? newRec.Tv : dbRec.Tv;
-                    // These lines run whenever the program exists, whatever the outcome of the
-                    // comparison above. Rd and Cb follow the same OR merge.
-                    dbRec.Rd = newRec.Rd ? newRec.Rd : dbRec.Rd;
-                    dbRec.Cb = newRec.Cb ? newRec.Cb : dbRec.Cb;
-                    // MediaCode always takes the incoming value on update.
-                    dbRec.MediaCode = newRec.MediaCode;
-                    dbRec.DateModified = DateTime.Now;
-                    dbRec.Save();
+                        // These lines run only when the comparison above finds a difference.
+                        // Rd and Cb follow the same OR merge.
+                        dbRec.Rd = newRec.Rd ? newRec.Rd : dbRec.Rd;
+                        dbRec.Cb = newRec.Cb ? newRec.Cb : dbRec.Cb;
+                        // MediaCode always takes the incoming value on update.
+                        dbRec.MediaCode = newRec.MediaCode;
+                        dbRec.ProgramName = newRec.ProgramName;
+                        dbRec.DateModified = DateTime.Now;
+                        dbRec.Save();
+                    }
                     return true;
                 }
                 // This is the insert path for a code not yet stored. The record is saved as given,
@@ -378,25 +381,25 @@ namespace Calletor {
                     // An unlisted mediaTypeCode changes no date but the row is still saved.
                     switch (mediaTypeCode) {
                         case 1: //TV
-                            if (dbRec.DateAddedTv > rfDate) dbRec.DateAddedTv = rfDate;
+                            if (!(dbRec.DateAddedTv > DateTime.MinValue) || dbRec.DateAddedTv > rfDate) dbRec.DateAddedTv = rfDate;
                             break;
                         case 3: //RD
-                            if (dbRec.DateAddedRd > rfDate) dbRec.DateAddedRd = rfDate;
+                            if (!(dbRec.DateAddedRd > DateTime.MinValue) || dbRec.DateAddedRd > rfDate) dbRec.DateAddedRd = rfDate;
                             break;
                         case 5: //CB
-                            if (dbRec.DateAddedCb > rfDate) dbRec.DateAddedCb = rfDate;
+                            if (!(dbRec.DateAddedCb > DateTime.MinValue) || dbRec.DateAddedCb > rfDate) dbRec.DateAddedCb = rfDate;
                             break;
                         case 6: //PR
-                            if (dbRec.DateAddedPr > rfDate) dbRec.DateAddedPr = rfDate;
+                            if (!(dbRec.DateAddedPr > DateTime.MinValue) || dbRec.DateAddedPr > rfDate) dbRec.DateAddedPr = rfDate;
                             break;
                         case 7: //OD
-                            if (dbRec.DateAddedOd > rfDate) dbRec.DateAddedOd = rfDate;
+                            if (!(dbRec.DateAddedOd > DateTime.MinValue) || dbRec.DateAddedOd > rfDate) dbRec.DateAddedOd = rfDate;
                             break;
                         case 8: //NS
-                            if (dbRec.DateAddedNs > rfDate) dbRec.DateAddedNs = rfDate;
+                            if (!(dbRec.DateAddedNs > DateTime.MinValue) || dbRec.DateAddedNs > rfDate) dbRec.DateAddedNs = rfDate;
                             break;
                         case 9: //Internet
-                            if (dbRec.DateAddedIn > rfDate) dbRec.DateAddedIn = rfDate;
+                            if (!(dbRec.DateAddedIn > DateTime.MinValue) || dbRec.DateAddedIn > rfDate) dbRec.DateAddedIn = rfDate;
                             break;
                     }
                     dbRec.Save();
@@ -454,6 +457,7 @@ namespace Calletor {
                                 WHERE("ProductCode", newRec.ProductCode).
                                 AND("MediaType", Comparison.Is, null).
                                 OR("MediaType", newRec.MediaType).
+                                AND("ProductCode", newRec.ProductCode).
                                 ExecuteScalar();
 
                 Product dbRec = new Product(abc); //If record is found
@@ -467,22 +471,22 @@ namespace Calletor {
                     // Earliest-date rule: a stored date is replaced only by an earlier rfDate.
                     switch (mediaTypeCode) {
                         case 1: //TV
-                            if (dbRec.DateAddedTv > rfDate) dbRec.DateAddedTv = rfDate;
+                            if (!(dbRec.DateAddedTv > DateTime.MinValue) || dbRec.DateAddedTv > rfDate) dbRec.DateAddedTv = rfDate;
                             break;
                         case 3: //RD
-                            if (dbRec.DateAddedRd > rfDate) dbRec.DateAddedRd = rfDate;
+                            if (!(dbRec.DateAddedRd > DateTime.MinValue) || dbRec.DateAddedRd > rfDate) dbRec.DateAddedRd = rfDate;
                             break;
                         case 5: //CB
-                            if (dbRec.DateAddedCb > rfDate) dbRec.DateAddedCb = rfDate;
+                            if (!(dbRec.DateAddedCb > DateTime.MinValue) || dbRec.DateAddedCb > rfDate) dbRec.DateAddedCb = rfDate;
                             break;
                         case 6: //PR
-                            if (dbRec.DateAddedPr > rfDate) dbRec.DateAddedPr = rfDate;
+                            if (!(dbRec.DateAddedPr > DateTime.MinValue) || dbRec.DateAddedPr > rfDate) dbRec.DateAddedPr = rfDate;
                             break;
                         case 7: //OD
-                            if (dbRec.DateAddedOd > rfDate) dbRec.DateAddedOd = rfDate;
+                            if (!(dbRec.DateAddedOd > DateTime.MinValue) || dbRec.DateAddedOd > rfDate) dbRec.DateAddedOd = rfDate;
                             break;
                         case 8: //NS
-                            if (dbRec.DateAddedNs > rfDate) dbRec.DateAddedNs = rfDate;
+                            if (!(dbRec.DateAddedNs > DateTime.MinValue) || dbRec.DateAddedNs > rfDate) dbRec.DateAddedNs = rfDate;
                             break;
                     }
                     dbRec.Save();
@@ -556,25 +560,25 @@ namespace Calletor {
                     // with rfDate the 18th becomes the 18th.
                     switch (mediaTypeCode) {
                         case 1: //TV
-                            if (dbRec.DateAddedTv > rfDate) dbRec.DateAddedTv = rfDate;
+                            if (!(dbRec.DateAddedTv > DateTime.MinValue) || dbRec.DateAddedTv > rfDate) dbRec.DateAddedTv = rfDate;
                             break;
                         case 3: //RD
-                            if (dbRec.DateAddedRd > rfDate) dbRec.DateAddedRd = rfDate;
+                            if (!(dbRec.DateAddedRd > DateTime.MinValue) || dbRec.DateAddedRd > rfDate) dbRec.DateAddedRd = rfDate;
                             break;
                         case 5: //CB
-                            if (dbRec.DateAddedCb > rfDate) dbRec.DateAddedCb = rfDate;
+                            if (!(dbRec.DateAddedCb > DateTime.MinValue) || dbRec.DateAddedCb > rfDate) dbRec.DateAddedCb = rfDate;
                             break;
                         case 6: //PR
-                            if (dbRec.DateAddedPr > rfDate) dbRec.DateAddedPr = rfDate;
+                            if (!(dbRec.DateAddedPr > DateTime.MinValue) || dbRec.DateAddedPr > rfDate) dbRec.DateAddedPr = rfDate;
                             break;
                         case 7: //OD
-                            if (dbRec.DateAddedOd > rfDate) dbRec.DateAddedOd = rfDate;
+                            if (!(dbRec.DateAddedOd > DateTime.MinValue) || dbRec.DateAddedOd > rfDate) dbRec.DateAddedOd = rfDate;
                             break;
                         case 8: //NS
-                            if (dbRec.DateAddedNs > rfDate) dbRec.DateAddedNs = rfDate;
+                            if (!(dbRec.DateAddedNs > DateTime.MinValue) || dbRec.DateAddedNs > rfDate) dbRec.DateAddedNs = rfDate;
                             break;
                         case 9: //IN
-                            if (dbRec.DateAddedIn > rfDate) dbRec.DateAddedIn = rfDate;
+                            if (!(dbRec.DateAddedIn > DateTime.MinValue) || dbRec.DateAddedIn > rfDate) dbRec.DateAddedIn = rfDate;
                             break;
                     }
                     dbRec.Save();
