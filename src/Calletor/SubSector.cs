@@ -166,7 +166,7 @@ namespace Calletor{
                 colvarMediaType.IsPrimaryKey = false;
                 colvarMediaType.IsForeignKey = false;
                 colvarMediaType.IsReadOnly = false;
-                colvarMediaType.DefaultSetting = @"(getdate())";
+                colvarMediaType.DefaultSetting = @"";
                 colvarMediaType.ForeignKeyTableName = "";
                 schema.Columns.Add(colvarMediaType);
                 
