@@ -44,7 +44,7 @@ namespace Calletor
                         switch (w.Comparison)
                         {
                             case Comparison.Equals:
-                                if (!val.Equals(w.ParameterValue))
+                                if (!object.Equals(val, w.ParameterValue))
                                 {
                                     remove = true;
                                 }
