@@ -351,7 +351,7 @@ namespace CytaRen.Admin
             {
                 tbLoginName.Text = dtUser.Rows[0]["UserName"].ToString();
                 tbLoginName.Enabled = false;
-                tbPassword.Text = dtUser.Rows[0]["Password"].ToString();
+                tbPassword.Text = string.Empty;
                 tbEmail.Text = dtUser.Rows[0]["Email"].ToString();
             }
 
@@ -526,6 +526,7 @@ namespace CytaRen.Admin
                 hdnCurPkId.Value = "0";
                 Utility.ClearForm(pnlForm);
                 ClearSelectedCategorySelection();
+                ClearSelectedNewCategorySelection();
                 SetCrudButtons();
                 pnlIno.Visible = true;
                 pnlForm.Visible = false;     
@@ -695,7 +696,7 @@ namespace CytaRen.Admin
                         {
                             iUserID = Utility.ToInt(dtUser.Rows[0]["SiteUserID"]);
                             if (!AppUser.UpdateUser(iUserID, tbLoginName.Text.Trim(),
-                                tbPassword.Text.Trim(), out sMsg))
+                                tbPassword.Text.Trim().Length > 0 ? tbPassword.Text.Trim() : Utility.ToStr(dtUser.Rows[0]["Password"]), out sMsg))
                                 throw new Exception(sMsg);
                         }
                         
@@ -712,6 +713,7 @@ namespace CytaRen.Admin
                 hdnFormMode.Value = "add";
                 Utility.ClearForm(pnlForm);
                 ClearSelectedCategorySelection();
+                ClearSelectedNewCategorySelection();
                 SetCrudButtons();
                 pnlIno.Visible = true;
                 pnlForm.Visible = false;     
@@ -734,8 +736,8 @@ namespace CytaRen.Admin
                     if (dt.Rows.Count > 0)
                     {
                         SiteUser oUser = new SiteUser(dt.Rows[0]["SiteUserId"]);
-                        AppUser.DeleteSiteUser(oUser);                        
-                        SiteUser.Delete(hdnCurPkId.Value);
+                        SiteUser.Delete(dt.Rows[0]["SiteUserId"]);
+                        AppUser.DeleteSiteUser(oUser);
                     }
 
                     //now delete the client
@@ -753,6 +755,7 @@ namespace CytaRen.Admin
                 hdnCurPkId.Value = "0";
                 Utility.ClearForm(pnlForm);
                 ClearSelectedCategorySelection();
+                ClearSelectedNewCategorySelection();
                 SetCrudButtons();
                 pnlIno.Visible = true;
                 pnlForm.Visible = false; 
@@ -765,6 +768,7 @@ namespace CytaRen.Admin
             hdnFormMode.Value = "add";
             Utility.ClearForm(pnlForm);
             ClearSelectedCategorySelection();
+            ClearSelectedNewCategorySelection();
             SetCrudButtons();
             pnlIno.Visible = true;
             pnlForm.Visible = false;     
@@ -776,6 +780,7 @@ namespace CytaRen.Admin
         {
             bool addModeOn = hdnFormMode.Value == "add";
             bool editModeOn = hdnFormMode.Value == "edit";
+            rfvPassword.Enabled = addModeOn;
 
             btnCancel_top.Visible = editModeOn;
             btnDelete_top.Visible = editModeOn;
