@@ -18,6 +18,13 @@ namespace CytaRen.Admin
 		{
 		}
 
+		private static readonly string[] VideoExtensions = { ".flv", ".f4v", ".mp4", ".m4v", ".mov", ".wmv", ".avi", ".mpg", ".mpeg", ".webm", ".ogv", ".3gp", ".swf" };
+
+		private static bool IsVideoExtension(string ext)
+		{
+			return Array.IndexOf(VideoExtensions, ext.ToLowerInvariant()) >= 0;
+		}
+
 		protected void btnUpload_Click(object sender, EventArgs e)
 		{
 			if (lstVersion.SelectedValue != "")
@@ -45,6 +52,8 @@ namespace CytaRen.Admin
 							// Extract just the file name from the full path.
 							file = flVideo.FileName;
 							ext = file.Substring(file.LastIndexOf("."));
+							if (!IsVideoExtension(ext))
+								throw new InvalidOperationException("Unsupported video file type " + ext);
 							newName = lstVersion.SelectedValue + "_" + Common.Utility.GetUniqueCode();
 							
 							//Check Directory with product code exists
@@ -78,6 +87,8 @@ namespace CytaRen.Admin
 							// Extract just the file name from the full path.
 							file = flVideo_Short.FileName;
 							ext = file.Substring(file.LastIndexOf("."));
+							if (!IsVideoExtension(ext))
+								throw new InvalidOperationException("Unsupported video file type " + ext);
 							newName = lstVersion.SelectedValue + "_s";
 							//Check Directory with product code exists
                             if (!Directory.Exists(Server.MapPath("~/videos/" + lstProduct.SelectedValue)))
