@@ -44,6 +44,7 @@ namespace CytaRen.admin
                     }
                     else if (id.Contains("wmv") || id.Contains("WMV") || id.Contains("wma") || id.Contains("WMA"))
                     {
+                        id = HttpUtility.HtmlEncode(id);
                         StringBuilder _ss = new StringBuilder();
                         _ss.Clear();
 
