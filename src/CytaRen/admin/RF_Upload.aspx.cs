@@ -159,13 +159,13 @@ namespace CytaRen.Admin
                 return false;
             }
 
-            //Save data into DB; on failure the uploaded date is deleted again
+            //Save data into DB; on failure all changes are rolled back
             TransactionOptions tOptions = new TransactionOptions();
             tOptions.Timeout = new TimeSpan(0, 2, 0);
             tOptions.IsolationLevel = System.Transactions.IsolationLevel.ReadUncommitted;
 
             DateTime rfDate = DateTime.Now.AddYears(50);
-            using (TransactionScope transactionScope = new TransactionScope(TransactionScopeOption.Suppress, tOptions))
+            using (TransactionScope transactionScope = new TransactionScope(TransactionScopeOption.Required, tOptions))
             {
                 using (SharedDbConnectionScope scope = new SharedDbConnectionScope(ConfigurationManager.ConnectionStrings["DBCalletor"].ToString()))
                 {
@@ -361,8 +361,6 @@ namespace CytaRen.Admin
                     {
                         transactionScope.Dispose();
                         scope.Dispose();
-                        try { Calletor.RfController.DeleteAllCommercialByDate(rfDate, AppUser.GetCountry()); }
-                        catch { }
                         errMsg = "<h2>System fails to upload data process</h2>No data uploaded, Please try again. <br> " + e.Message;
                         return false;
                     }
