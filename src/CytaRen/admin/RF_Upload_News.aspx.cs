@@ -169,15 +169,15 @@ namespace CytaRen.Admin
 			// Upload the File
 			TransactionOptions transOptions = new TransactionOptions();
 			transOptions.Timeout = new TimeSpan(0, 2, 0);
-			// The scope is created with Suppress, so the deletes and saves below are not part of
-			// one ambient transaction. The timeout and isolation level given here are not applied
+			// The scope is created with Required, so the deletes and saves below are part of
+			// one ambient transaction. The timeout and isolation level given here are applied
 			// to them.
 			transOptions.IsolationLevel = System.Transactions.IsolationLevel.ReadUncommitted;
 
 			// This sets a date far in the future, so that if the failure cleanup runs before a
 			// real date has been read, it matches no stored rows.
 			DateTime rfDate = DateTime.Now.AddYears(50);
-			using (TransactionScope scope = new TransactionScope(TransactionScopeOption.Suppress, transOptions))
+			using (TransactionScope scope = new TransactionScope(TransactionScopeOption.Required, transOptions))
 			{
 				using (SharedDbConnectionScope connScope = new SharedDbConnectionScope(System.Configuration.ConfigurationManager.ConnectionStrings["DBCalletor"].ToString()))
 				{
@@ -298,8 +298,8 @@ namespace CytaRen.Admin
 							objCommLog.PDFName = Utility.IsNullStr(dr["PDFName"]);
 							objCommLog.DateAdded = DateTime.Now;
 							objCommLog.DateModified = DateTime.Now;
-							// Each row is saved on its own. If row n fails, the rows before it are
-							// already stored, and the catch below tries to remove them.
+							// Each row is saved on its own. If row n fails, the transaction is not
+							// completed and the whole upload is rolled back.
 							objCommLog.Save();
 						}
 
@@ -309,10 +309,6 @@ namespace CytaRen.Admin
 					{
 						scope.Dispose();
 						connScope.Dispose();
-						// This deletes by the date of the row that failed. If the rows had
-						// different dates, rows saved under other dates stay in the database.
-						try { RfController.DeleteAllNewsByDate(rfDate, AppUser.GetCountry()); }
-						catch { }
 						errMsg = "<h2>System fails to upload data process</h2>No data uploaded, Please try again.<br>" + ex.Message;
 						return false;
 					}
