@@ -189,15 +189,14 @@ namespace CytaRen.Admin
 
             #region Save imported RF to database
             TransactionOptions tranOps = new TransactionOptions();
-            // The scope suppresses any ambient transaction, so each save commits on its own. The
-            // 2-minute timeout and isolation level do not wrap these writes. Partial data is
-            // removed by the delete in the outer catch.
+            // The scope wraps the delete and every save in one transaction with a 2-minute
+            // timeout. If any step fails nothing is committed and earlier data stays.
             tranOps.Timeout = new TimeSpan(0, 2, 0);
             tranOps.IsolationLevel = System.Transactions.IsolationLevel.ReadUncommitted;
             // This placeholder is overwritten before any delete runs.
             DateTime rfDate = DateTime.Now.AddYears(50);
             #region For Each row
-            using (TransactionScope tranScope = new TransactionScope(TransactionScopeOption.Suppress, tranOps))
+            using (TransactionScope tranScope = new TransactionScope(TransactionScopeOption.Required, tranOps))
             {
                 using (SharedDbConnectionScope scope = new SharedDbConnectionScope(ConfigurationManager.ConnectionStrings["DBCalletor"].ToString()))
                 {
@@ -220,8 +219,7 @@ namespace CytaRen.Admin
                         foreach (DataRow row in tb.Rows)
                         {
                             #region
-                            // From here rfDate follows the current row. The cleanup delete in the
-                            // catch below uses the date of the last row reached.
+                            // From here rfDate follows the current row.
                             rfDate = Utility.IsNullDate(row["RFDate"], DateTime.MinValue);
                             int mCode = Utility.IsNullInt(row["MediaCode"]);
                             int mCode2 = App.GetMediaTypeCode(mCode);
@@ -386,17 +384,10 @@ namespace CytaRen.Admin
                     }
                     catch (Exception ex)
                     {
-                        // These disposals end the scopes before cleanup. Without a live
-                        // transaction, rows already saved stay saved, so this delete clears the
-                        // date for the country. Any error during that delete is swallowed so the
-                        // original message is still returned.
+                        // Disposing the scope without Complete rolls back the delete and every
+                        // row saved so far, so the stored data is left as it was.
                         tranScope.Dispose();
                         scope.Dispose();
-                        try
-                        {
-                            RfController.DeleteAllOutDoorByDate(rfDate, AppUser.GetCountry());
-                        }
-                        catch { }
                         errMsg = "<h2>System fails to upload data process</h2>No data uploaded, Please try again.<br>" + ex.Message;
                         return false;
                     }
