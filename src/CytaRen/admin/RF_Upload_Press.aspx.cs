@@ -186,14 +186,14 @@ namespace CytaRen.Admin
             #endregion
             TransactionOptions options = new TransactionOptions();
             // The transaction gets a two-minute timeout and read-uncommitted isolation. These
-            // options are passed to a scope created with Suppress.
+            // options are passed to a scope created with Required.
             options.Timeout = new TimeSpan(0, 2, 0);
             options.IsolationLevel = System.Transactions.IsolationLevel.ReadUncommitted;
 
             // This placeholder date sits 50 years ahead, so that if the first row's date cannot be
             // read, the delete in the outer error handler is aimed at a date with no records.
             DateTime dtHour = DateTime.Now.AddYears(50);
-            using (TransactionScope ts = new TransactionScope(TransactionScopeOption.Suppress, options))
+            using (TransactionScope ts = new TransactionScope(TransactionScopeOption.Required, options))
             {
                 // Every call inside this scope shares one connection from the DBCalletor connection
                 // string.
@@ -448,7 +448,7 @@ namespace CytaRen.Admin
                             actionLog.DateAdded = DateTime.Now;
                             actionLog.DateModified = DateTime.Now;
                             // Each log row is saved one at a time. If a row fails, the outer
-                            // handler deletes everything already saved for that date.
+                            // handler rolls back everything saved in this upload.
                             actionLog.Save();
                             #endregion
 
@@ -458,20 +458,10 @@ namespace CytaRen.Admin
                    
                     catch (Exception ex)
                     {
-                        // On any failure during the save loop, the records for the date are
-                        // deleted again, and that cleanup is best-effort. dtHour then holds the
-                        // date of the last row reached, which may not be the date that was cleared
-                        // at the start.
+                        // On any failure during the save loop, the transaction is rolled back,
+                        // so the earlier records stay.
                         ts.Dispose();
                         scope.Dispose();
-                        try
-                        {
-                            RfController.DeleteAllPressByDate(dtHour, AppUser.GetCountry());
-                        }
-                        catch
-                        {
-                            //Finally Remove if any information save
-                        }
                         errMsg = "<h2>System fails to upload data process</h2>No data uploaded, Please try again." + ex.Message;
                         return false;
                     }
