@@ -48,6 +48,8 @@ namespace CytaRen.Admin
 
         #endregion
 
+        private bool _trafficDeleted = false;
+
 
         #region Events
 
@@ -217,7 +219,7 @@ namespace CytaRen.Admin
             TransactionOptions _transactionOption = new TransactionOptions();
             _transactionOption.Timeout = new TimeSpan(0, 2, 0);
             _transactionOption.IsolationLevel = System.Transactions.IsolationLevel.ReadUncommitted;
-            using (TransactionScope _transactionScope = new TransactionScope(TransactionScopeOption.Suppress, _transactionOption))
+            using (TransactionScope _transactionScope = new TransactionScope(TransactionScopeOption.Required, _transactionOption))
             {
                 using (SharedDbConnectionScope _sharedDBconnectionScope = new SharedDbConnectionScope(System.Configuration.ConfigurationManager.ConnectionStrings["DBCalletor"].ToString()))
                 {
@@ -226,7 +228,8 @@ namespace CytaRen.Admin
                         #region Place Planning details in database
                         try
                         {
-                            Calletor.RfController.DeleteAllTraffic();
+                            if (!_trafficDeleted)
+                                Calletor.RfController.DeleteAllTraffic();
                         }
                         catch
                         {
@@ -259,12 +262,6 @@ namespace CytaRen.Admin
                     {
                         _transactionScope.Dispose();
                         _sharedDBconnectionScope.Dispose();
-                        
-                        try
-                        {
-                            Calletor.RfController.DeleteAllTraffic();
-                        }
-                        catch { }
 
                         errMsg = "<h2>System fails to upload data process</h2>No data uploaded, Please try again.<br>" + ex.Message;
                         return false;
@@ -273,6 +270,7 @@ namespace CytaRen.Admin
             }
             #endregion
 
+            _trafficDeleted = true;
             errMsg = "<h2>Data Uploaded Successfully</h2>All data from RF file successfully uploaded";
             return true;
             #endregion
