@@ -24,11 +24,13 @@ namespace CytaRen.Admin
         }
         protected void FillCountries()
         {
-            IDataReader dr = ReadOnlyRecord<Country>.Query().SetSelectList("CountryID, CountryName").WHERE("Active", true).ExecuteReader();
-            lstCountry.DataSource = dr;
-            lstCountry.DataTextField = "CountryName";
-            lstCountry.DataValueField = "CountryID";
-            lstCountry.DataBind();
+            using (IDataReader dr = ReadOnlyRecord<Country>.Query().SetSelectList("CountryID, CountryName").WHERE("Active", true).ExecuteReader())
+            {
+                lstCountry.DataSource = dr;
+                lstCountry.DataTextField = "CountryName";
+                lstCountry.DataValueField = "CountryID";
+                lstCountry.DataBind();
+            }
 
             lstCountry.Items.Insert(0, new System.Web.UI.WebControls.ListItem("-Select Country-", "0"));
 
