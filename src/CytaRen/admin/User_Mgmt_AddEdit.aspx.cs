@@ -74,7 +74,7 @@ namespace CytaRen.Admin
                 tbFullName.Text = camEdit.FullName;
                 tbLoginName.Text = camEdit.UserName;
                 tbLoginName.Enabled = false;
-                tbPassword.Text = camEdit.Password;
+                tbPassword.Text = string.Empty;
                 tbEmail.Text = camEdit.Email;
                 tbCell.Text = camEdit.Cell;
             }
@@ -197,7 +197,13 @@ namespace CytaRen.Admin
 
                 #region saving the user
                 var siteUser = new SiteUser(hdnCurPkId.Value);
-                if (!AppUser.UpdateUser(siteUser.SiteUserID, tbLoginName.Text.Trim(), tbPassword.Text.Trim(), out updMsg))
+                string newPassword = tbPassword.Text.Trim();
+                if (newPassword.Length == 0)
+                {
+                    //keep the current password when none was entered
+                    newPassword = new VSiteUser("SiteUserID", hdnCurPkId.Value).Password;
+                }
+                if (!AppUser.UpdateUser(siteUser.SiteUserID, tbLoginName.Text.Trim(), newPassword, out updMsg))
                 {
                     lblMsg.Text = lblMsg_top.Text = "Failed to update this User. " + updMsg;
                     return;
@@ -251,9 +257,9 @@ namespace CytaRen.Admin
                 try
                 {
                     SiteUser siteUser = new SiteUser(hdnCurPkId.Value);
-                    AppUser.DeleteSiteUser(siteUser);
 
                     SiteUser.Delete(hdnCurPkId.Value);
+                    AppUser.DeleteSiteUser(siteUser);
                     lblMsg.Text = lblMsg_top.Text = "Selected User deleted successfully";
                 }
                 catch (Exception ex)
@@ -290,6 +296,7 @@ namespace CytaRen.Admin
                 btnDelete.Visible = btnCancel.Visible = (hdnFormMode.Value == "edit");
 
             btnAdd_top.Visible = btnAdd.Visible = (hdnFormMode.Value == "add");
+            rfvPassword.Enabled = (hdnFormMode.Value == "add");
         }
         #endregion
 
