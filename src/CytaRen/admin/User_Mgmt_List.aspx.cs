@@ -45,6 +45,8 @@ namespace CytaRen.Admin
             {
                 dt = VSiteUser.Query().SetSelectList("*, CONVERT(VARCHAR, DateAdded, 101) AS LastModifiedDate, CONVERT(VARCHAR, ValidTo, 101) AS ValidToDate, CONVERT(VARCHAR, ValidFrom, 101) AS ValidFromDate").WHERE("RoleName", "user")
                         .AND("CompanyCode", hdnCompanyID.Value)
+                        .OR("RoleName", "advanced user")
+                        .AND("CompanyCode", hdnCompanyID.Value)
                         .ORDER_BY("UserName")
                         .ExecuteDataSet().Tables[0];
             }
@@ -63,8 +65,8 @@ namespace CytaRen.Admin
             try
             {
                 var user = new SiteUser(id);
-                AppUser.DeleteSiteUser(user);
                 ActiveRecord<SiteUser>.Delete(id);
+                AppUser.DeleteSiteUser(user);
             }
             catch
             {
