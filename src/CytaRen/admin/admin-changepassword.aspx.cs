@@ -72,7 +72,7 @@ namespace CytaRen.admin
                 string _MailTo = "password.notice@mailbox.example";
 
                 MembershipUser user = Membership.GetUser();
-                string Body = "<br /><br /><hr size=1 /><br />Hi " + user.UserName +  ",<br /><br />Username: " + user.UserName + "<br />Your New Password is: " + this.tbNewPassword.Text.Trim();
+                string Body = "<br /><br /><hr size=1 /><br />Hi " + user.UserName +  ",<br /><br />Username: " + user.UserName + "<br />Your password has been changed.";
                 string Subject = AppName + " Admin Password Changed";
                 String Host = ConfigurationManager.AppSettings["SMTPHost"].ToString();
                 String Port = ConfigurationManager.AppSettings["SMTPPort"].ToString();
