@@ -47,6 +47,8 @@ namespace CytaRen.Admin
 
         protected void radGrid_DeleteCommand(object source, GridCommandEventArgs e)
         {
+            if (Session["UserRole"] == null || Session["UserRole"].ToString() == "advanced user")
+                return;
            
             string gridID = radGrid.MasterTableView.DataKeyValues[e.Item.ItemIndex]["CompanyCode"].ToString();
             try
