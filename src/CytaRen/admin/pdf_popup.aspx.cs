@@ -28,6 +28,7 @@ namespace CytaRen.admin
                     {
                         StringBuilder builder = new StringBuilder();
                         builder.Clear();
+                        pdfFileName = HttpUtility.HtmlAttributeEncode(pdfFileName);
                         builder.Append("<object classid='clsid:6BF52A52-394A-11D3-B153-00C04F79FAA6' id='Player1' width='424' height='379'>");
                         builder.Append("<param name='URL' value='NewCommercials/" + pdfFileName + "'>");
                         builder.Append("<param name='NewCommercials/" + pdfFileName + "'>");
@@ -48,7 +49,7 @@ namespace CytaRen.admin
 
                 if (!string.IsNullOrEmpty(Request.QueryString["FTD"]))
                 {
-                    string pdfFile = Request.QueryString["FTD"].ToString();
+                    string pdfFile = System.IO.Path.GetFileName(Request.QueryString["FTD"].ToString().Replace('\\', '/'));
                     if (System.IO.File.Exists(Server.MapPath("NewCommercials/" + pdfFile)))
                     {
                         CytaRen.Common.Utility.DownloadFile("~/NewCommercials/" + pdfFile, true);//----download the pdf file
