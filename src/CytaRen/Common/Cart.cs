@@ -222,6 +222,12 @@ namespace CytaRen.Common
 
                         if (!comp.UnlimitedCredits)
                         {
+                            if (comp.Credits < cartTotal && comp.Credits != null)
+                            {
+                                msg = "Your company do not have enough credits to buy you this much amount of items.";
+                                return false;
+                            }
+
                             //Deduct the total amount from the Credits
                             comp.Credits = Convert.ToInt32(comp.Credits - cartTotal);
                         }
