@@ -481,7 +481,7 @@ namespace CytaRen.Common
             foreach (object childControl in ctrl.Controls)
             {
                 Control childControl1 = (Control)childControl;
-                ClearForm(childControl1);
+                ClearForm(childControl1, exceptionalControls);
             }
         }
 
@@ -679,7 +679,7 @@ namespace CytaRen.Common
         public static bool IsValidDocExtension(string sFile)
         {
             string Ext = sFile.Substring(sFile.LastIndexOf(".") + 1);
-            string[] ValidExt = { "DOC", "DOCX", "XSL", "XSLX", "PPS", "PPSX", "PDF", "TXT", "RTF" };
+            string[] ValidExt = { "DOC", "DOCX", "XLS", "XLSX", "PPS", "PPSX", "PDF", "TXT", "RTF" };
             foreach (string ext in ValidExt)
                 if (Ext.ToUpper() == ext)
                     return true;
@@ -903,8 +903,8 @@ namespace CytaRen.Common
         {
 
             string name = System.IO.Path.GetFileName(File1.PostedFile.FileName);
-            string extension_file = name.Substring(name.IndexOf("."));
-            string extrasname = (newName == "" ? name : newName);
+            string extension_file = System.IO.Path.GetExtension(name);
+            string extrasname = (newName == "" ? System.IO.Path.GetFileNameWithoutExtension(name) : newName);
             File1.PostedFile.SaveAs(ServerPath + extrasname + extension_file);
             return true;
         }
