@@ -111,7 +111,7 @@ namespace CytaRen
                     }
                     SqlDataSource1.UpdateParameters.Add("SiteUserID", UserID.ToString());
                     SqlDataSource1.Update();
-                    Response.Redirect(Request["ReturnUrl"]);
+                    Response.Redirect(IsLocalUrl(Request["ReturnUrl"]) ? Request["ReturnUrl"] : "~/users/default.aspx");
                    
                 }
                 else
@@ -143,6 +143,12 @@ namespace CytaRen
             {
                 RfController.SiteUser_Insert(UserID, ipAddress);
             }
+        }
+        private static bool IsLocalUrl(string url)
+        {
+            if (string.IsNullOrEmpty(url)) return false;
+            if (url.StartsWith("~/")) return true;
+            return url.StartsWith("/") && !url.StartsWith("//") && !url.StartsWith("/\\");
         }
         private string GetCompanyNoSummary(int companyCode)
         {
