@@ -78,7 +78,7 @@ namespace CytaRen.SiteFiles
                     double ratiowidth = Convert.ToDouble(img.Width) / Convert.ToDouble(Width);
                     double ratioheight = Convert.ToDouble(img.Height) / Convert.ToDouble(Height);
 
-                    decimal Max = Math.Max((byte)ratiowidth, (byte)ratioheight);
+                    decimal Max = (decimal)Math.Max(ratiowidth, ratioheight);
                     Width = Convert.ToInt32(img.Width / Max);
                     Height = Convert.ToInt32(img.Height / Max);
                 }
@@ -88,7 +88,7 @@ namespace CytaRen.SiteFiles
                     double ratiowidth = Convert.ToDouble(img.Width) / Convert.ToDouble(Width);
                     double ratioheight = Convert.ToDouble(img.Height) / Convert.ToDouble(img.Height);
 
-                    decimal Max = Math.Max((byte)ratiowidth, (byte)ratioheight);
+                    decimal Max = (decimal)Math.Max(ratiowidth, ratioheight);
                     Width = Convert.ToInt32(img.Width / Max);
                     Height = Convert.ToInt32(img.Height / Max);
                 }
@@ -98,7 +98,7 @@ namespace CytaRen.SiteFiles
                     double ratiowidth = Convert.ToDouble(img.Width) / Convert.ToDouble(img.Width);
                     double ratioheight = Convert.ToDouble(img.Height) / Convert.ToDouble(Height);
 
-                    decimal Max = Math.Max((byte)ratiowidth, (byte)ratioheight);
+                    decimal Max = (decimal)Math.Max(ratiowidth, ratioheight);
                     Width = Convert.ToInt32(img.Width / Max);
                     Height = Convert.ToInt32(img.Height / Max);
                 }
