@@ -27,7 +27,7 @@ namespace CytaRen.SiteFiles
                 Calletor.ProdVersion pv = new Calletor.ProdVersion(pvD);
                 if (thumb == "s")
                 {
-                    if (Common.Utility.ToStr(pv.InternetFile) != "" && CheckInternetAvailability(file, date) == true)
+                    if (Common.Utility.ToStr(pv.InternetFile) != "" && Common.Utility.ToStr(pv.InternetFile) == file && CheckInternetAvailability(file, date) == true)
                     {
                         filename = "../internet/" + GetPath(date.Substring(0, 2)) + "/" + file;
                         pnlVideo.Visible = true;
@@ -53,7 +53,7 @@ namespace CytaRen.SiteFiles
                         allowed = true;
                     if (thumb == "f" && allowed == true)
                     {
-                        if (Common.Utility.ToStr(file) != "" && CheckInternetAvailability(file, date) == true)
+                        if (Common.Utility.ToStr(pv.InternetFile) != "" && Common.Utility.ToStr(pv.InternetFile) == file && CheckInternetAvailability(file, date) == true)
                         {
                             filename = "../internet/" + GetPath(date.Substring(0, 2)) + "/" + file;
 
