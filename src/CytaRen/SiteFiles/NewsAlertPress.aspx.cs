@@ -28,9 +28,9 @@ namespace CytaRen.SiteFiles
                 Calletor.TblNewsAlert pv = new Calletor.TblNewsAlert(id);
                 if (type == "s")
                 {
-                    if (Common.Utility.ToStr(pv.ImageAudioVideoName) != "" && CheckPressAvailability(file))
+                    if (Common.Utility.ToStr(pv.ImageAudioVideoName) != "" && CheckPressAvailability(Common.Utility.ToStr(pv.ImageAudioVideoName)))
                     {
-                        filename = "../NewsAlert/" + file;
+                        filename = "../NewsAlert/" + Common.Utility.ToStr(pv.ImageAudioVideoName);
                         
                         pnlVideo.Visible = true;
                         pnlNoVideo.Visible = false;
@@ -52,15 +52,14 @@ namespace CytaRen.SiteFiles
 
                     string odid = Common.Utility.GetRequestedVal("ID", "0");
                     Calletor.TblNewsAlert od = new Calletor.TblNewsAlert(odid);
-                    if (od.Id.ToString() == id)
-                        hasPriv = true;
+                    hasPriv = hasPriv && od.Id.ToString() == id;
 
                     if (type == "f" && hasPriv)
                     {
-                        if (Common.Utility.ToStr(file) != ""
-                            && CheckPressAvailability(file))
+                        if (Common.Utility.ToStr(pv.ImageAudioVideoName) != ""
+                            && CheckPressAvailability(Common.Utility.ToStr(pv.ImageAudioVideoName)))
                         {
-                            filename = "../NewsAlert/" + file;
+                            filename = "../NewsAlert/" + Common.Utility.ToStr(pv.ImageAudioVideoName);
 
                             pnlVideo.Visible = true;
                             pnlNoVideo.Visible = false;
