@@ -50,8 +50,7 @@ namespace CytaRen.SiteFiles
                     string TLB_Id = Common.Utility.GetRequestedVal("ID", "0");
                    TblNewsAlert tblNewsAlertObj = new TblNewsAlert(TLB_Id);
 
-                    if (tblNewsAlertObj.Id.ToString() == mediaId)
-                        isAdmin = true;
+                    isAdmin = isAdmin && tblNewsAlertObj.Id.ToString() == mediaId;
 
                     if (type == "f" && isAdmin)
                     {
