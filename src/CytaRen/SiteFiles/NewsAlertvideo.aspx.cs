@@ -48,7 +48,7 @@ public partial class NewsAlertvideo : Calletor.BasePage
                         IsAdmin = true;
                 string odid = Utility.GetRequestedVal("ID", "0");
                 Calletor.TblNewsAlert objDetail = new Calletor.TblNewsAlert(odid);
-                if (objDetail.Id.ToString() == id) IsAdmin = true;
+                IsAdmin = IsAdmin && objDetail.Id.ToString() == id;
                 if (strtype == "f" && IsAdmin)
                 {
                     if (Utility.ToStr(objVersion.ImageAudioVideoName) != "" && Utility.CheckVideoAvailabilityNewsAlert(objVersion.ImageAudioVideoName))
