@@ -16,8 +16,17 @@ namespace CytaRen.sitefiles
         {
             if (Request["Page"] != null)
             {
+                string url = Server.UrlDecode(Request["Url"].ToString());
+                Uri target;
+                if (!Uri.TryCreate(Request.Url, url, out target)
+                    || (target.Scheme != Uri.UriSchemeHttp && target.Scheme != Uri.UriSchemeHttps)
+                    || !string.Equals(target.Authority, Request.Url.Authority, StringComparison.OrdinalIgnoreCase))
+                {
+                    Response.StatusCode = 400;
+                    return;
+                }
                 CytaRen.Common.PDFGenerator pg = new CytaRen.Common.PDFGenerator(Server.MapPath("~/pdf"));
-                string file = pg.RunWeb(Server.UrlDecode(Request["Url"].ToString()));
+                string file = pg.RunWeb(target.AbsoluteUri);
 
                 Response.Redirect("display-pdf.aspx?File=" + file);
             }
@@ -60,7 +69,7 @@ namespace CytaRen.sitefiles
                 {
                     if (Request.Params["Msg"] != null)
                     {
-                        LabelMsg.Text = Request.Params["Msg"].ToString();
+                        LabelMsg.Text = Server.HtmlEncode(Request.Params["Msg"].ToString());
                     }
                 }
             }
