@@ -47,7 +47,7 @@ namespace CytaRen.Users
         {
             if (!IsPostBack)
             {
-                if (Request.QueryString["code"].ToString() != "")
+                if (!string.IsNullOrEmpty(Request.QueryString["code"]))
                 {
                     this.ViewState["code"] = Request.QueryString["code"].ToString();
                     bindChart(Request.QueryString["code"].ToString());
@@ -82,8 +82,8 @@ namespace CytaRen.Users
                 else
                 {
                     string code = "";
-                    if (Request.Cookies["Last"]["TV"] != "" || Request.Cookies["Last"]["Press"] != "" ||
-                        Request.Cookies["Last"]["Radio"] != "" || Request.Cookies["Last"]["Internet"] != "")
+                    if (Request.Cookies["Last"] != null && (Request.Cookies["Last"]["TV"] != "" || Request.Cookies["Last"]["Press"] != "" ||
+                        Request.Cookies["Last"]["Radio"] != "" || Request.Cookies["Last"]["Internet"] != ""))
                     {
                         if (Request.Cookies["Last"]["TV"] != "" && Request.Cookies["Last"]["TV"] != null)
                             code = code + Request.Cookies["Last"]["TV"] + ",";
@@ -264,6 +264,8 @@ namespace CytaRen.Users
                     {
                         _transactionScope.Dispose();
                         _sharedDBconnectionScope.Dispose();
+                        lblNoRecord.Visible = true;
+                        lblNoRecord.Text = "The comment could not be saved";
                     }
                 }
             }
@@ -275,7 +277,7 @@ namespace CytaRen.Users
             string mssgBody;
             mssgBody = "Estimado Usuario,<br/><br/><br>" + Session["Name"].ToString() +
                 " ha querido compartir este link con usted por favor presione debajo para acceder:<br/><br/><br/><a href='" +
-                CytaRen.Common.Utility.AppPath + "/ShareNews.aspx?Code=" + ID + "'>" + CytaRen.Common.Utility.AppPath + "/ShareNews.aspx</a>";
+                CytaRen.Common.Utility.AppPath + "/ShareNews.aspx?Code=" + HttpUtility.UrlEncode(ID) + "'>" + CytaRen.Common.Utility.AppPath + "/ShareNews.aspx</a>";
 
             string Subject = "Estimado Usuario";
             string MailTo = Users;
