@@ -270,7 +270,7 @@ namespace CytaRen.Users
 
             Body = @"Estimado Usuario,<br/><br/><br>"
                   + Session["Name"].ToString() + @" ha querido compartir este link con usted por favor presione debajo para acceder:<br/><br/><br/>"
-                  + @"<a href='" + Utility.AppPath + @"/ShareNews.aspx?Code=" + ID + @"'>" + Utility.AppPath + @"/ShareNews.aspx</a>";
+                  + @"<a href='" + Utility.AppPath + @"/ShareNews.aspx?Code=" + HttpUtility.UrlEncode(ID) + @"'>" + Utility.AppPath + @"/ShareNews.aspx</a>";
 
             Subject = "Estimado Usuario";
 
