@@ -102,9 +102,9 @@ namespace CytaRen.Users
                     continue;
                 latitude = latLong[0];
                 longitude = latLong[1];
-                // Each part needs at least 5 characters to be used. The conversion reads six
-                // characters, so a 5-character value reaches Substring(4, 2) out of range.
-                if (latitude == "" || latitude.Length < 5 || longitude == "" || longitude.Length < 5)
+                // Each part needs at least 6 characters to be used, since the conversion reads six
+                // characters.
+                if (latitude == "" || latitude.Length < 6 || longitude == "" || longitude.Length < 6)
                     continue;
 
                 double lat = ConvertDegreeMinSecToDecimal(latitude);
