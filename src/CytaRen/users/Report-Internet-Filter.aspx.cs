@@ -565,9 +565,8 @@ namespace CytaRen.Users
             try
             {
                 // Exactly one exact match stores column 0 (the ID) and column 2 (the name) by
-                // position. No match or several matches store -1. btnSearch_Click treats any
-                // non-zero value as chosen, so -1 becomes the brand code in that case. These
-                // session keys say product but hold the brand.
+                // position. No match or several matches store 0, which btnSearch_Click reads as
+                // no brand chosen. These session keys say product but hold the brand.
                 if (foundMatch.Length == 1)
                 {
                     HttpContext.Current.Session["INTERNETUserWriteProductName"] = foundMatch[0][0];
@@ -575,7 +574,7 @@ namespace CytaRen.Users
                 }
                 else
                 {
-                    HttpContext.Current.Session["INTERNETUserWriteProductName"] = -1;
+                    HttpContext.Current.Session["INTERNETUserWriteProductName"] = 0;
                     HttpContext.Current.Session["INTERNETUserWriteProductNameText"] = "";
                 }
             }
@@ -659,8 +658,8 @@ namespace CytaRen.Users
 
             try
             {
-                // Same rule as for brands: a single exact version match puts its column 0 and
-                // column 2 in session, and anything else puts -1.
+                // A single exact version match puts its column 0 and column 2 in session, and
+                // anything else puts -1.
                 if (foundMatch.Length == 1)
                 {
                     HttpContext.Current.Session["INTERNETVerUserWriteProductName"] = foundMatch[0][0];
@@ -819,7 +818,6 @@ namespace CytaRen.Users
                 DownloadOnlyProduct = chkDownloadProduct.Checked;
 
                 // This check sits here because brandCode is only known after the branch above.
-                // Note that a brand of -1 passes it.
                 if (DownloadOnlyProduct && brandCode == 0)
                 {
                     AjaxFuncs.MsgBox(Page, "To download all the videos, audios, or images related to your product, u must select the product.");
@@ -892,7 +890,7 @@ namespace CytaRen.Users
                 sDate.ToShortDateString().Replace("/", "_"), eDate.ToShortDateString().Replace("/", "_"), mediaTypeCode, chkAllMedia.Checked, sectorCode,
                 subSectorCode, categoryCode, advertiserCode, brandCode, productCode, versionCode, agencyCode,
                 sTime, eTime, sCol, eCol, colorCode, pageNumber, sInch, eInch, sPrice, ePrice, firstAppearanceOnly, strSelectedFields, DownloadOnly,
-                sector, subsector, category, advertiser, agency, product, version, DownloadOnlyProduct, DownloadOnlyAdvertiser)));
+                Server.UrlEncode(sector), Server.UrlEncode(subsector), Server.UrlEncode(category), Server.UrlEncode(advertiser), Server.UrlEncode(agency), Server.UrlEncode(product), Server.UrlEncode(version), DownloadOnlyProduct, DownloadOnlyAdvertiser)));
             }
         }
 
