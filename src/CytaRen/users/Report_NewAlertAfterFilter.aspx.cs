@@ -98,7 +98,7 @@ namespace CytaRen.Users
             }
             if (!IsPostBack)
             {
-                if (Request.Cookies["NoSummary"].Value.ToString() == "True")
+                if (Request.Cookies["NoSummary"] != null && Request.Cookies["NoSummary"].Value.ToString() == "True")
                 {
                     FillReport();
                     Inngrid();
@@ -479,7 +479,7 @@ namespace CytaRen.Users
                     InnerDIV.Visible = true;
                     InnerDIVTOP.Visible = true;
                     System.Data.DataView dview1 = new System.Data.DataView();
-                    dview1 = (DataView)objDSAll.Select();
+                    dview1 = (DataView)objDS.Select();
                     DataTable dt = new DataTable();
                     dt = dview1.ToTable();
                     ViewState["dvSummaryNewsAlertDetail"] = dt;
@@ -507,7 +507,7 @@ namespace CytaRen.Users
                     InnerDIV.Visible = true;
                     InnerDIVTOP.Visible = true;
                     System.Data.DataView dview2 = new System.Data.DataView();
-                    dview2 = (DataView)objDSAll.Select();
+                    dview2 = (DataView)objDS.Select();
                     DataTable dt2 = new DataTable();
                     dt2 = dview2.ToTable();
                     ViewState["dvSummaryNewsAlertDetail"] = dt2;
@@ -535,7 +535,7 @@ namespace CytaRen.Users
                     InnerDIV.Visible = true;
                     InnerDIVTOP.Visible = true;
                     System.Data.DataView dview3 = new System.Data.DataView();
-                    dview3 = (DataView)objDSAll.Select();
+                    dview3 = (DataView)objDS.Select();
                     DataTable dt3 = new DataTable();
                     dt3 = dview3.ToTable();
                     ViewState["dvSummaryNewsAlertDetail"] = dt3;
@@ -563,7 +563,7 @@ namespace CytaRen.Users
                     InnerDIV.Visible = true;
                     InnerDIVTOP.Visible = true;
                     System.Data.DataView dview4 = new System.Data.DataView();
-                    dview4 = (DataView)objDSAll.Select();
+                    dview4 = (DataView)objDS.Select();
                     DataTable dt4 = new DataTable();
                     dt4 = dview4.ToTable();
                     ViewState["dvSummaryNewsAlertDetail"] = dt4;
@@ -602,7 +602,7 @@ namespace CytaRen.Users
                     InnerDIV.Visible = true;
                     InnerDIVTOP.Visible = true;
                     System.Data.DataView dview1 = new System.Data.DataView();
-                    dview1 = (DataView)objDSAll.Select();
+                    dview1 = (DataView)objDS.Select();
                     DataTable dt = new DataTable();
                     dt = dview1.ToTable();
                     ViewState["dvSummaryNewsAlertDetail"] = dt;
@@ -630,7 +630,7 @@ namespace CytaRen.Users
                     InnerDIV.Visible = true;
                     InnerDIVTOP.Visible = true;
                     System.Data.DataView dview2 = new System.Data.DataView();
-                    dview2 = (DataView)objDSAll.Select();
+                    dview2 = (DataView)objDS.Select();
                     DataTable dt2 = new DataTable();
                     dt2 = dview2.ToTable();
                     ViewState["dvSummaryNewsAlertDetail"] = dt2;
@@ -658,7 +658,7 @@ namespace CytaRen.Users
                     InnerDIV.Visible = true;
                     InnerDIVTOP.Visible = true;
                     System.Data.DataView dview3 = new System.Data.DataView();
-                    dview3 = (DataView)objDSAll.Select();
+                    dview3 = (DataView)objDS.Select();
                     DataTable dt3 = new DataTable();
                     dt3 = dview3.ToTable();
                     ViewState["dvSummaryNewsAlertDetail"] = dt3;
@@ -686,7 +686,7 @@ namespace CytaRen.Users
                     InnerDIV.Visible = true;
                     InnerDIVTOP.Visible = true;
                     System.Data.DataView dview4 = new System.Data.DataView();
-                    dview4 = (DataView)objDSAll.Select();
+                    dview4 = (DataView)objDS.Select();
                     DataTable dt4 = new DataTable();
                     dt4 = dview4.ToTable();
                     ViewState["dvSummaryNewsAlertDetail"] = dt4;
@@ -709,7 +709,7 @@ namespace CytaRen.Users
             objDS.SelectParameters["TitleNews"].DefaultValue = ViewState["TitleNews"].ToString();
             objDS.SelectParameters["Summary"].DefaultValue = ViewState["Summary"].ToString();
             objDS.SelectParameters["Text"].DefaultValue = ViewState["Text"].ToString();
-            objDSAll.SelectParameters["mediaCode"].DefaultValue = ViewState["mediaCode"].ToString();
+            objDS.SelectParameters["mediaCode"].DefaultValue = ViewState["mediaCode"].ToString();
         }
         #region CancelReport
 
@@ -899,6 +899,7 @@ namespace CytaRen.Users
             objDS.SelectParameters["TitleNews"].DefaultValue = ViewState["TitleNews"].ToString();
             objDS.SelectParameters["Summary"].DefaultValue = ViewState["Summary"].ToString();
             objDS.SelectParameters["Text"].DefaultValue = ViewState["Text"].ToString();
+            objDS.SelectParameters["mediaCode"].DefaultValue = ViewState["mediaCode"].ToString();
             System.Data.DataView dview1 = new System.Data.DataView();
             dview1 = (DataView)objDS.Select();
             DataTable dt = new DataTable();
@@ -1100,7 +1101,7 @@ namespace CytaRen.Users
             objDS.SelectParameters["TitleNews"].DefaultValue = ViewState["TitleNews"].ToString();
             objDS.SelectParameters["Summary"].DefaultValue = ViewState["Summary"].ToString();
             objDS.SelectParameters["Text"].DefaultValue = ViewState["Text"].ToString();
-            objDSAll.SelectParameters["mediaCode"].DefaultValue = ViewState["mediaCode"].ToString();
+            objDS.SelectParameters["mediaCode"].DefaultValue = ViewState["mediaCode"].ToString();
             System.Data.DataView dview1 = new System.Data.DataView();
             dview1 = (DataView)objDS.Select();
             DataTable dt = new DataTable();
@@ -1145,7 +1146,7 @@ namespace CytaRen.Users
                     InnerDIV.Visible = true;
                     InnerDIVTOP.Visible = true;
                     System.Data.DataView dview1 = new System.Data.DataView();
-                    dview1 = (DataView)objDSAll.Select();
+                    dview1 = (DataView)objDS.Select();
                     DataTable dt = new DataTable();
                     dt = dview1.ToTable();
                     ViewState["dvSummaryNewsAlertDetail"] = dt;
@@ -1174,7 +1175,7 @@ namespace CytaRen.Users
                         InnerDIV.Visible = true;
                         InnerDIVTOP.Visible = true;
                         System.Data.DataView dview1 = new System.Data.DataView();
-                        dview1 = (DataView)objDSAll.Select();
+                        dview1 = (DataView)objDS.Select();
                         DataTable dt = new DataTable();
                         dt = dview1.ToTable();
                         ViewState["dvSummaryNewsAlertDetail"] = dt;
@@ -1203,7 +1204,7 @@ namespace CytaRen.Users
                             InnerDIV.Visible = true;
                             InnerDIVTOP.Visible = true;
                             System.Data.DataView dview1 = new System.Data.DataView();
-                            dview1 = (DataView)objDSAll.Select();
+                            dview1 = (DataView)objDS.Select();
                             DataTable dt = new DataTable();
                             dt = dview1.ToTable();
                             ViewState["dvSummaryNewsAlertDetail"] = dt;
@@ -1232,7 +1233,7 @@ namespace CytaRen.Users
                                 InnerDIV.Visible = true;
                                 InnerDIVTOP.Visible = true;
                                 DataView dview1 = new System.Data.DataView();
-                                dview1 = (DataView)objDSAll.Select();
+                                dview1 = (DataView)objDS.Select();
                                 DataTable dt = new DataTable();
                                 dt = dview1.ToTable();
                                 ViewState["dvSummaryNewsAlertDetail"] = dt;
