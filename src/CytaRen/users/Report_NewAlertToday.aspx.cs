@@ -63,7 +63,7 @@ namespace CytaRen.Users
             }
             if (!IsPostBack)
             {
-                if (Request.Cookies["NoSummary"].Value.ToString() == "True")
+                if (Request.Cookies["NoSummary"] != null && Request.Cookies["NoSummary"].Value.ToString() == "True")
                 {
 
                     Inngrid();
