@@ -68,7 +68,7 @@ namespace CytaRen.Users
             else
             {
                 #region
-                if (Request.Cookies["NoSummary"].Value.ToString() == "True")
+                if (Request.Cookies["NoSummary"] != null && Request.Cookies["NoSummary"].Value.ToString() == "True")
                 {
                     Inngrid();
                     radGrid.DataSourceID = "objDS";
@@ -603,11 +603,11 @@ namespace CytaRen.Users
                     RadChartResult.Visible = true;
                     BindChartResult("Internet", Calificacion, Convert.ToInt32(Session["UserID"]));
 
-                    TblPendingNews _ntblPendingNews = new TblPendingNews();
-                    _ntblPendingNews.UserID = Convert.ToInt32(Session["UserID"]);
                     DataTable dvSumm = (DataTable)ViewState["dvSummaryNewsAlertDetail"];
                     foreach (DataRow row in dvSumm.Rows)
                     {
+                        TblPendingNews _ntblPendingNews = new TblPendingNews();
+                        _ntblPendingNews.UserID = Convert.ToInt32(Session["UserID"]);
                         _ntblPendingNews.NewsID = Convert.ToInt64(row[3].ToString());
                         _ntblPendingNews.Save();
                     }
