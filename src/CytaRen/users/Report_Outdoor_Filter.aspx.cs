@@ -1041,7 +1041,7 @@ namespace CytaRen.Users
             try
             {
                 // Only a single exact match is stored in the session, as column 0 plus the text in
-                // column 2. Zero or several matches store -1 and empty text. btnSearch1_Click
+                // column 2. Zero or several matches store 0 and empty text. btnSearch1_Click
                 // falls back to these values when no item was picked from the suggestions.
                 if (filteredRows2.Length == 1)
                 {
@@ -1052,7 +1052,7 @@ namespace CytaRen.Users
                 }
                 else
                 {
-                    HttpContext.Current.Session["OUTDOORUserWriteProductName"] = -1;
+                    HttpContext.Current.Session["OUTDOORUserWriteProductName"] = 0;
                     HttpContext.Current.Session["OUTDOORUserWriteProductNameText"] = "";
                 }
             }
@@ -1224,7 +1224,7 @@ namespace CytaRen.Users
                 TextBox tbProductName = (TextBox)acBrand.FindControl("tbAutoComplete");
                 // If no brand was picked from the suggestions, the brand stored by the
                 // autocomplete call is used instead. When no exact match was found, that stored
-                // value is -1, which is still non-zero and so is used as the brand code.
+                // value is 0, so no brand is chosen.
                 if (Utility.ToInt(acBrand.SelectedValue) == 0)
                 {
                     try
@@ -1479,7 +1479,7 @@ namespace CytaRen.Users
                     // Both codes and display texts are passed, so the report can filter by ID and
                     // show the chosen names. Boolean values are formatted as "True" or "False".
                     Response.Redirect(Server.UrlPathEncode(string.Format(url + "?sd={0}&ed={1}&mtc={2}&mc={3}&s={4}&ss={5}&cc={6}&adv={7}&brnd={8}&prod={9}&ver={10}&agn={11}&st={12}&et={13}&sp={14}&ep={15}&size={16}&quality={17}&typeOfads={18}&fa={19}&cols={20}&down={21}&zs={22}&zss={23}&zc={24}&zad={25}&zag={26}&zp={27}&zve={28}&downpro={29}&downadv={30}",
-                        sDate.ToShortDateString().Replace("/", "_"), eDate.ToShortDateString().Replace("/", "_"), mediaTypeCode, chkAllMedia.Checked, sectorCode, subSectorCode, categoryCode, advertiserCode, brandCode, productCode, versionCode, agencyCode, sTime, eTime, sPrice, ePrice, size, quality, typeOfAds, firstAppearanceOnly, cols,DownloadOnly,sector,subsector,category,advertiser,agency,product,version,DownloadOnlyProduct,DownloadOnlyAdvertiser)));
+                        sDate.ToShortDateString().Replace("/", "_"), eDate.ToShortDateString().Replace("/", "_"), mediaTypeCode, chkAllMedia.Checked, sectorCode, subSectorCode, categoryCode, advertiserCode, brandCode, productCode, versionCode, agencyCode, sTime, eTime, sPrice, ePrice, size, quality, typeOfAds, firstAppearanceOnly, cols,DownloadOnly,Server.UrlEncode(sector),Server.UrlEncode(subsector),Server.UrlEncode(category),Server.UrlEncode(advertiser),Server.UrlEncode(agency),Server.UrlEncode(product),Server.UrlEncode(version),DownloadOnlyProduct,DownloadOnlyAdvertiser)));
                 }
             }
             else
