@@ -63,8 +63,8 @@ namespace CytaRen.Users {
             mediaTypeCode = Utility.ToInt(Utility.GetRequestedVal("mtc", "0"));
             bool mediaChecked = Utility.ToBool(Utility.GetRequestedVal("mc", "false"));
             // Only when "mc" is false the saved outdoor media selection is read from session; a
-            // missing session entry throws here.
-            mediaCodes = !mediaChecked ? Session["SearchMediaCodes_outdoor"].ToString() : "";
+            // missing session entry yields an empty string here.
+            mediaCodes = !mediaChecked ? Convert.ToString(Session["SearchMediaCodes_outdoor"]) : "";
             programCode = Utility.ToInt(Utility.GetRequestedVal("prg", "0"));
             sectorCode = Utility.ToInt(Utility.GetRequestedVal("s", "0"));
             subSectorCode = Utility.ToInt(Utility.GetRequestedVal("ss", "0"));
