@@ -801,7 +801,7 @@ namespace CytaRen.Users
                     ePrice,
                     firstAppearanceOnly,
                     cols,
-                    DownloadOnly,sector,subsector,category,advertiser,agency,product,version,DownloadOnlyProduct,DownloadOnlyAdvertiser
+                    DownloadOnly,Server.UrlEncode(sector),Server.UrlEncode(subsector),Server.UrlEncode(category),Server.UrlEncode(advertiser),Server.UrlEncode(agency),Server.UrlEncode(product),Server.UrlEncode(version),DownloadOnlyProduct,DownloadOnlyAdvertiser
                     )));
             }
             else
