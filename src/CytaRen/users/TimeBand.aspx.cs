@@ -634,7 +634,7 @@ namespace CytaRen.Users
 
 
             //"RealCost" to "Investment"
-            if (!cols.Contains("RealCost"))
+            if (!cols.Contains("RealCost") && dv.Table.Columns.Contains("Investment"))
             {
                 dv.Table.Columns.Remove("Investment");
             }
