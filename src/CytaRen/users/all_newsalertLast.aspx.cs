@@ -30,7 +30,7 @@ namespace CytaRen.Users
         {
             if (!IsPostBack)
             {
-                if (Request.QueryString["code"].ToString() != "")
+                if (!string.IsNullOrEmpty(Request.QueryString["code"]))
                 {
                     DataTable dt;
                     ViewState["code"] = Request.QueryString["code"].ToString();
@@ -62,8 +62,8 @@ namespace CytaRen.Users
                 else
                 {
                     string New_code="";
-                    if (Request.Cookies["Last"]["TV"] != "" || Request.Cookies["Last"]["Press"] != "" ||
-                        Request.Cookies["Last"]["Radio"] != "" || Request.Cookies["Last"]["Internet"] != "")
+                    if (Request.Cookies["Last"] != null && (Request.Cookies["Last"]["TV"] != "" || Request.Cookies["Last"]["Press"] != "" ||
+                        Request.Cookies["Last"]["Radio"] != "" || Request.Cookies["Last"]["Internet"] != ""))
                     {
                         if (Request.Cookies["Last"]["TV"] != null && Request.Cookies["Last"]["TV"] != "")
                             New_code = New_code + Request.Cookies["Last"]["TV"] + ",";
@@ -222,7 +222,7 @@ namespace CytaRen.Users
         private void SendMail(string Users, string ID)
         {
 
-            string body = "Estimado Usuario,<br/><br/><br>" + Session["Name"].ToString() + " ha querido compartir este link con usted por favor presione debajo para acceder:<br/><br/><br/><a href='" + CytaRen.Common.Utility.AppPath + "/ShareNews.aspx?Code=" + ID + "'>" + CytaRen.Common.Utility.AppPath + "/ShareNews.aspx</a>";
+            string body = "Estimado Usuario,<br/><br/><br>" + Session["Name"].ToString() + " ha querido compartir este link con usted por favor presione debajo para acceder:<br/><br/><br/><a href='" + CytaRen.Common.Utility.AppPath + "/ShareNews.aspx?Code=" + HttpUtility.UrlEncode(ID) + "'>" + CytaRen.Common.Utility.AppPath + "/ShareNews.aspx</a>";
             string Subject = "Estimado Usuario";
             string email = Users;
             string smtp = ConfigurationManager.AppSettings["SMTPHost"].ToString();
