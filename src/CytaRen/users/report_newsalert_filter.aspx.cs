@@ -369,20 +369,20 @@ namespace CytaRen.Users
                 #endregion
 
                 // Slashes in the dates are replaced with underscores, so 3/5/2024 becomes
-                // 3_5_2024. The receiving page must reverse this. UrlPathEncode encodes spaces,
-                // not '&' or '=', so free-text values such as the title pass through unchanged.
+                // 3_5_2024. The receiving page must reverse this. UrlPathEncode does not encode
+                // '&' or '=', so free-text values such as the title are query-encoded one by one.
                 Response.Redirect(Server.UrlPathEncode(string.Format(reportUrl + "?sd={0}&title={1}&Advertiser={2}&Calification={3}&NewsType={4}&ed={5}&TitleNews={6}&Summary={7}&Text={8}&mediaCode={9}&AdvertiserMake={10}",
                                                                             sDate.ToShortDateString().Replace("/", "_"),
-                                                                            NewsTitle,
-                                                                              AdvertiserName,
-                                                                              Calification,
-                                                                              mediaTypeName,
+                                                                            Server.UrlEncode(NewsTitle),
+                                                                              Server.UrlEncode(AdvertiserName),
+                                                                              Server.UrlEncode(Calification),
+                                                                              Server.UrlEncode(mediaTypeName),
                                                                             eDate.ToShortDateString().Replace("/", "_"),
                                                                             TitleNews.ToString(),
                                                                             Summary.ToString(),
                                                                             Text.ToString(),
-                                                                              mediaCodes,
-                                                                              AdvertiserMake)));
+                                                                              Server.UrlEncode(mediaCodes),
+                                                                              Server.UrlEncode(AdvertiserMake))));
             }
             else
             {
