@@ -170,14 +170,12 @@ namespace CytaRen.Admin
             transactionOptions.Timeout = new TimeSpan(0, 02, 00);
             transactionOptions.IsolationLevel = System.Transactions.IsolationLevel.ReadUncommitted;
 
-            // Placeholder far in the future. It is overwritten before any delete runs, so the
-            // rollback delete below only uses a date taken from the data.
+            // Placeholder far in the future. It is overwritten before any delete runs.
             DateTime rfD = DateTime.Now.AddYears(50);
 
-            // Suppress means these statements do not take part in an ambient transaction. Calling
-            // Complete does not roll anything back, which is why a failure is cleaned up by
-            // deleting that date's records.
-            using (TransactionScope tranScope = new TransactionScope(TransactionScopeOption.Suppress, transactionOptions))
+            // Required makes these statements one ambient transaction. Without Complete a failure
+            // rolls all of them back.
+            using (TransactionScope tranScope = new TransactionScope(TransactionScopeOption.Required, transactionOptions))
             {
                 using (SharedDbConnectionScope connScope = new SharedDbConnectionScope(ConfigurationManager.ConnectionStrings["DBCalletor"].ToString()))
                 {
@@ -387,18 +385,9 @@ namespace CytaRen.Admin
                     }
                     catch (Exception ex)
                     {
-                        // Rows saved before the failure stay in the database, so everything for
-                        // the date of the last row reached is deleted again. This can also remove
-                        // records that were already there before the upload.
+                        // Disposing the scope without Complete rolls back every row saved so far.
                         tranScope.Dispose();
                         connScope.Dispose();
-
-                        //failed - try to revert all
-                        try
-                        {
-                            RfController.DeleteAllInternetByDate(rfD, AppUser.GetCountry());
-                        }
-                        catch { }
 
                         errMsg = "<h2>System fails to upload data process</h2>No data uploaded, Please try again." + ex.Message;
                         return false;

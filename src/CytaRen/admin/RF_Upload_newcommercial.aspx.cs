@@ -174,9 +174,8 @@ namespace CytaRen.Admin
             // dt starts fifty years ahead, so if the delete below fails before reading a date, no
             // real day is touched.
             DateTime dt = DateTime.Now.AddYears(50);
-            // Suppress means the work below runs outside any ambient transaction, so each save
-            // commits on its own and Complete does not roll anything back.
-            using (TransactionScope ts = new TransactionScope(TransactionScopeOption.Suppress, tos))
+            // Required makes the work below one ambient transaction, which only Complete commits.
+            using (TransactionScope ts = new TransactionScope(TransactionScopeOption.Required, tos))
             using (SharedDbConnectionScope sdcs = new SharedDbConnectionScope(
                ConfigurationManager.ConnectionStrings["DBCalletor"].ToString()))
             {
@@ -335,22 +334,9 @@ namespace CytaRen.Admin
                 }
                 catch (Exception ex)
                 {
-                    // Because the saves were not in a rolled-back transaction, rows already logged
-                    // for the date are removed by hand; advertisers, sectors and other master
-                    // records saved so far stay.
+                    // Disposing the scope without Complete rolls back every row saved so far.
                     ts.Dispose();
                     sdcs.Dispose();
-
-                    try
-                    {
-                        // Any error from the clean-up is ignored so that the original failure
-                        // message is still shown.
-                        RfController.DeleteAllNewCommercialByDate(dt, AppUser.GetCountry());
-                    }
-                    catch
-                    {
-
-                    }
 
                     errMsg = "<h2>System fails to upload data process</h2>No data uploaded, Please try again. <br> " + ex.Message;
                     return false;
