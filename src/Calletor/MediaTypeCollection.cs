@@ -40,7 +40,7 @@ namespace Calletor
                         switch (w.Comparison)
                         {
                             case SubSonic.Comparison.Equals:
-                                if (!val.Equals(w.ParameterValue))
+                                if (!object.Equals(val, w.ParameterValue))
                                 {
                                     remove = true;
                                 }

@@ -34,8 +34,8 @@ namespace Calletor{
                         {
                             case SubSonic.Comparison.Equals:
                                 // Boxed Equals needs the value types to match exactly, and a null
-                                // property value throws here.
-                                if (!val.Equals(w.ParameterValue))
+                                // property value equals only a null parameter.
+                                if (!object.Equals(val, w.ParameterValue))
                                 {
                                     remove = true;
                                 }

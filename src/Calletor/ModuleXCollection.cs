@@ -32,7 +32,7 @@ namespace Calletor {
                         // comparison never removes an item.
                         switch (w.Comparison) {
                             case SubSonic.Comparison.Equals:
-                                if (!val.Equals(w.ParameterValue)) {
+                                if (!object.Equals(val, w.ParameterValue)) {
                                     remove = true;
                                 }
                                 break;

@@ -38,7 +38,7 @@ public class ProductCollection : ActiveList<Product, ProductCollection>
                         case SubSonic.Comparison.Equals:
                             // Only Equals comparisons are applied; any other comparison keeps the
                             // item.
-                            if (!val.Equals(w.ParameterValue))
+                            if (!object.Equals(val, w.ParameterValue))
                             {
                                 remove = true;
                             }

@@ -25,7 +25,7 @@ namespace Calletor {
                         object val = pi.GetValue( o, null );
                         switch ( w.Comparison ) {
                             case SubSonic.Comparison.Equals:
-                                if ( !val.Equals( w.ParameterValue ) ) {
+                                if ( !object.Equals( val, w.ParameterValue ) ) {
                                     remove = true;
                                 }
                                 break;

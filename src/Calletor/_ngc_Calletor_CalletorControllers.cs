@@ -383,8 +383,8 @@ namespace Calletor
                             case Comparison.Equals:
                                 // Equals on boxed values is type-sensitive: an int column compared
                                 // with a long parameter of 5 is not equal, so the row is removed.
-                                // A null property value throws here.
-                                if (!val.Equals(w.ParameterValue))
+                                // A null property value equals only a null parameter.
+                                if (!object.Equals(val, w.ParameterValue))
                                     remove = true;
                                 break;
                         }
