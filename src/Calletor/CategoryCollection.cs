@@ -25,7 +25,7 @@ namespace Calletor{
                 foreach (SubSonic.Where w in this.wheres)
                 {
                     bool remove = false;
-                    System.Reflection.PropertyInfo pi = o.GetType().GetProperty(w.ColumnName);
+                    System.Reflection.PropertyInfo pi = o.GetType().GetProperty(w.ColumnName, System.Reflection.BindingFlags.IgnoreCase | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance);
                     if (pi.CanRead)
                     {
                         object val = pi.GetValue(o, null);

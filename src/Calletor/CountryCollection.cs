@@ -28,7 +28,7 @@ namespace Calletor{
                     
                     // GetProperty returns null when no property matches the column name, so each
                     // where clause must name an existing property.
-                    System.Reflection.PropertyInfo pi = o.GetType().GetProperty(w.ColumnName);
+                    System.Reflection.PropertyInfo pi = o.GetType().GetProperty(w.ColumnName, System.Reflection.BindingFlags.IgnoreCase | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance);
                     if (pi.CanRead)
                     {
                         object val = pi.GetValue(o, null);

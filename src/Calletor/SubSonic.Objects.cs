@@ -29,7 +29,7 @@ namespace Calletor
 		            bool remove = false;
 		            // pi is null when no property matches the column name, and val may be null.
 		            // Either case throws rather than filtering the item.
-		            System.Reflection.PropertyInfo pi = o.GetType().GetProperty(w.ColumnName);
+		            System.Reflection.PropertyInfo pi = o.GetType().GetProperty(w.ColumnName, System.Reflection.BindingFlags.IgnoreCase | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance);
 
 		            if (pi.CanRead)
 		            {
