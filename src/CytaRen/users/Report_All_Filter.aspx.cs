@@ -783,7 +783,7 @@ namespace CytaRen.Users
                     sDate.ToShortDateString().Replace("/", "_"),
                     eDate.ToShortDateString().Replace("/", "_"),
                     chkAll_TV.Checked, chkAll_Radio.Checked, chkAll_Cable.Checked, chkAll_Press.Checked, chkAll_OutDoor.Checked,
-                    sectorCode, subSectorCode, categoryCode,
+                    HttpUtility.UrlEncode(sectorCode), HttpUtility.UrlEncode(subSectorCode), HttpUtility.UrlEncode(categoryCode),
                     chkAll_Internet.Checked, chkCompetition.Checked
                      )));
                 }

@@ -77,7 +77,7 @@ namespace CytaRen.Users
                 }
 
                 // Zero means the user has typed no brand or version yet. The autocomplete methods
-                // set these to -1 or to a matched ID, and btnSearch_Click reads them only when
+                // set these to 0 or -1 or to a matched ID, and btnSearch_Click reads them only when
                 // nothing was picked from the suggestion list.
                 Session["PRESSUserWriteProductName"] = 0;
                 Session["PRESSVerUserWriteProductName"] = 0;
@@ -519,7 +519,7 @@ namespace CytaRen.Users
             {
                 // Only a single exact match is stored: its column 0 as the brand code and column 2
                 // as its text, so the choice holds even when the user types a name without picking
-                // a suggestion. Zero or several matches store -1.
+                // a suggestion. Zero or several matches store 0.
                 if (dr_e.Length == 1)
                 {
                     System.Web.HttpContext.Current.Session["PRESSUserWriteProductName"] = dr_e[0][0];
@@ -527,7 +527,7 @@ namespace CytaRen.Users
                 }
                 else
                 {
-                    System.Web.HttpContext.Current.Session["PRESSUserWriteProductName"] = -1;
+                    System.Web.HttpContext.Current.Session["PRESSUserWriteProductName"] = 0;
                     System.Web.HttpContext.Current.Session["PRESSUserWriteProductNameText"] = "";
                 }
             }
@@ -757,8 +757,8 @@ namespace CytaRen.Users
                         agency = lstAgency.SelectedItem.Text;
 
                         // With no suggestion picked, the brand falls back to the exact match
-                        // stored by AutoComplete_FillBrand. That value can be -1, which is nonzero
-                        // and so is passed as the brand code. The empty catch leaves the brand at
+                        // stored by AutoComplete_FillBrand, 0 when the typed text matched no single
+                        // brand. The empty catch leaves the brand at
                         // 0 when the session value is missing or not a number.
                         if (Common.Utility.ToInt(acBrand.SelectedValue) == 0)
                         {
@@ -857,8 +857,8 @@ namespace CytaRen.Users
 
                             // Slashes in the dates become underscores so the date stays a single
                             // query value. The names (zs to zve) are sent as plain text for
-                            // display. UrlPathEncode does not escape '&' or '=', so names
-                            // containing them would split the query.
+                            // display. UrlPathEncode does not escape '&' or '=', so the names
+                            // are query-encoded one by one.
                             Response.Redirect(Server.UrlPathEncode(string.Format(
                                                "report-press.aspx?sd={0}&ed={1}&mtc={2}&mc={3}&s={4}&ss={5}&cc={6}&adv={7}&brnd={8}&prod={9}&ver={10}&agn={11}&st={12}&et={13}&scol={14}&ecol={15}&ccode={16}&pn={17}&sin={18}&ein={19}&sp={20}&ep={21}&fa={22}&cols={23}&down={24}&zs={25}&zss={26}&zc={27}&zad={28}&zag={29}&zp={30}&zve={31}&downpro={32}&downadv={33}",
                                                sDate.ToShortDateString().Replace("/", "_"),
@@ -875,7 +875,7 @@ namespace CytaRen.Users
                                                firstAppearanceOnly,
                                                chkLst,
                                                DownloadOnly,
-                                               sector, subsector, category, advertiser, agency, product, version,
+                                               Server.UrlEncode(sector), Server.UrlEncode(subsector), Server.UrlEncode(category), Server.UrlEncode(advertiser), Server.UrlEncode(agency), Server.UrlEncode(product), Server.UrlEncode(version),
                                                DownloadOnlyProduct,
                                                DownloadOnlyAdvertiser)));
                         }

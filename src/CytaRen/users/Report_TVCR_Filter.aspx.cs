@@ -505,14 +505,14 @@ namespace CytaRen.Users
             {
                 // An exact, unique name match stores column 0 and column 2 of the brand row in
                 // session, for btnSearch_Click to use when the user typed a name without picking
-                // it. Any other result stores -1.
+                // it. Any other result stores 0.
                 if (dr.Length == 1)
                 {
                     HttpContext.Current.Session["TVCRUserWriteProductName"] = dr[0][0];
                     HttpContext.Current.Session["TVCRUserWriteProductNameText"] = dr[0][2];
                 }
                 else {
-                    HttpContext.Current.Session["TVCRUserWriteProductName"] =-1;
+                    HttpContext.Current.Session["TVCRUserWriteProductName"] =0;
                     HttpContext.Current.Session["TVCRUserWriteProductNameText"] ="";
                 }
             }
@@ -683,8 +683,8 @@ namespace CytaRen.Users
 
                 // A zero value means no item was picked from the suggestion list. In that case the
                 // brand falls back to the session value that AutoComplete_FillBrand stored when
-                // the typed text matched exactly one brand. A value of -1 (typed text, no unique
-                // match) passes the != 0 test, so brandCode becomes -1.
+                // the typed text matched exactly one brand. Typed text with no unique match
+                // stored 0, so no brand is chosen.
                 if (Utility.ToInt(acBrand.SelectedValue) == 0)
                 {
                     try
@@ -708,8 +708,7 @@ namespace CytaRen.Users
                 }
                 DownloadOnlyProduct = chkDownloadProduct.Checked;
                 // The product download check comes after brandCode is resolved, so it accepts a
-                // brand taken from the session fallback as well as one picked from the list. A
-                // brandCode of -1 also passes.
+                // brand taken from the session fallback as well as one picked from the list.
                 if (DownloadOnlyProduct && brandCode == 0)
                 {
                     AjaxFuncs.MsgBox(this.Page, "To download all the videos, audios, or images related to your product, u must select the product.");
