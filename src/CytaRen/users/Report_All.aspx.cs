@@ -129,23 +129,23 @@ namespace CytaRen.Users
         
             // A media type is searched when its query flag is set, or when the session holds
             // specific codes for it.
-            bool searchTV = searchTV1 || Session["SearchMediaCodes_TV"].ToString() != "";
-            bool searchRD = searchRD1 || Session["SearchMediaCodes_RD"].ToString() != "";
-            bool searchCB = searchCB1 || Session["SearchMediaCodes_CB"].ToString() != "";
-            bool searchPR = searchPR1 || Session["SearchMediaCodes_PR"].ToString() != "";
-            bool searchOD = searchOD1 || Session["SearchMediaCodes_OD"].ToString() != "";
-            bool searchIN = searchIN1 || Session["SearchMediaCodes_IN"].ToString() != "";
+            bool searchTV = searchTV1 || Convert.ToString(Session["SearchMediaCodes_TV"]) != "";
+            bool searchRD = searchRD1 || Convert.ToString(Session["SearchMediaCodes_RD"]) != "";
+            bool searchCB = searchCB1 || Convert.ToString(Session["SearchMediaCodes_CB"]) != "";
+            bool searchPR = searchPR1 || Convert.ToString(Session["SearchMediaCodes_PR"]) != "";
+            bool searchOD = searchOD1 || Convert.ToString(Session["SearchMediaCodes_OD"]) != "";
+            bool searchIN = searchIN1 || Convert.ToString(Session["SearchMediaCodes_IN"]) != "";
 
             // Specific session codes are sent only for types whose query flag is off, because a
             // set flag already searches the whole type. For example, with mcTV=true, TV codes
             // "12,15" and RD codes "3", the result is ",3". The separator is prefixed even when
             // nothing precedes it.
-            mediaCodes = !searchTV1 ? Session["SearchMediaCodes_TV"].ToString() : "";
-            mediaCodes += !searchRD1 ? Session["SearchMediaCodes_RD"].ToString() == "" ? "" : ("," + Session["SearchMediaCodes_RD"].ToString()) : "";
-            mediaCodes += !searchCB1 ? Session["SearchMediaCodes_CB"].ToString() == "" ? "" : ("," + Session["SearchMediaCodes_CB"].ToString()) : "";
-            mediaCodes += !searchPR1 ? Session["SearchMediaCodes_PR"].ToString() == "" ? "" : ("," + Session["SearchMediaCodes_PR"].ToString()) : "";
-            mediaCodes += !searchOD1 ? Session["SearchMediaCodes_OD"].ToString() == "" ? "" : ("," + Session["SearchMediaCodes_OD"].ToString()) : "";
-            mediaCodes += !searchIN1 ? Session["SearchMediaCodes_IN"].ToString() == "" ? "" : ("," + Session["SearchMediaCodes_IN"].ToString()) : "";
+            mediaCodes = !searchTV1 ? Convert.ToString(Session["SearchMediaCodes_TV"]) : "";
+            mediaCodes += !searchRD1 ? Convert.ToString(Session["SearchMediaCodes_RD"]) == "" ? "" : ("," + Convert.ToString(Session["SearchMediaCodes_RD"])) : "";
+            mediaCodes += !searchCB1 ? Convert.ToString(Session["SearchMediaCodes_CB"]) == "" ? "" : ("," + Convert.ToString(Session["SearchMediaCodes_CB"])) : "";
+            mediaCodes += !searchPR1 ? Convert.ToString(Session["SearchMediaCodes_PR"]) == "" ? "" : ("," + Convert.ToString(Session["SearchMediaCodes_PR"])) : "";
+            mediaCodes += !searchOD1 ? Convert.ToString(Session["SearchMediaCodes_OD"]) == "" ? "" : ("," + Convert.ToString(Session["SearchMediaCodes_OD"])) : "";
+            mediaCodes += !searchIN1 ? Convert.ToString(Session["SearchMediaCodes_IN"]) == "" ? "" : ("," + Convert.ToString(Session["SearchMediaCodes_IN"])) : "";
             
             sectorCode = Utility.GetRequestedVal("s", "");
             subSectorCode = Utility.GetRequestedVal("ss", "");
@@ -208,19 +208,19 @@ namespace CytaRen.Users
             bool searchOD1 = Utility.ToBool(Utility.GetRequestedVal("mcOD", "false"));
             bool searchIN1 = Utility.ToBool(Utility.GetRequestedVal("mcIN", "false"));
 
-            bool searchTV = searchTV1 || Session["SearchMediaCodes_TV"].ToString() != "";
-            bool searchRD = searchRD1 || Session["SearchMediaCodes_RD"].ToString() != "";
-            bool searchCB = searchCB1 || Session["SearchMediaCodes_CB"].ToString() != "";
-            bool searchPR = searchPR1 || Session["SearchMediaCodes_PR"].ToString() != "";
-            bool searchOD = searchOD1 || Session["SearchMediaCodes_OD"].ToString() != "";
-            bool searchIN = searchIN1 || Session["SearchMediaCodes_IN"].ToString() != "";
+            bool searchTV = searchTV1 || Convert.ToString(Session["SearchMediaCodes_TV"]) != "";
+            bool searchRD = searchRD1 || Convert.ToString(Session["SearchMediaCodes_RD"]) != "";
+            bool searchCB = searchCB1 || Convert.ToString(Session["SearchMediaCodes_CB"]) != "";
+            bool searchPR = searchPR1 || Convert.ToString(Session["SearchMediaCodes_PR"]) != "";
+            bool searchOD = searchOD1 || Convert.ToString(Session["SearchMediaCodes_OD"]) != "";
+            bool searchIN = searchIN1 || Convert.ToString(Session["SearchMediaCodes_IN"]) != "";
 
-            mediaCodes = !searchTV1 ? Session["SearchMediaCodes_TV"].ToString() : "";
-            mediaCodes += !searchRD1 ? Session["SearchMediaCodes_RD"].ToString() == "" ? "" : ("," + Session["SearchMediaCodes_RD"].ToString()) : "";
-            mediaCodes += !searchCB1 ? Session["SearchMediaCodes_CB"].ToString() == "" ? "" : ("," + Session["SearchMediaCodes_CB"].ToString()) : "";
-            mediaCodes += !searchPR1 ? Session["SearchMediaCodes_PR"].ToString() == "" ? "" : ("," + Session["SearchMediaCodes_PR"].ToString()) : "";
-            mediaCodes += !searchOD1 ? Session["SearchMediaCodes_OD"].ToString() == "" ? "" : ("," + Session["SearchMediaCodes_OD"].ToString()) : "";
-            mediaCodes += !searchIN1 ? Session["SearchMediaCodes_IN"].ToString() == "" ? "" : ("," + Session["SearchMediaCodes_IN"].ToString()) : "";
+            mediaCodes = !searchTV1 ? Convert.ToString(Session["SearchMediaCodes_TV"]) : "";
+            mediaCodes += !searchRD1 ? Convert.ToString(Session["SearchMediaCodes_RD"]) == "" ? "" : ("," + Convert.ToString(Session["SearchMediaCodes_RD"])) : "";
+            mediaCodes += !searchCB1 ? Convert.ToString(Session["SearchMediaCodes_CB"]) == "" ? "" : ("," + Convert.ToString(Session["SearchMediaCodes_CB"])) : "";
+            mediaCodes += !searchPR1 ? Convert.ToString(Session["SearchMediaCodes_PR"]) == "" ? "" : ("," + Convert.ToString(Session["SearchMediaCodes_PR"])) : "";
+            mediaCodes += !searchOD1 ? Convert.ToString(Session["SearchMediaCodes_OD"]) == "" ? "" : ("," + Convert.ToString(Session["SearchMediaCodes_OD"])) : "";
+            mediaCodes += !searchIN1 ? Convert.ToString(Session["SearchMediaCodes_IN"]) == "" ? "" : ("," + Convert.ToString(Session["SearchMediaCodes_IN"])) : "";
 
             sectorCode = Utility.GetRequestedVal("s", "");
             subSectorCode = Utility.GetRequestedVal("ss", "");
@@ -272,19 +272,19 @@ namespace CytaRen.Users
             bool searchOD1 = Utility.ToBool(Utility.GetRequestedVal("mcOD", "false"));
             bool searchIN1 = Utility.ToBool(Utility.GetRequestedVal("mcIN", "false"));
 
-            bool searchTV = searchTV1 || Session["SearchMediaCodes_TV"].ToString() != "";
-            bool searchRD = searchRD1 || Session["SearchMediaCodes_RD"].ToString() != "";
-            bool searchCB = searchCB1 || Session["SearchMediaCodes_CB"].ToString() != "";
-            bool searchPR = searchPR1 || Session["SearchMediaCodes_PR"].ToString() != "";
-            bool searchOD = searchOD1 || Session["SearchMediaCodes_OD"].ToString() != "";
-            bool searchIN = searchIN1 || Session["SearchMediaCodes_IN"].ToString() != "";
+            bool searchTV = searchTV1 || Convert.ToString(Session["SearchMediaCodes_TV"]) != "";
+            bool searchRD = searchRD1 || Convert.ToString(Session["SearchMediaCodes_RD"]) != "";
+            bool searchCB = searchCB1 || Convert.ToString(Session["SearchMediaCodes_CB"]) != "";
+            bool searchPR = searchPR1 || Convert.ToString(Session["SearchMediaCodes_PR"]) != "";
+            bool searchOD = searchOD1 || Convert.ToString(Session["SearchMediaCodes_OD"]) != "";
+            bool searchIN = searchIN1 || Convert.ToString(Session["SearchMediaCodes_IN"]) != "";
 
-            mediaCodes = !searchTV1 ? Session["SearchMediaCodes_TV"].ToString() : "";
-            mediaCodes += !searchRD1 ? Session["SearchMediaCodes_RD"].ToString() == "" ? "" : ("," + Session["SearchMediaCodes_RD"].ToString()) : "";
-            mediaCodes += !searchCB1 ? Session["SearchMediaCodes_CB"].ToString() == "" ? "" : ("," + Session["SearchMediaCodes_CB"].ToString()) : "";
-            mediaCodes += !searchPR1 ? Session["SearchMediaCodes_PR"].ToString() == "" ? "" : ("," + Session["SearchMediaCodes_PR"].ToString()) : "";
-            mediaCodes += !searchOD1 ? Session["SearchMediaCodes_OD"].ToString() == "" ? "" : ("," + Session["SearchMediaCodes_OD"].ToString()) : "";
-            mediaCodes += !searchIN1 ? Session["SearchMediaCodes_IN"].ToString() == "" ? "" : ("," + Session["SearchMediaCodes_IN"].ToString()) : "";
+            mediaCodes = !searchTV1 ? Convert.ToString(Session["SearchMediaCodes_TV"]) : "";
+            mediaCodes += !searchRD1 ? Convert.ToString(Session["SearchMediaCodes_RD"]) == "" ? "" : ("," + Convert.ToString(Session["SearchMediaCodes_RD"])) : "";
+            mediaCodes += !searchCB1 ? Convert.ToString(Session["SearchMediaCodes_CB"]) == "" ? "" : ("," + Convert.ToString(Session["SearchMediaCodes_CB"])) : "";
+            mediaCodes += !searchPR1 ? Convert.ToString(Session["SearchMediaCodes_PR"]) == "" ? "" : ("," + Convert.ToString(Session["SearchMediaCodes_PR"])) : "";
+            mediaCodes += !searchOD1 ? Convert.ToString(Session["SearchMediaCodes_OD"]) == "" ? "" : ("," + Convert.ToString(Session["SearchMediaCodes_OD"])) : "";
+            mediaCodes += !searchIN1 ? Convert.ToString(Session["SearchMediaCodes_IN"]) == "" ? "" : ("," + Convert.ToString(Session["SearchMediaCodes_IN"])) : "";
            
 
             sectorCode = Utility.GetRequestedVal("s", "");

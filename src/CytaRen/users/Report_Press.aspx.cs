@@ -685,10 +685,10 @@ public partial class Report_Press : Calletor.BasePage
         mediaTypeCode = CytaRen.Common.Utility.ToInt(CytaRen.Common.Utility.GetRequestedVal("mtc", "0"));
 
         bool mediaCheckedAll = CytaRen.Common.Utility.ToBool(CytaRen.Common.Utility.GetRequestedVal("mc", "false"));
-        // When "mc" is false, the selected media codes must already be in
-        // Session["SearchMediaCodes_press"]; a missing entry throws here. An empty string stands
+        // When "mc" is false, the selected media codes are read from
+        // Session["SearchMediaCodes_press"]; a missing entry reads as empty. An empty string stands
         // for all media.
-        mediaCodes = !mediaCheckedAll ? Session["SearchMediaCodes_press"].ToString() : "";
+        mediaCodes = !mediaCheckedAll ? Convert.ToString(Session["SearchMediaCodes_press"]) : "";
 
         programCode = CytaRen.Common.Utility.ToInt(CytaRen.Common.Utility.GetRequestedVal("prg", "0"));
         sectorCode = CytaRen.Common.Utility.ToInt(CytaRen.Common.Utility.GetRequestedVal("s", "0"));
@@ -799,7 +799,7 @@ public partial class Report_Press : Calletor.BasePage
         mediaTypeCode = CytaRen.Common.Utility.ToInt(CytaRen.Common.Utility.GetRequestedVal("mtc", "0"));
 
         bool mediaCheckedAll = CytaRen.Common.Utility.ToBool(CytaRen.Common.Utility.GetRequestedVal("mc", "false"));
-        mediaCodes = !mediaCheckedAll ? Session["SearchMediaCodes_press"].ToString() : "";
+        mediaCodes = !mediaCheckedAll ? Convert.ToString(Session["SearchMediaCodes_press"]) : "";
 
         programCode = CytaRen.Common.Utility.ToInt(CytaRen.Common.Utility.GetRequestedVal("prg", "0"));
         sectorCode = CytaRen.Common.Utility.ToInt(CytaRen.Common.Utility.GetRequestedVal("s", "0"));
@@ -894,7 +894,7 @@ public partial class Report_Press : Calletor.BasePage
         mediaTypeCode = CytaRen.Common.Utility.ToInt(CytaRen.Common.Utility.GetRequestedVal("mtc", "0"));
 
         bool mediaCheckedAll = CytaRen.Common.Utility.ToBool(CytaRen.Common.Utility.GetRequestedVal("mc", "false"));
-        mediaCodes = !mediaCheckedAll ? Session["SearchMediaCodes_press"].ToString() : "";
+        mediaCodes = !mediaCheckedAll ? Convert.ToString(Session["SearchMediaCodes_press"]) : "";
 
         programCode = CytaRen.Common.Utility.ToInt(CytaRen.Common.Utility.GetRequestedVal("prg", "0"));
         sectorCode = CytaRen.Common.Utility.ToInt(CytaRen.Common.Utility.GetRequestedVal("s", "0"));

@@ -85,7 +85,7 @@ namespace CytaRen.Users
 
             mediaTypeCode = Utility.ToInt(Utility.GetRequestedVal("mtc", "0"));
             bool allMedia = Utility.ToBool(Utility.GetRequestedVal("mc", "false"));
-            mediaCodes = allMedia ? "" : Session["SearchMediaCodes_TVRC"].ToString();
+            mediaCodes = allMedia ? "" : Convert.ToString(Session["SearchMediaCodes_TVRC"]);
             programCode = Utility.ToInt(Utility.GetRequestedVal("prg", "0"));
             sectorCode = Utility.ToInt(Utility.GetRequestedVal("s", "0"));
             subSectorCode = Utility.ToInt(Utility.GetRequestedVal("ss", "0"));
@@ -756,7 +756,7 @@ namespace CytaRen.Users
 
             mediaTypeCode = Utility.ToInt(Utility.GetRequestedVal("mtc", "0"));
             bool allMedia = Utility.ToBool(Utility.GetRequestedVal("mc", "false"));
-            mediaCodes = allMedia ? "" : Session["SearchMediaCodes_TVRC"].ToString();
+            mediaCodes = allMedia ? "" : Convert.ToString(Session["SearchMediaCodes_TVRC"]);
             programCode = Utility.ToInt(Utility.GetRequestedVal("prg", "0"));
             sectorCode = Utility.ToInt(Utility.GetRequestedVal("s", "0"));
             subSectorCode = Utility.ToInt(Utility.GetRequestedVal("ss", "0"));
@@ -846,7 +846,7 @@ namespace CytaRen.Users
 
             mediaTypeCode = Utility.ToInt(Utility.GetRequestedVal("mtc", "0"));
             bool allMedia = Utility.ToBool(Utility.GetRequestedVal("mc", "false"));
-            mediaCodes = allMedia ? "" : Session["SearchMediaCodes_TVRC"].ToString();
+            mediaCodes = allMedia ? "" : Convert.ToString(Session["SearchMediaCodes_TVRC"]);
             programCode = Utility.ToInt(Utility.GetRequestedVal("prg", "0"));
             sectorCode = Utility.ToInt(Utility.GetRequestedVal("s", "0"));
             subSectorCode = Utility.ToInt(Utility.GetRequestedVal("ss", "0"));

@@ -159,22 +159,22 @@ namespace CytaRen.Users
             // A medium is searched when its box is checked or when the session holds specific
             // codes for it. Every session key here must exist, because ToString on a missing entry
             // throws.
-            bool searchTV = (ckeckedTV || Session["SearchMediaCodes_TV"].ToString() != "");
-            bool searchRD = (ckeckedRD || Session["SearchMediaCodes_RD"].ToString() != "");
-            bool searchCB = (ckeckedCB || Session["SearchMediaCodes_CB"].ToString() != "");
-            bool searchPR = (ckeckedPR || Session["SearchMediaCodes_PR"].ToString() != "");
-            bool searchOD = (ckeckedOD || Session["SearchMediaCodes_OD"].ToString() != "");
-            bool searchIN = (ckeckedIN || Session["SearchMediaCodes_IN"].ToString() != "");
+            bool searchTV = (ckeckedTV || Convert.ToString(Session["SearchMediaCodes_TV"]) != "");
+            bool searchRD = (ckeckedRD || Convert.ToString(Session["SearchMediaCodes_RD"]) != "");
+            bool searchCB = (ckeckedCB || Convert.ToString(Session["SearchMediaCodes_CB"]) != "");
+            bool searchPR = (ckeckedPR || Convert.ToString(Session["SearchMediaCodes_PR"]) != "");
+            bool searchOD = (ckeckedOD || Convert.ToString(Session["SearchMediaCodes_OD"]) != "");
+            bool searchIN = (ckeckedIN || Convert.ToString(Session["SearchMediaCodes_IN"]) != "");
 
             // Session codes of unchecked media are joined with commas, and a checked medium adds
             // nothing. TV comes first with no comma, so if TV is checked and RD holds "5", the
             // result starts ",5".
-            mediaCodes = (ckeckedTV == false ? (Session["SearchMediaCodes_TV"].ToString()) : ""); //TV
-            mediaCodes += (ckeckedRD == false ? ((Session["SearchMediaCodes_RD"].ToString() == "") ? "" : "," + Session["SearchMediaCodes_RD"].ToString()) : ""); //RD
-            mediaCodes += (ckeckedCB == false ? ((Session["SearchMediaCodes_CB"].ToString() == "") ? "" : "," + Session["SearchMediaCodes_CB"].ToString()) : ""); //CB
-            mediaCodes += (ckeckedPR == false ? ((Session["SearchMediaCodes_PR"].ToString() == "") ? "" : "," + Session["SearchMediaCodes_PR"].ToString()) : ""); //PR
-            mediaCodes += (ckeckedOD == false ? ((Session["SearchMediaCodes_OD"].ToString() == "") ? "" : "," + Session["SearchMediaCodes_OD"].ToString()) : ""); //OD
-            mediaCodes += (ckeckedIN == false ? ((Session["SearchMediaCodes_IN"].ToString() == "") ? "" : "," + Session["SearchMediaCodes_IN"].ToString()) : ""); //IN
+            mediaCodes = (ckeckedTV == false ? (Convert.ToString(Session["SearchMediaCodes_TV"])) : ""); //TV
+            mediaCodes += (ckeckedRD == false ? ((Convert.ToString(Session["SearchMediaCodes_RD"]) == "") ? "" : "," + Convert.ToString(Session["SearchMediaCodes_RD"])) : ""); //RD
+            mediaCodes += (ckeckedCB == false ? ((Convert.ToString(Session["SearchMediaCodes_CB"]) == "") ? "" : "," + Convert.ToString(Session["SearchMediaCodes_CB"])) : ""); //CB
+            mediaCodes += (ckeckedPR == false ? ((Convert.ToString(Session["SearchMediaCodes_PR"]) == "") ? "" : "," + Convert.ToString(Session["SearchMediaCodes_PR"])) : ""); //PR
+            mediaCodes += (ckeckedOD == false ? ((Convert.ToString(Session["SearchMediaCodes_OD"]) == "") ? "" : "," + Convert.ToString(Session["SearchMediaCodes_OD"])) : ""); //OD
+            mediaCodes += (ckeckedIN == false ? ((Convert.ToString(Session["SearchMediaCodes_IN"]) == "") ? "" : "," + Convert.ToString(Session["SearchMediaCodes_IN"])) : ""); //IN
 
             sectorCode = Utility.GetRequestedVal("s", "");
             subSectorCode = Utility.GetRequestedVal("ss", "");
@@ -184,7 +184,7 @@ namespace CytaRen.Users
             // used then.
             try
             {
-                brandCodes = Session["SearchMediaCodes_Competition"].ToString();
+                brandCodes = Convert.ToString(Session["SearchMediaCodes_Competition"]);
             }
             catch
             {
@@ -251,19 +251,19 @@ namespace CytaRen.Users
             bool ckeckedOD = Utility.ToBool(Utility.GetRequestedVal("mcOD", "false"));
             bool ckeckedIN = Utility.ToBool(Utility.GetRequestedVal("mcIN", "false"));
 
-            bool searchTV = (ckeckedTV || Session["SearchMediaCodes_TV"].ToString() != "");
-            bool searchRD = (ckeckedRD || Session["SearchMediaCodes_RD"].ToString() != "");
-            bool searchCB = (ckeckedCB || Session["SearchMediaCodes_CB"].ToString() != "");
-            bool searchPR = (ckeckedPR || Session["SearchMediaCodes_PR"].ToString() != "");
-            bool searchOD = (ckeckedOD || Session["SearchMediaCodes_OD"].ToString() != "");
-            bool searchIN = (ckeckedIN || Session["SearchMediaCodes_IN"].ToString() != "");
+            bool searchTV = (ckeckedTV || Convert.ToString(Session["SearchMediaCodes_TV"]) != "");
+            bool searchRD = (ckeckedRD || Convert.ToString(Session["SearchMediaCodes_RD"]) != "");
+            bool searchCB = (ckeckedCB || Convert.ToString(Session["SearchMediaCodes_CB"]) != "");
+            bool searchPR = (ckeckedPR || Convert.ToString(Session["SearchMediaCodes_PR"]) != "");
+            bool searchOD = (ckeckedOD || Convert.ToString(Session["SearchMediaCodes_OD"]) != "");
+            bool searchIN = (ckeckedIN || Convert.ToString(Session["SearchMediaCodes_IN"]) != "");
 
-            mediaCodes = (ckeckedTV == false ? (Session["SearchMediaCodes_TV"].ToString()) : ""); //TV
-            mediaCodes += (ckeckedRD == false ? ((Session["SearchMediaCodes_RD"].ToString() == "") ? "" : "," + Session["SearchMediaCodes_RD"].ToString()) : ""); //RD
-            mediaCodes += (ckeckedCB == false ? ((Session["SearchMediaCodes_CB"].ToString() == "") ? "" : "," + Session["SearchMediaCodes_CB"].ToString()) : ""); //CB
-            mediaCodes += (ckeckedPR == false ? ((Session["SearchMediaCodes_PR"].ToString() == "") ? "" : "," + Session["SearchMediaCodes_PR"].ToString()) : ""); //PR
-            mediaCodes += (ckeckedOD == false ? ((Session["SearchMediaCodes_OD"].ToString() == "") ? "" : "," + Session["SearchMediaCodes_OD"].ToString()) : ""); //OD
-            mediaCodes += (ckeckedIN == false ? ((Session["SearchMediaCodes_IN"].ToString() == "") ? "" : "," + Session["SearchMediaCodes_IN"].ToString()) : ""); //IN
+            mediaCodes = (ckeckedTV == false ? (Convert.ToString(Session["SearchMediaCodes_TV"])) : ""); //TV
+            mediaCodes += (ckeckedRD == false ? ((Convert.ToString(Session["SearchMediaCodes_RD"]) == "") ? "" : "," + Convert.ToString(Session["SearchMediaCodes_RD"])) : ""); //RD
+            mediaCodes += (ckeckedCB == false ? ((Convert.ToString(Session["SearchMediaCodes_CB"]) == "") ? "" : "," + Convert.ToString(Session["SearchMediaCodes_CB"])) : ""); //CB
+            mediaCodes += (ckeckedPR == false ? ((Convert.ToString(Session["SearchMediaCodes_PR"]) == "") ? "" : "," + Convert.ToString(Session["SearchMediaCodes_PR"])) : ""); //PR
+            mediaCodes += (ckeckedOD == false ? ((Convert.ToString(Session["SearchMediaCodes_OD"]) == "") ? "" : "," + Convert.ToString(Session["SearchMediaCodes_OD"])) : ""); //OD
+            mediaCodes += (ckeckedIN == false ? ((Convert.ToString(Session["SearchMediaCodes_IN"]) == "") ? "" : "," + Convert.ToString(Session["SearchMediaCodes_IN"])) : ""); //IN
 
             sectorCode = Utility.GetRequestedVal("s", "");
             subSectorCode = Utility.GetRequestedVal("ss", "");
@@ -271,7 +271,7 @@ namespace CytaRen.Users
             brandCode = Utility.GetRequestedVal("brnd", "");
             try
             {
-                brandCodes = Session["SearchMediaCodes_Competition"].ToString();
+                brandCodes = Convert.ToString(Session["SearchMediaCodes_Competition"]);
             }
             catch
             {

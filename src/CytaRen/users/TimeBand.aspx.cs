@@ -72,9 +72,9 @@ namespace CytaRen.Users
 
             mediaTypeCode = Utility.ToInt(Utility.GetRequestedVal("mtc", "0"));
             bool mediaCodeAll = Utility.ToBool(Utility.GetRequestedVal("mc", "false"));
-            // Unless "mc" is true, the session key SearchMediaCodes_TVRC must be set; a missing
-            // entry throws on ToString.
-            mediaCodes = mediaCodeAll ? "" : Session["SearchMediaCodes_TVRC"].ToString();
+            // Unless "mc" is true, the codes come from the session key SearchMediaCodes_TVRC; a
+            // missing entry reads as empty.
+            mediaCodes = mediaCodeAll ? "" : Convert.ToString(Session["SearchMediaCodes_TVRC"]);
 
             programCode = Utility.ToInt(Utility.GetRequestedVal("prg", "0"));
             sectorCode = Utility.ToInt(Utility.GetRequestedVal("s", "0"));
@@ -1157,7 +1157,7 @@ namespace CytaRen.Users
 
             mediaTypeCode = Utility.ToInt(Utility.GetRequestedVal("mtc", "0"));
             bool mediaCodeAll = Utility.ToBool(Utility.GetRequestedVal("mc", "false"));
-            mediaCodes = mediaCodeAll ? "" : Session["SearchMediaCodes_TVRC"].ToString();
+            mediaCodes = mediaCodeAll ? "" : Convert.ToString(Session["SearchMediaCodes_TVRC"]);
 
             programCode = Utility.ToInt(Utility.GetRequestedVal("prg", "0"));
             sectorCode = Utility.ToInt(Utility.GetRequestedVal("s", "0"));
@@ -1271,7 +1271,7 @@ namespace CytaRen.Users
 
             mediaTypeCode = Utility.ToInt(Utility.GetRequestedVal("mtc", "0"));
             bool mediaCodeAll = Utility.ToBool(Utility.GetRequestedVal("mc", "false"));
-            mediaCodes = mediaCodeAll ? "" : Session["SearchMediaCodes_TVRC"].ToString();
+            mediaCodes = mediaCodeAll ? "" : Convert.ToString(Session["SearchMediaCodes_TVRC"]);
 
             programCode = Utility.ToInt(Utility.GetRequestedVal("prg", "0"));
             sectorCode = Utility.ToInt(Utility.GetRequestedVal("s", "0"));
