@@ -256,8 +256,8 @@ namespace CytaRen.Common
                 reader.Read();
                 uid = Convert.ToInt32(reader["SiteUserId"]);
                 activeStatus = Convert.ToBoolean(reader["IsLoggedIn"]);
-                reader.Close();
             }
+            reader.Close();
 
             Calletor.SiteUser usr = new Calletor.SiteUser(uid);
             return usr;
@@ -297,8 +297,8 @@ namespace CytaRen.Common
             {
                 reader.Read();
                 uid = Convert.ToInt32(reader["SiteUserId"]);
-                reader.Close();
             }
+            reader.Close();
 
             Calletor.SiteUser usr = new Calletor.SiteUser(uid);
             return usr;
@@ -312,8 +312,8 @@ namespace CytaRen.Common
             {
                 reader.Read();
                 uid = Convert.ToInt32(reader["SiteUserId"]);
-                reader.Close();
             }
+            reader.Close();
 
             Calletor.SiteUser usr = new Calletor.SiteUser(uid);
             return usr;
@@ -328,8 +328,8 @@ namespace CytaRen.Common
             {
                 reader.Read();
                 uid = Convert.ToInt32(reader["SiteUserId"]);
-                reader.Close();
             }
+            reader.Close();
 
             Calletor.SiteUser usr = new Calletor.SiteUser(uid);
             return usr;
