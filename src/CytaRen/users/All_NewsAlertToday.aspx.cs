@@ -239,6 +239,8 @@ namespace CytaRen.Users
                     {
                         tx.Dispose();
                         scope.Dispose();
+                        lblNoRecord.Visible = true;
+                        lblNoRecord.Text = "The comment could not be saved";
                     }
                 }
             }

@@ -252,6 +252,8 @@ namespace CytaRen.Users
                     {
                         ts.Dispose();
                         scope.Dispose();
+                        lblNoRecord.Visible = true;
+                        lblNoRecord.Text = "The comment could not be saved";
                     }
                 }
             }
