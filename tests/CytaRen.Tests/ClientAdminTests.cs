@@ -33,13 +33,16 @@ namespace CytaRen.Tests
 
                 page = site.Get("admin/company-mgmt-addedit.aspx?cid=" + company.CompanyCode);
                 Assert.Contains(login, page.Html);
+                Assert.DoesNotContain("pw1", page.Html);
                 page = site.PostBack(page, "btnUpdate", ("tbCompanyName", name + "b"));
                 Assert.Contains("Company updated successfully", page.Html);
                 Assert.Equal(name + "b", new Calletor.Company(company.CompanyCode).CompanyName);
+                Assert.Equal("pw1", new Calletor.VSiteUser("UserName", login).Password);
 
                 page = site.PostBack(site.Get("admin/company-mgmt-addedit.aspx?cid=" + company.CompanyCode), "btnDelete");
                 Assert.Contains("Selected Client deleted successfully", page.Html);
                 Assert.DoesNotContain(name, site.Get("admin/company-mgmt-list.aspx").Html);
+                Assert.False(new Calletor.SiteUser("UserName", login).IsLoaded);
             }
         }
 
@@ -66,9 +69,14 @@ namespace CytaRen.Tests
                 string login = Site.Unique("u");
                 Assert.Contains("User added successfully", AddUser(site, c, login, "12/31/2029").Html);
                 Assert.Contains(login, site.Get("admin/user-mgmt-list.aspx?cid=" + c.CompanyCode).Html);
+                var id = new Calletor.SiteUser("UserName", login).SiteUserID;
+
+                // Editing shows no stored password and, left empty, keeps it.
+                var page = site.Get("admin/user-mgmt-addedit.aspx?uid=" + id + "&cid=" + c.CompanyCode);
+                Assert.DoesNotContain("pw1", page.Html);
+                Assert.Contains("User updated successfully", site.PostBack(page, "btnUpdate", ("tbEmail", login + "@example.org")).Html);
 
                 using (var user = new Site()) user.Login(login, "pw1", "/users/default.aspx");
-                var id = new Calletor.SiteUser("UserName", login).SiteUserID;
                 Assert.Contains(">" + login + "<", site.Get("admin/User_Mgmt_log.aspx?uid=" + id).Html);
             }
         }

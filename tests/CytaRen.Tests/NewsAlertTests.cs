@@ -69,6 +69,8 @@ namespace CytaRen.Tests
                 site.PostBack(page, "btnComment", ("hdnComentID", id.ToString()), ("txtComent", "well said"));
                 var r = site.Http.PostAsync(page.Url.AbsolutePath + "/GetNames", new StringContent("{\"IDN\":\"" + id + "\"}", Encoding.UTF8, "application/json")).Result;
                 Assert.Contains("well said", r.Content.ReadAsStringAsync().Result);
+                Assert.Contains("The comment could not be saved", site.PostBack(page, "btnComment", ("hdnComentID", ""), ("txtComent", "no alert chosen")).Html);
+                Assert.Equal(System.Net.HttpStatusCode.OK, site.Get("users/All-NewsAlertPending.aspx").Status);
             }
         }
 

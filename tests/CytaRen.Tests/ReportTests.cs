@@ -144,6 +144,9 @@ namespace CytaRen.Tests
             {
                 DateTime day = ReportData.Day();
                 var tv = ReportData.NewChain(1, "TVCR", "videos");
+                var category = new Category(tv.CategoryID);
+                category.CategoryName = tv.CategoryName = "C&" + tv.Tag;
+                category.Save();
                 var pr = ReportData.NewChain(6, "PR", "press", tv);
                 var other = ReportData.NewChain(1, "TVCR", "videos", tv);
                 ReportData.Commercials(tv, day, 12);
@@ -271,6 +274,8 @@ namespace CytaRen.Tests
                     page = site.PostBack(page, "target:" + Site.FieldName(page.Html, "lstMediaType"), ("lstMediaType", "9"));
                     page = ReportData.PickDay(site, page, "calS", to);
                     page = ReportData.PickDay(site, page, "calE", to);
+                    // A brand typed in part and not picked chooses no brand.
+                    site.Http.PostAsync(page.Url.AbsolutePath + "/AutoComplete_FillBrand", new System.Net.Http.StringContent("{\"prefixText\":\"B\",\"count\":10}", System.Text.Encoding.UTF8, "application/json")).Wait();
                     page = site.PostBack(page, "btnSearch", ("chkAllMedia", "on"));
                     Assert.Contains("report-internet.aspx", page.Url.ToString());
                     Assert.Equal(rows > 0, Site.PostBackTarget(page.Html, "btnMediaTypeName") != null);

@@ -79,6 +79,34 @@ namespace CytaRen.Tests
             Assert.True(sector.Pr);
         }
 
+        /// <summary>A file whose rows fail to save (two rows without a type of buy) leaves the rows stored for its date as they were.</summary>
+        [Fact]
+        public void FailedFileLeavesTheDatesRowsAsTheyWere()
+        {
+            string row = System.Text.Encoding.UTF8.GetString(Data("tv.csv")).Split('\n')[0].Replace(",9971,Regular,", ",,,");
+            using (var site = new Site())
+            {
+                site.LoginAsNew("admin", 1, "/admin/rf-upload.aspx");
+                Assert.Contains("Data Uploaded Successfully", Upload(site, "admin/rf-upload.aspx", "tv.csv").Html);
+                Assert.Contains("System fails to upload data process", Upload(site, "admin/rf-upload.aspx", "tv.csv", System.Text.Encoding.UTF8.GetBytes(row + "\n" + row + "\n")).Html);
+            }
+            Assert.Equal(2, Calletor.CommercialLog.Query().WHERE("RFDate", new DateTime(2001, 1, 6)).GetCount("CommercialLogID"));
+        }
+
+        /// <summary>Traffic files posted together in one upload are all kept.</summary>
+        [Fact]
+        public void TrafficFilesOfOneUploadAreAllKept()
+        {
+            using (var site = new Site())
+            {
+                site.LoginAsNew("admin", 1, "/admin/rf-upload-traffic.aspx");
+                var files = Enumerable.Range(1, 7).Select(i => ("flRF" + i, i < 3 ? "traffic.csv" : "", i == 1 ? Data("traffic.csv") : i == 2 ? System.Text.Encoding.UTF8.GetBytes("9902,1,2,3,4,5,6,7\n") : new byte[0])).ToArray();
+                Assert.Contains("Data Uploaded Successfully", site.PostBack(site.Get("admin/rf-upload-traffic.aspx"), "btnUpload", null, files).Html);
+            }
+            Assert.Equal(1, Calletor.TblTrafficLog.Query().WHERE("MediaCode", "9901").GetCount("TrafficLogID"));
+            Assert.Equal(1, Calletor.TblTrafficLog.Query().WHERE("MediaCode", "9902").GetCount("TrafficLogID"));
+        }
+
         [Fact]
         public void FileWithOtherColumnsIsRejected()
         {
