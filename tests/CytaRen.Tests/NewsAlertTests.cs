@@ -8,7 +8,7 @@ using Xunit;
 
 namespace CytaRen.Tests
 {
-    /// <summary>Step 11: a client user's home and news alerts, from login.</summary>
+    /// <summary>A client user's home and news alerts, from login.</summary>
     public class NewsAlertTests
     {
         const string Menu = "target:ctl00$ctl00$Body$", Home = Menu + "Body$";

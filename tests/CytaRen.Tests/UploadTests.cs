@@ -6,7 +6,7 @@ using Xunit;
 
 namespace CytaRen.Tests
 {
-    /// <summary>Step 9: an admin uploads monitoring (RF) files and reviews and deletes them by date.</summary>
+    /// <summary>An admin uploads monitoring (RF) files and reviews and deletes them by date.</summary>
     public class UploadTests
     {
         static byte[] Data(string file) => File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", file));
