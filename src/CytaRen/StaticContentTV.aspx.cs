@@ -11,7 +11,7 @@ using System.Data.SqlClient;
 
 namespace CytaRen
 {
-    public partial class WebForm1 : System.Web.UI.Page
+    public partial class StaticContentTV : System.Web.UI.Page
     {
         protected void Page_Load(object sender, EventArgs e)
         {

@@ -1,6 +1,6 @@
 namespace CytaRen
 {
-    public partial class WebForm1
+    public partial class StaticContentTV
     {
         protected global::Telerik.Web.UI.RadCodeBlock RadCodeBlock1;
 

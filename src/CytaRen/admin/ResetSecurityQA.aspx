@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ResetSecurityQA.aspx.cs" Inherits="CytaRen.admin.WebForm1" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ResetSecurityQA.aspx.cs" Inherits="CytaRen.admin.ResetSecurityQA" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><title></title></head>

@@ -9,7 +9,7 @@ using CytaRen.Common;
 
 namespace CytaRen.admin
 {
-    public partial class WebForm1 : System.Web.UI.Page
+    public partial class ResetSecurityQA : System.Web.UI.Page
     {
         protected void Page_Load(object sender, EventArgs e)
         {

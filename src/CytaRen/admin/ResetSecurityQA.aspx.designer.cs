@@ -1,6 +1,6 @@
 namespace CytaRen.admin
 {
-    public partial class WebForm1
+    public partial class ResetSecurityQA
     {
         protected global::System.Web.UI.HtmlControls.HtmlForm form1;
     }

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/AdminMaster.master" AutoEventWireup="true" CodeBehind="../StaticContentTV.aspx.cs" Inherits="CytaRen.WebForm1" %>
+<%@ Page Language="C#" MasterPageFile="~/AdminMaster.master" AutoEventWireup="true" CodeBehind="../StaticContentTV.aspx.cs" Inherits="CytaRen.StaticContentTV" %>
 <%@ Register Assembly="Telerik.Web.UI" Namespace="Telerik.Web.UI" TagPrefix="telerik" %>
 <asp:Content ContentPlaceHolderID="Body" runat="server">
     <telerik:RadCodeBlock ID="RadCodeBlock1" runat="server" />
