@@ -20,13 +20,13 @@ namespace Calletor {
         /// </summary>
         public static int AddOrUpdateAdvertiser(ref Advertiser newRec) {
             try {
-                object abc = ReadOnlyRecord<Advertiser>.Query().DISTINCT().SetSelectList("AdvertiserID").
+                object foundId = ReadOnlyRecord<Advertiser>.Query().DISTINCT().SetSelectList("AdvertiserID").
                                 WHERE("AdvertiserCode", newRec.AdvertiserCode).
                                 AND("MediaType", newRec.MediaType).
                                 ExecuteScalar();
-                // abc is the scalar ID from the lookup and can be null when nothing matches. Only
+                // foundId is the scalar ID from the lookup and can be null when nothing matches. Only
                 // the AdvertiserID > 0 test below decides whether a row exists.
-                Advertiser dbRec = new Advertiser(abc); //If record is found
+                Advertiser dbRec = new Advertiser(foundId); //If record is found
                 if (dbRec.AdvertiserID > 0) {
                     // Only a name change or any differing media flag causes a write, so repeated
                     // imports of identical data leave DateModified untouched.
@@ -74,11 +74,11 @@ namespace Calletor {
         /// </summary>
         public static int AddOrUpdateAgency(ref Agency newRec) {
             try {
-                object abc = ReadOnlyRecord<Agency>.Query().DISTINCT().SetSelectList("AgencyID").
+                object foundId = ReadOnlyRecord<Agency>.Query().DISTINCT().SetSelectList("AgencyID").
                                 WHERE("AgencyCode", newRec.AgencyCode).
                                 AND("MediaType", newRec.MediaType).
                                 ExecuteScalar();
-                Agency dbRec = new Agency(abc); //If record is found
+                Agency dbRec = new Agency(foundId); //If record is found
                 if (dbRec.AgencyID > 0) {
                     // No write happens when the name and all seven flags already match.
                     if (dbRec.AgencyName != newRec.AgencyName
@@ -119,11 +119,11 @@ namespace Calletor {
         /// </summary>
         public static int AddOrUpdateBrand(ref Brand newRec) {
             try {
-                object abc = ReadOnlyRecord<Brand>.Query().DISTINCT().SetSelectList("BrandID").
+                object foundId = ReadOnlyRecord<Brand>.Query().DISTINCT().SetSelectList("BrandID").
                                 WHERE("BrandCode", newRec.BrandCode).
                                 AND("MediaType", newRec.MediaType).
                                 ExecuteScalar();
-                Brand dbRec = new Brand(abc); //If record is found
+                Brand dbRec = new Brand(foundId); //If record is found
                 if (dbRec.BrandID > 0) {
                     // Writes only when the name or a flag differs.
                     if (dbRec.BrandName != newRec.BrandName
@@ -162,11 +162,11 @@ namespace Calletor {
         /// </summary>
         public static int AddOrUpdateCategory(ref Category newRec) {
             try {
-                object abc = ReadOnlyRecord<Category>.Query().DISTINCT().SetSelectList("CategoryID").
+                object foundId = ReadOnlyRecord<Category>.Query().DISTINCT().SetSelectList("CategoryID").
                                 WHERE("CategoryCode", newRec.CategoryCode).
                                 AND("MediaType", newRec.MediaType).
                                 ExecuteScalar();
-                Category dbRec = new Category(abc); //If record is found
+                Category dbRec = new Category(foundId); //If record is found
                 if (dbRec.CategoryID > 0) {
                     if (dbRec.CategoryName != newRec.CategoryName
                         || (newRec.Tv != dbRec.Tv || newRec.Rd != dbRec.Rd || newRec.Cb != dbRec.Cb
@@ -249,11 +249,11 @@ namespace Calletor {
         /// </summary>
         public static int AddOrUpdateSector(ref Sector newRec) {
             try {
-                object abc = ReadOnlyRecord<Sector>.Query().DISTINCT().SetSelectList("SectorID").
+                object foundId = ReadOnlyRecord<Sector>.Query().DISTINCT().SetSelectList("SectorID").
                                 WHERE("SectorCode", newRec.SectorCode).
                                 AND("MediaType", newRec.MediaType).
                                 ExecuteScalar();
-                Sector dbRec = new Sector(abc); //If record is found
+                Sector dbRec = new Sector(foundId); //If record is found
                 if (dbRec.SectorID > 0) {
                     // Skips the write when nothing differs.
                     if (dbRec.SectorName != newRec.SectorName
@@ -292,11 +292,11 @@ namespace Calletor {
         /// </summary>
         public static int AddOrUpdateSubSector(ref SubSector newRec) {
             try {
-                object abc = ReadOnlyRecord<SubSector>.Query().DISTINCT().SetSelectList("SubSectorID").
+                object foundId = ReadOnlyRecord<SubSector>.Query().DISTINCT().SetSelectList("SubSectorID").
                                 WHERE("SubSectorCode", newRec.SubSectorCode).
                                 AND("MediaType", newRec.MediaType).
                                 ExecuteScalar();
-                SubSector dbRec = new SubSector(abc); //If record is found
+                SubSector dbRec = new SubSector(foundId); //If record is found
                 if (dbRec.SubSectorID > 0) {
                     // Writes only on a name or flag difference.
                     if (dbRec.SubSectorName != newRec.SubSectorName
@@ -363,12 +363,12 @@ namespace Calletor {
         /// </summary>
         public static int AddOrUpdateProduct(ref Product newRec, int mediaTypeCode, DateTime rfDate) {
             try {
-                object abc = ReadOnlyRecord<Product>.Query().
+                object foundId = ReadOnlyRecord<Product>.Query().
                                 DISTINCT().SetSelectList("ProductID").
                                 WHERE("ProductCode", newRec.ProductCode).
                                 AND("MediaType", newRec.MediaType).
                                 ExecuteScalar();
-                Product dbRec = new Product(abc); //If record is found
+                Product dbRec = new Product(foundId); //If record is found
                 // On update the name and BrandID are always overwritten and the row is always
                 // saved. There is no change check, so DateModified moves on every call.
                 if (dbRec.ProductID > 0) {
@@ -452,7 +452,7 @@ namespace Calletor {
                 // The WHERE, AND and OR are chained in that order and the final grouping is left
                 // to SubSonic's SQL generation. ExecuteScalar takes the first ID returned if
                 // several rows match.
-                object abc = ReadOnlyRecord<Product>.Query().
+                object foundId = ReadOnlyRecord<Product>.Query().
                                 DISTINCT().SetSelectList("ProductID").
                                 WHERE("ProductCode", newRec.ProductCode).
                                 AND("MediaType", Comparison.Is, null).
@@ -460,7 +460,7 @@ namespace Calletor {
                                 AND("ProductCode", newRec.ProductCode).
                                 ExecuteScalar();
 
-                Product dbRec = new Product(abc); //If record is found
+                Product dbRec = new Product(foundId); //If record is found
                 // Name and BrandID are always overwritten and the row always saved, as in the
                 // product version.
                 if (dbRec.ProductID > 0) {
@@ -532,12 +532,12 @@ namespace Calletor {
         /// </summary>
         public static int AddOrUpdateProdVersion(ref ProdVersion newRec, int mediaTypeCode, DateTime rfDate) {
             try {
-                object abc = ReadOnlyRecord<ProdVersion>.Query().
+                object foundId = ReadOnlyRecord<ProdVersion>.Query().
                                 DISTINCT().SetSelectList("ProdVersionID").
                                 WHERE("ProdVersionCode", newRec.ProdVersionCode).
                                 AND("MediaType", newRec.MediaType).
                                 ExecuteScalar();
-                ProdVersion dbRec = new ProdVersion(abc); //If record is found
+                ProdVersion dbRec = new ProdVersion(foundId); //If record is found
                 if (dbRec.ProdVersionID > 0) {
                     // No comparison is made, so the row is saved on every call.
                     dbRec.ProdVersionName = newRec.ProdVersionName;

@@ -671,7 +671,7 @@ namespace Calletor
         #endregion
 		
 
-        #region IActiveRecord foo
+        #region IActiveRecord Members
         QueryCommand IActiveRecord.GetInsertCommand(string UserName)
         {
             return GetInsertCommand(UserName);
