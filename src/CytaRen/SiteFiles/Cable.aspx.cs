@@ -50,7 +50,7 @@ namespace CytaRen.SiteFiles
 
                     string odid = Common.Utility.GetRequestedVal("odid", "0");
                     Calletor.OrderDetail od = new Calletor.OrderDetail(odid);
-                    if (od.ProdVersionID.ToString() == pvid)
+                    if (od.ProdVersionID.ToString() == pvid && od.Order.SiteUserID == Common.AppUser.CurrUserID)
                         hasPriv = true;
 
                     if (type == "f" && hasPriv)

@@ -25,6 +25,8 @@ namespace CytaRen.SiteFiles
 				if(odid>0)
 				{
 					OrderDetail Od = new OrderDetail(odid);
+					// Only the user whose order holds the line gets its files.
+					if (Od.Order == null || Od.Order.SiteUserID != AppUser.CurrUserID) return;
 
 					switch(type.ToLower())
 					{

@@ -49,7 +49,7 @@ namespace CytaRen.SiteFiles
                             allowed = true;
                     string orderDetID = Common.Utility.GetRequestedVal("odid", "0");
                     Calletor.OrderDetail od = new Calletor.OrderDetail(orderDetID);
-                    if (od.ProdVersionID.ToString() == pvD)
+                    if (od.ProdVersionID.ToString() == pvD && od.Order.SiteUserID == Common.AppUser.CurrUserID)
                         allowed = true;
                     if (thumb == "f" && allowed == true)
                     {

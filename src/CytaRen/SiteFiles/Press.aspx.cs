@@ -52,7 +52,7 @@ namespace CytaRen.SiteFiles
                     string odid=Common.Utility.GetRequestedVal("odid", "0");
                     OrderDetail od = new OrderDetail(odid);
 
-                    if (od.ProdVersionID.ToString() == pvid)
+                    if (od.ProdVersionID.ToString() == pvid && od.Order.SiteUserID == Common.AppUser.CurrUserID)
                         isAdmin = true;
 
                     if (type == "f" && isAdmin)

@@ -48,7 +48,7 @@ public partial class Radio : Calletor.BasePage
                         IsAdmin = true;
                 string odid = Utility.GetRequestedVal("odid", "0");
                 Calletor.OrderDetail objDetail = new Calletor.OrderDetail(odid);
-                if (objDetail.ProdVersionID.ToString() == pvid) IsAdmin = true;
+                if (objDetail.ProdVersionID.ToString() == pvid && objDetail.Order.SiteUserID == CytaRen.Common.AppUser.CurrUserID) IsAdmin = true;
                 if (strtype == "f" && IsAdmin)
                 {
                         if (Utility.CheckRadioAvailability(objVersion.RadioFile))

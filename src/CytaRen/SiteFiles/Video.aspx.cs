@@ -45,7 +45,7 @@ namespace CytaRen.SiteFiles
                             isAdmin=true;
                     string _orderDetailId = Common.Utility.GetRequestedVal("odid", "0");
                     OrderDetail od = new OrderDetail(_orderDetailId);
-                    if (od.ProdVersionID.ToString() == _prodVerId)
+                    if (od.ProdVersionID.ToString() == _prodVerId && od.Order.SiteUserID == Common.AppUser.CurrUserID)
                         isAdmin = true;
 
                     if (_type == "f" && isAdmin == true)
