@@ -30,7 +30,10 @@ namespace CytaRen
 
             try
             {
-                image = System.Drawing.Image.FromFile(Server.MapPath(ImgPath), true);
+                // Only images inside the site's images folder are read.
+                ImgPath = Path.GetFullPath(Server.MapPath(ImgPath));
+                if (!ImgPath.StartsWith(Path.GetFullPath(Server.MapPath("~/images")) + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase)) return;
+                image = System.Drawing.Image.FromFile(ImgPath, true);
                 NewWidth = width;
                 NewHeight = height;
 

@@ -79,24 +79,34 @@ namespace CytaRen.Tests
         [Fact]
         public void ViewerShowsABoughtVideoAndDownloadServesIt()
         {
-            string file = Site.Unique("v") + ".flv", path = Path.Combine(Site.Folder, "videos", file);
+            string file = Site.Unique("v") + ".flv", path = Path.Combine(Site.Folder, "videos", file), picture = path + ".JPG";
             var pv = new ProdVersion { ProdVersionCode = 1, ProdVersionName = file, FullVideo = true, FullVideoFile = file, MediaType = "TV" };
             pv.Save();
-            var od = new OrderDetail { ProdVersionID = pv.ProdVersionID, MediaTypeCode = 1, FullVideoFile = file };
-            od.Save();
             Directory.CreateDirectory(Path.GetDirectoryName(path));
             File.WriteAllBytes(path, new byte[] { 1, 2, 3 });
+            File.Copy(Path.Combine(Site.Folder, "images", "templates", "_DEFAULT_1.JPG"), picture);
             try
             {
                 using (var site = new Site())
+                using (var other = new Site())
                 {
-                    site.LoginAsNew("user", 1, "/users/orders.aspx");
-                    Assert.Contains("../videos/" + file, site.Get("SiteFiles/Video.aspx?t=f&pvid=" + pv.ProdVersionID + "&odid=" + od.OrderDetailID).Html);
-                    Assert.Equal(new byte[] { 1, 2, 3 }, site.Get("SiteFiles/Download.aspx?type=tv&odid=" + od.OrderDetailID).Bytes);
+                    var order = new Order { SiteUserID = new SiteUser("UserName", site.LoginAsNew("user", 1, "/users/orders.aspx")).SiteUserID, DateAdded = DateTime.Now, DateModified = DateTime.Now };
+                    order.Save();
+                    var od = new OrderDetail { OrderID = order.OrderID, ProdVersionID = pv.ProdVersionID, MediaTypeCode = 1, FullVideoFile = file };
+                    od.Save();
+                    string video = "SiteFiles/Video.aspx?t=f&pvid=" + pv.ProdVersionID + "&odid=" + od.OrderDetailID, download = "SiteFiles/Download.aspx?type=tv&odid=" + od.OrderDetailID;
+                    Assert.Contains("../videos/" + file, site.Get(video).Html);
+                    Assert.Equal(new byte[] { 1, 2, 3 }, site.Get(download).Bytes);
                     Assert.StartsWith("BM", site.Get("get-thumb.aspx?f=images/templates/_DEFAULT_1.JPG&w=70").Html);
+                    // A visitor and another user get neither; the thumbnail page reads images only.
+                    Assert.NotEqual(new byte[] { 1, 2, 3 }, other.Get(download).Bytes);
+                    other.LoginAsNew("user", 1, "/users/orders.aspx");
+                    Assert.Contains("You dont have permissions", other.Get(video).Html);
+                    Assert.NotEqual(new byte[] { 1, 2, 3 }, other.Get(download).Bytes);
+                    Assert.Empty(other.Get("get-thumb.aspx?f=videos/" + file + ".JPG").Bytes);
                 }
             }
-            finally { File.Delete(path); }
+            finally { File.Delete(path); File.Delete(picture); }
         }
     }
 }

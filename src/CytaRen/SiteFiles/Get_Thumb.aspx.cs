@@ -31,7 +31,10 @@ namespace CytaRen.SiteFiles
             System.Drawing.Image imgSource = null;
             try
             {
-                imgSource = System.Drawing.Image.FromFile(Server.MapPath(fileExists), true);
+                // Only images inside the site's images folder are read.
+                fileExists = Path.GetFullPath(Server.MapPath(fileExists));
+                if (!fileExists.StartsWith(Path.GetFullPath(Server.MapPath("~/images")) + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase)) return;
+                imgSource = System.Drawing.Image.FromFile(fileExists, true);
                 newWidth = width;
                 newHeight = height;
 
