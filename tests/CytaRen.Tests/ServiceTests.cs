@@ -17,8 +17,13 @@ namespace CytaRen.Tests
         {
             using (var site = new Site())
             {
-                Assert.Contains("<checkAdminResult>1</checkAdminResult>", CheckAdmin(site, "Admin", "admin"));
-                Assert.Contains("<checkAdminResult>0</checkAdminResult>", CheckAdmin(site, "admin", "secret"));
+                string admin = Site.Unique("admin"), user = Site.Unique("user");
+                site.Register(admin, "secret1", admin + "@example.com", "admin");
+                site.Register(user, "secret1", user + "@example.com", "user");
+                Assert.Contains("<checkAdminResult>1</checkAdminResult>", CheckAdmin(site, admin, "secret1"));
+                // The password is the account's own, in its own case; a user account is no admin.
+                foreach (var (name, password) in new[] { (admin, "SECRET1"), ("admin", "admin"), (user, "secret1") })
+                    Assert.Contains("<checkAdminResult>0</checkAdminResult>", CheckAdmin(site, name, password));
             }
         }
     }

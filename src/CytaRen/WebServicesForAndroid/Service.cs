@@ -21,7 +21,7 @@ namespace CytaRen.WebServicesForAndroid
          public string checkAdmin(string username, string password)
         {
 
-            if (username.ToLower() == "admin" && password.ToLower() == "admin")
+            if (System.Web.Security.Membership.ValidateUser(username, password) && System.Web.Security.Roles.IsUserInRole(username, "admin"))
             {
                 return "1";
             }
