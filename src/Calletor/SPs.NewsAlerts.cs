@@ -230,10 +230,12 @@ namespace Calletor {
             StoredProcedure sp = new StoredProcedure("NewsAlertLastCount", DataService.GetInstance("Calletor"), "dbo");
             return sp;
         }
-        public static StoredProcedure GetInformationOfNewsAlertByCompany(string Company, string Important) {
+        public static StoredProcedure GetInformationOfNewsAlertByCompany(string Company, string Important, DateTime? SDate, DateTime? EDate) {
             StoredProcedure sp = new StoredProcedure("GetInformationOfNewsAlertByCompany", DataService.GetInstance("Calletor"), "dbo");
             sp.Command.AddParameter("@Company", Company, DbType.AnsiString, null, null);
             sp.Command.AddParameter("@Important", Important, DbType.AnsiString, null, null);
+            sp.Command.AddParameter("@SDate", SDate, DbType.DateTime, null, null);
+            sp.Command.AddParameter("@EDate", EDate, DbType.DateTime, null, null);
             return sp;
         }
         public static StoredProcedure GetLastInsertValue() {

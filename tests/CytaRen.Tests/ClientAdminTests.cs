@@ -127,18 +127,23 @@ namespace CytaRen.Tests
                 AddUser(site, c, login, "12/31/2029");
                 foreach (var important in new[] { "Alta", "Media" })
                     new Calletor.TblNewsAlert { MediaCode = 1, RFDate = DateTime.Today, Title = title + important, Important = important, Company = c.CompanyName }.Save();
+                // The day before is within the chosen dates, two days before is not.
+                foreach (int day in new[] { -1, -2 })
+                    new Calletor.TblNewsAlert { MediaCode = 1, RFDate = DateTime.Today.AddDays(day), Title = title + day, Important = "Alta", Company = c.CompanyName }.Save();
                 var page = site.Get("admin/NewsAlert.aspx?cid=" + c.CompanyCode);
                 var watch = new System.Diagnostics.Stopwatch();
                 for (int i = 0; i < 22; i++)
                 {
                     watch.Restart();
-                    page = ReportData.PickDay(site, page, i % 2 == 0 ? "calS" : "calE", DateTime.Today);
+                    page = ReportData.PickDay(site, page, i % 2 == 0 ? "calS" : "calE", DateTime.Today.AddDays(i % 2 == 0 ? -1 : 0));
                 }
                 Assert.InRange(watch.ElapsedMilliseconds, 0, 1000);
                 page = site.PostBack(page, "target:ctl00$Body$btnSend", ("sel", "on"), ("chkListImportant$0", "Alta"));
                 string body = System.Text.Encoding.UTF8.GetString(Parts(MailTo(login + "@example.com"))[0]);
                 Assert.Contains(title + "Alta", body);
                 Assert.DoesNotContain(title + "Media", body);
+                Assert.Contains(title + "-1", body);
+                Assert.DoesNotContain(title + "-2", body);
             }
         }
 

@@ -925,13 +925,13 @@ DELIMITER ;
 
 DROP PROCEDURE IF EXISTS GetInformationOfNewsAlertByCompany;
 DELIMITER //
-CREATE PROCEDURE GetInformationOfNewsAlertByCompany(IN p_Company VARCHAR(4000), IN p_Important VARCHAR(4000))
+CREATE PROCEDURE GetInformationOfNewsAlertByCompany(IN p_Company VARCHAR(4000), IN p_Important VARCHAR(4000), IN p_SDate DATETIME, IN p_EDate DATETIME)
 BEGIN
   DROP TEMPORARY TABLE IF EXISTS tmpNews;
   CREATE TEMPORARY TABLE tmpNews AS
   SELECT na.*, mt.MediaTypeName, m.MediaName, m.MediaTypeCode
   FROM tblNewsAlert na LEFT JOIN Medium m ON m.MediaCode = na.MediaCode LEFT JOIN MediaType mt ON mt.MediaTypeCode = m.MediaTypeCode
-  WHERE na.Company = p_Company AND (IFNULL(p_Important, '') = '' OR FIND_IN_SET(na.Important, p_Important) > 0) AND na.RFDate = (SELECT MAX(x.RFDate) FROM tblNewsAlert x WHERE x.Company = p_Company);
+  WHERE na.Company = p_Company AND (IFNULL(p_Important, '') = '' OR FIND_IN_SET(na.Important, p_Important) > 0) AND na.RFDate >= p_SDate AND na.RFDate < DATE(p_EDate) + INTERVAL 1 DAY;
   SELECT * FROM tmpNews ORDER BY RFDate DESC, ID;
 END //
 DELIMITER ;

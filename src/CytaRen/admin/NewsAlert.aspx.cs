@@ -177,7 +177,7 @@ namespace CytaRen.Admin
 
 
             // This uses the same 01/01/2000 sentinel as the clamps above. The dates gate sending
-            // but are not passed to the alert query.
+            // and bound the alerts that are mailed.
             bool isDateEmpty = (this.sDate == new DateTime(2000, 1, 1) || this.eDate == new DateTime(2000, 1, 1));
             if (isDateEmpty)
             {
@@ -233,14 +233,14 @@ namespace CytaRen.Admin
         }
 
         /// <summary>
-        /// Builds one table row per news alert returned by the stored procedure for the company and
-        /// the comma-separated importance filter. The title is coloured by Calification.
+        /// Builds one table row per news alert returned by the stored procedure for the company, the
+        /// comma-separated importance filter and the chosen dates. The title is coloured by Calification.
         /// </summary>
         public string GetInformationOfNewsAlertByCompany(string Company, string Important)
         {
 
             string strBody = " <table width='100%'>";
-            DataTable dt = SPs.GetInformationOfNewsAlertByCompany(Company, Important).GetDataSet().Tables[0];
+            DataTable dt = SPs.GetInformationOfNewsAlertByCompany(Company, Important, sDate, eDate).GetDataSet().Tables[0];
 
             for (int i = 0; i < dt.Rows.Count; i++)
             {
