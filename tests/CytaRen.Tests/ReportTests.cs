@@ -234,8 +234,9 @@ namespace CytaRen.Tests
                 var page = site.Get("users/report-tvcr-filter.aspx");
                 page = ReportData.PickDay(site, page, "calS", day);
                 page = ReportData.PickDay(site, page, "calE", day);
+                page = site.PostBack(page, "target:" + Site.FieldName(page.Html, "lstSector"), ("lstSector", tv.SectorID.ToString()));
                 string media = Site.FieldName(page.Html, "lstMedia$" + Regex.Match(page.Html, @"id=""[^""]*lstMedia_(\d+)""[^>]*value=""" + tv.MediaCode + @"""|lstMedia_(\d+)""[^>]*/><label[^>]*>" + tv.MediaName).Groups.Cast<Group>().Skip(1).First(g => g.Success).Value);
-                page = site.PostBack(page, "btnSearch", (media, tv.MediaCode.ToString()), ("lstAdvertiser", tv.AdvertiserID.ToString()));
+                page = site.PostBack(page, "btnSearch", (media, tv.MediaCode.ToString()), ("lstAdvertiser", tv.AdvertiserID.ToString()), ("lstSubSector", tv.SubSectorID.ToString()));
                 Assert.Contains("report-tvcr.aspx", page.Url.ToString());
                 page = site.PostBack(page, "target:" + ReportData.Target(page, "btnMediaTypeName"));
                 Assert.Equal(10, ReportData.Rows(page, tv.AdvertiserName));

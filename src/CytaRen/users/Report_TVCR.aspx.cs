@@ -128,7 +128,7 @@ namespace CytaRen.Users
             objDS.SelectParameters["programCode"].DefaultValue = programCode.ToString();
             objDS.SelectParameters["sectorCode"].DefaultValue = sectorCode.ToString();
             objDS.SelectParameters["subSectorCode"].DefaultValue = subSectorCode.ToString();
-            objDS.SelectParameters["subSector2Code"].DefaultValue = subSectorCode.ToString();
+            objDS.SelectParameters["subSector2Code"].DefaultValue = subSector2Code.ToString();
             objDS.SelectParameters["categoryCode"].DefaultValue = categoryCode.ToString();
             objDS.SelectParameters["advertiserCode"].DefaultValue = advertiserCode.ToString();
             objDS.SelectParameters["brandCode"].DefaultValue = brandCode.ToString();
@@ -799,7 +799,7 @@ namespace CytaRen.Users
             objDSExport.SelectParameters["programCode"].DefaultValue = programCode.ToString();
             objDSExport.SelectParameters["sectorCode"].DefaultValue = sectorCode.ToString();
             objDSExport.SelectParameters["subSectorCode"].DefaultValue = subSectorCode.ToString();
-            objDSExport.SelectParameters["subSector2Code"].DefaultValue = subSectorCode.ToString();
+            objDSExport.SelectParameters["subSector2Code"].DefaultValue = subSector2Code.ToString();
             objDSExport.SelectParameters["categoryCode"].DefaultValue = categoryCode.ToString();
             objDSExport.SelectParameters["advertiserCode"].DefaultValue = advertiserCode.ToString();
             objDSExport.SelectParameters["brandCode"].DefaultValue = brandCode.ToString();
@@ -888,7 +888,7 @@ namespace CytaRen.Users
             objDSAll.SelectParameters["programCode"].DefaultValue = programCode.ToString();
             objDSAll.SelectParameters["sectorCode"].DefaultValue = sectorCode.ToString();
             objDSAll.SelectParameters["subSectorCode"].DefaultValue = subSectorCode.ToString();
-            objDSAll.SelectParameters["subSector2Code"].DefaultValue = subSectorCode.ToString();
+            objDSAll.SelectParameters["subSector2Code"].DefaultValue = subSector2Code.ToString();
             objDSAll.SelectParameters["categoryCode"].DefaultValue = categoryCode.ToString();
             objDSAll.SelectParameters["advertiserCode"].DefaultValue = advertiserCode.ToString();
             objDSAll.SelectParameters["brandCode"].DefaultValue = brandCode.ToString();
