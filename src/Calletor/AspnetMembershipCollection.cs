@@ -30,8 +30,8 @@ namespace Calletor{
                         {
                             case Comparison.Equals:
                                 // Type-sensitive boxed equality, so a value of a different numeric
-                                // type never matches.
-                                if (!value.Equals(where.ParameterValue))
+                                // type never matches; a null value matches only a null parameter.
+                                if (!object.Equals(value, where.ParameterValue))
                                 {
                                     remove = true;
                                 }

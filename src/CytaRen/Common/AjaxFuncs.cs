@@ -29,17 +29,12 @@ namespace CytaRen.Common
 
         public static void RegisterScript(Page page, string script)
         {
-            // Quotes in the script are escaped too, so code that uses quotes for its own strings
-            // changes meaning.
-            script = script.Replace("\"", "\\\"");
-            script = script.Replace("'", "\\'");
+            // The script is registered as given, so its own quoted strings stay valid.
             ScriptManager.RegisterClientScriptBlock(page, typeof(string), "jsr" + GetRandomCode(), script, true);
         }
 
         public static void RunJS(Page page, string script)
         {
-            script = script.Replace("\"", "\\\"");
-            script = script.Replace("'", "\\'");
             ScriptManager.RegisterStartupScript(page, typeof(string), "jss" + GetRandomCode(), script, true);
         }
 

@@ -437,9 +437,8 @@ namespace CytaRen.Common
 
         private static int CheckMembershipUserLogin(int siteUserID)
         {
-            // The cast to int makes sense only if ProviderUserKey is an int. A Guid key throws
-            // here, and callers catch that.
-            if (HttpContext.Current.User.Identity.IsAuthenticated && Membership.GetUser().ProviderUserKey != null && (int)Membership.GetUser().ProviderUserKey == siteUserID)
+            // The membership key is the SiteUser's UserID, so its SiteUserID is compared.
+            if (HttpContext.Current.User.Identity.IsAuthenticated && Membership.GetUser().ProviderUserKey != null && GetByUserID((Guid)Membership.GetUser().ProviderUserKey).SiteUserID == siteUserID)
             {
                 SignIn(siteUserID, true);
                 return siteUserID;

@@ -1067,7 +1067,7 @@ public class ReportFuncs
     }
 
     /// <summary>
-    /// Export variant of the planning report. Unlike the paged one, it records TotalRecords for the
+    /// Export variant of the planning report. Like the paged one, it records TotalRecords for the
     /// pager.
     /// </summary>
     public DataTable GetReportPlanning_Export(int userID, DateTime sDate, DateTime eDate, int mediaTypeCode,
