@@ -26,7 +26,8 @@ namespace CytaRen.SiteFiles
 				{
 					OrderDetail Od = new OrderDetail(odid);
 					// Only the user whose order holds the line gets its files.
-					if (Od.Order == null || Od.Order.SiteUserID != AppUser.CurrUserID) return;
+					Order order = Od.Order;
+					if (order == null || order.SiteUserID != AppUser.CurrUserID) return;
 
 					switch(type.ToLower())
 					{
