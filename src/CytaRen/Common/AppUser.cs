@@ -42,6 +42,7 @@ namespace CytaRen.Common
             Calletor.SiteUserController suCont = new Calletor.SiteUserController();
             errMsg = "";
             int newUserID = 0;
+            MembershipUser u = null;
 
             // The username is checked against SiteUser before membership is touched, so a taken
             // name never creates a membership account.
@@ -58,7 +59,7 @@ namespace CytaRen.Common
                 MembershipCreateStatus createStatus = MembershipCreateStatus.Success;
                 // Password and email are trimmed but the username is not. The question and answer
                 // are fixed values, and Active becomes the membership approval flag.
-                MembershipUser u = Membership.CreateUser(Username, Password.Trim(), Email.Trim(), "Q", "a", Active, out createStatus);
+                u = Membership.CreateUser(Username, Password.Trim(), Email.Trim(), "Q", "a", Active, out createStatus);
 
                 switch (createStatus)
                 {
@@ -130,7 +131,10 @@ namespace CytaRen.Common
             catch (Exception ex)
             {
                 // Any exception gives 0, and errMsg keeps whatever message was already set with
-                // the exception text after it.
+                // the exception text after it. A membership account created before the failure is
+                // deleted, so no login exists without a matching SiteUser.
+                if (u != null && newUserID <= 0)
+                    Membership.DeleteUser(u.UserName);
                 errMsg = errMsg + ". " + ex.Message;
                 return 0;
             }
